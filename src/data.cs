@@ -81,13 +81,4 @@ namespace AlviLio
         public string LogOffAlways;
         public string UpdatedOn;
     }
-
-    /// <summary>
-    /// Copying this struct copies both references, so edits to one copy never reach another.
-    /// </summary>
-    internal struct stTag
-    {
-        public string alpha;
-        public string tag;
-    }
 }

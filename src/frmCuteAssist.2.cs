@@ -207,7 +207,7 @@ namespace AlviLio
             {
                 if (m_bTrial && lstvwTasks.Items.Count >= 10)
                 {
-                    m_oMsgHdlr.ShowMessage(Properties.Resources.strTrialAccessRestricted, (int)MessageTypes.Information);
+                    m_oMsgHdlr.ShowMessage(Properties.Resources.strTrialAccessRestricted, (int)enMessageType.Information);
                     return;
                 }
                 EnableTaskFunctions(true);
@@ -272,7 +272,7 @@ namespace AlviLio
                 }
                 else
                 {
-                    m_oMsgHdlr.ShowMessage("1307: Generating new Task ID failed. ", (int)MessageTypes.Warning);
+                    m_oMsgHdlr.ShowMessage("1307: Generating new Task ID failed. ", (int)enMessageType.Warning);
                     return false;
                 }
                 return true;
@@ -325,7 +325,7 @@ namespace AlviLio
 
             if (sTasks != "")
             {
-                m_oMsgHdlr.ShowMessage("The following tasks are currently due:\r\n" + sTasks, (int)MessageTypes.Information);
+                m_oMsgHdlr.ShowMessage("The following tasks are currently due:\r\n" + sTasks, (int)enMessageType.Information);
             }
 
             // This method ends by aborting the schedule thread and clearing the field, so it
@@ -422,7 +422,7 @@ namespace AlviLio
                 if (!bResult)
                 {
                     this.Cursor = Cursors.Default;
-                    m_oMsgHdlr.ShowMessage("Saving task failed.", (int)MessageTypes.Warning);
+                    m_oMsgHdlr.ShowMessage("Saving task failed.", (int)enMessageType.Warning);
                     return bResult;
                 }
 
@@ -475,18 +475,18 @@ namespace AlviLio
             {
                 if (txtTaskName.Text.Trim() == "")
                 {
-                    m_oMsgHdlr.ShowMessage("Task name is a required field.", (int)MessageTypes.Warning);
+                    m_oMsgHdlr.ShowMessage("Task name is a required field.", (int)enMessageType.Warning);
                     return false;
                 }
 
                 if (txtTaskDescr.Text.Trim() == "")
                 {
-                    m_oMsgHdlr.ShowMessage("Task description is a required field.", (int)MessageTypes.Warning);
+                    m_oMsgHdlr.ShowMessage("Task description is a required field.", (int)enMessageType.Warning);
                     return false;
                 }
                 if (txtTaskID.Text.Trim() == "")
                 {
-                    m_oMsgHdlr.ShowMessage("Task ID is a required field.", (int)MessageTypes.Warning);
+                    m_oMsgHdlr.ShowMessage("Task ID is a required field.", (int)enMessageType.Warning);
                     return false;
                 }
 
@@ -498,7 +498,7 @@ namespace AlviLio
                     // user is told, but saving still goes ahead with the adjusted time.
                     if (!SetDueDateTime())
                     {
-                        m_oMsgHdlr.ShowMessage("Time can only be set in intervals of 5 minutes.", (int)MessageTypes.Information);
+                        m_oMsgHdlr.ShowMessage("Time can only be set in intervals of 5 minutes.", (int)enMessageType.Information);
                     }
                     if (cmbPriority.Text == "")
                     {
@@ -518,12 +518,12 @@ namespace AlviLio
                 {
                     if (dtDueDate.Value < DateTime.Parse(txtReminder.Text))
                     {
-                        m_oMsgHdlr.ShowMessage("Reminder cannot be beyond the task due date!", (int)MessageTypes.Exclamation);
+                        m_oMsgHdlr.ShowMessage("Reminder cannot be beyond the task due date!", (int)enMessageType.Warning);
                         return false;
                     }
                     if (DateTime.Parse(txtReminder.Text) < DateTime.Now)
                     {
-                        m_oMsgHdlr.ShowMessage("Reminder cannot be set in the past!.", (int)MessageTypes.Exclamation);
+                        m_oMsgHdlr.ShowMessage("Reminder cannot be set in the past!.", (int)enMessageType.Warning);
                         return false;
                     }
                 }
@@ -532,13 +532,13 @@ namespace AlviLio
                 {
                     if (!m_oCommFns.IsNumeric(txtTotalTimeTaken.Text.Trim()))
                     {
-                        m_oMsgHdlr.ShowMessage("'Total time taken' must be a numeric value.", (int)MessageTypes.Warning);
+                        m_oMsgHdlr.ShowMessage("'Total time taken' must be a numeric value.", (int)enMessageType.Warning);
                         return false;
                     }
 
                     if (cmbTotalUnitOfTime.Text == "")
                     {
-                        m_oMsgHdlr.ShowMessage("Select a unit of time for the efforts spent.", (int)MessageTypes.Warning);
+                        m_oMsgHdlr.ShowMessage("Select a unit of time for the efforts spent.", (int)enMessageType.Warning);
                         cmbTotalUnitOfTime.DroppedDown = true;
                         return false;
                     }
@@ -617,7 +617,7 @@ namespace AlviLio
                     if (!bResult)
                     {
                         this.Cursor = Cursors.Default;
-                        m_oMsgHdlr.ShowMessage("Adding task " + stTask.m_sTaskID + " failed.", (int)MessageTypes.Information);
+                        m_oMsgHdlr.ShowMessage("Adding task " + stTask.m_sTaskID + " failed.", (int)enMessageType.Information);
                         break; 
                     }
                 }
@@ -743,7 +743,7 @@ namespace AlviLio
                         if (!m_oCommFns.IsNumeric(oInputBoxResult.Text.Trim()))
                         {
                             this.Cursor = Cursors.Default;
-                            m_oMsgHdlr.ShowMessage("Invalid number.", (int)MessageTypes.Warning);
+                            m_oMsgHdlr.ShowMessage("Invalid number.", (int)enMessageType.Warning);
                             SetTaskViewStatus();
                             return false;
                             
@@ -1055,7 +1055,7 @@ namespace AlviLio
                 }
                 else
                 {
-                    m_oMsgHdlr.ShowMessage("1105: Selected task could not be deleted.", (int)MessageTypes.Warning);
+                    m_oMsgHdlr.ShowMessage("1105: Selected task could not be deleted.", (int)enMessageType.Warning);
                     return bResult;
                 }
             }
@@ -1072,7 +1072,7 @@ namespace AlviLio
             {
                 if (txtTaskGUID.Text.Trim() == "")
                 {
-                    m_oMsgHdlr.ShowMessage("Select a task to be deleted!", (int)MessageTypes.Exclamation);
+                    m_oMsgHdlr.ShowMessage("Select a task to be deleted!", (int)enMessageType.Warning);
                     return;
                 }
                 if (MessageBox.Show("Are you sure you want to permanently delete task " + txtTaskID.Text + "?", "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -1154,7 +1154,7 @@ namespace AlviLio
                     else
                     {
                         this.Cursor = Cursors.Default;
-                        m_oMsgHdlr.ShowMessage("1114: Task details not found! Select a task to be printed.", (int)MessageTypes.Exclamation);
+                        m_oMsgHdlr.ShowMessage("1114: Task details not found! Select a task to be printed.", (int)enMessageType.Warning);
                         return;
                     }
                     m_arrlstPrintTasks.Add(stTask);

@@ -565,13 +565,13 @@ namespace AlviLio
                 // A disabled save button is read as meaning the task is closed.
                 if (!btnSaveTask.Enabled)
                 {
-                    m_oMsgHdlr.ShowMessage("Reminders cannot be set for closed tasks.", enumMessageType.INFORMATION);
+                    m_oMsgHdlr.ShowMessage("Reminders cannot be set for closed tasks.", (int)enMessageType.Information);
                     return;
                 }
                 // The due date must be later than the current moment before a reminder can be set.
                 if (dtDueDate.Value <= DateTime.Now)
                 {
-                    m_oMsgHdlr.ShowMessage("Due date is in the past. Reminders can be set for future tasks only.", enumMessageType.INFORMATION);
+                    m_oMsgHdlr.ShowMessage("Due date is in the past. Reminders can be set for future tasks only.", (int)enMessageType.Information);
                     return;
                 }
 
@@ -587,7 +587,7 @@ namespace AlviLio
                 }
                 else
                 {
-                    m_oMsgHdlr.ShowMessage("Saving task failed. Task must be saved before you can set a reminder.", enumMessageType.WARNING);
+                    m_oMsgHdlr.ShowMessage("Saving task failed. Task must be saved before you can set a reminder.", (int)enMessageType.Warning);
                 }
             }
             catch (System.Exception Ex)
@@ -862,7 +862,7 @@ namespace AlviLio
                         if (!DeleteTask(lstvwTasks.Items[i].Text))
                         {
                             this.Cursor = Cursors.Default;
-                            m_oMsgHdlr.ShowMessage("1186: Deleting task failed. Refresh to see the updated list of tasks.", enumMessageType.ERROR);
+                            m_oMsgHdlr.ShowMessage("1186: Deleting task failed. Refresh to see the updated list of tasks.", (int)enMessageType.Error);
                             // After a failed delete the loop stops, but the list view is still
                             // cleared below. The message tells the user to refresh to see what is
                             // left.
@@ -1038,13 +1038,13 @@ namespace AlviLio
             {
                 if (txtLoginUserName.Text.Trim().Length <= 0)
                 {
-                    m_oMsgHdlr.ShowMessage("User name is a required field.", enumMessageType.INFORMATION);
+                    m_oMsgHdlr.ShowMessage("User name is a required field.", (int)enMessageType.Information);
                     txtLoginUserName.Focus();
                     return;
                 }
                 if (txtLoginPwd.Text.Trim().Length <= 0)
                 {
-                    m_oMsgHdlr.ShowMessage("Password cannot be empty.", enumMessageType.INFORMATION);
+                    m_oMsgHdlr.ShowMessage("Password cannot be empty.", (int)enMessageType.Information);
                     txtLoginPwd.Focus();
                     return;
                 }
@@ -1052,13 +1052,13 @@ namespace AlviLio
                 // below.
                 if (txtLoginPwd.Text.Trim().Length < 6)
                 {
-                    m_oMsgHdlr.ShowMessage("Password must be atleast 6 characters.", enumMessageType.INFORMATION);
+                    m_oMsgHdlr.ShowMessage("Password must be atleast 6 characters.", (int)enMessageType.Information);
                     txtLoginPwd.Focus();
                     return;
                 }
                 if (txtLoginPwd.Text.Equals(txtRetypedPwd.Text) == false)
                 {
-                    m_oMsgHdlr.ShowMessage("Passwords entered do not match.", enumMessageType.INFORMATION);
+                    m_oMsgHdlr.ShowMessage("Passwords entered do not match.", (int)enMessageType.Information);
                     txtLoginPwd.Clear();
                     txtRetypedPwd.Clear();
                     txtLoginPwd.Focus();
@@ -1066,13 +1066,13 @@ namespace AlviLio
                 }
                 if (txtHintQ.Text.Trim().Length <= 0)
                 {
-                    m_oMsgHdlr.ShowMessage("Hint question is a required field.", enumMessageType.INFORMATION);
+                    m_oMsgHdlr.ShowMessage("Hint question is a required field.", (int)enMessageType.Information);
                     txtHintQ.Focus();
                     return;
                 }
                 if (txtHintA.Text.Trim().Length <= 0)
                 {
-                    m_oMsgHdlr.ShowMessage("Hint is a required field.", enumMessageType.INFORMATION);
+                    m_oMsgHdlr.ShowMessage("Hint is a required field.", (int)enMessageType.Information);
                     txtHintA.Focus();
                     return;
                 }
@@ -1264,7 +1264,7 @@ namespace AlviLio
                     }
                     else
                     {
-                        m_oMsgHdlr.ShowMessage("1200: Incorrect password!", enumMessageType.INFORMATION);
+                        m_oMsgHdlr.ShowMessage("1200: Incorrect password!", (int)enMessageType.Information);
                         return false;
                     }
                 }

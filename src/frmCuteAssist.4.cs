@@ -18,7 +18,7 @@ namespace AlviLio
                 //check for acceptable user ID
                 if (txtLoginID.Text.Trim().Length <= 0)
                 {
-                    m_oMsgHdlr.ShowMessage("1204: User not found!", ERRORTYPES.ERROR);
+                    m_oMsgHdlr.ShowMessage("1204: User not found!", (int)enMessageType.Error);
                     return;
                 }
                 bool res = false;
@@ -31,7 +31,7 @@ namespace AlviLio
                     if (!res)
                     {
                         this.Cursor = Cursors.Default;
-                        m_oMsgHdlr.ShowMessage("User could not be deleted.", ERRORTYPES.ERROR);
+                        m_oMsgHdlr.ShowMessage("User could not be deleted.", (int)enMessageType.Error);
                         return;
                     }
                 }
@@ -48,7 +48,7 @@ namespace AlviLio
                 m_nLogInStatus = 0;
                 DisplayLoginStatus(false);
                 SetNoUserMode();
-                m_oMsgHdlr.ShowMessage("1203: User deleted sucessfully.", ERRORTYPES.INFORMATION);
+                m_oMsgHdlr.ShowMessage("1203: User deleted sucessfully.", (int)enMessageType.Information);
             }
             catch (Exception ex)
             {
@@ -184,7 +184,7 @@ namespace AlviLio
                 // grid's new-row placeholder, and the refresh discards the row just added.
                 if (m_bTrial && (dgvwTodoList.Rows.Count >= 10))
                 {
-                    m_oMsgHdlr.ShowMessage(Properties.Resources.strTrialAccessRestricted, ERRORTYPES.INFORMATION);
+                    m_oMsgHdlr.ShowMessage(Properties.Resources.strTrialAccessRestricted, (int)enMessageType.Information);
                     RefreshTodoList();
                     return;
                 }
@@ -258,7 +258,7 @@ namespace AlviLio
                 // throw away unsaved input.
                 if (m_bEditingInProgress)
                 {
-                    m_oMsgHdlr.ShowMessage("Editing in progress. Click or press Enter to save the current record.", ERRORTYPES.INFORMATION);
+                    m_oMsgHdlr.ShowMessage("Editing in progress. Click or press Enter to save the current record.", (int)enMessageType.Information);
                     return;
                 }
                 // Cleared before ReadXml, because ReadXml merges into the existing rows and would
@@ -332,7 +332,7 @@ namespace AlviLio
                 else
                 {
                     this.Cursor = Cursors.Default;
-                    m_oMsgHdlr.ShowMessage("1233: File not supported! Path:" + sPath + " - Images of type jpeg,jpg,gif and png can only be loaded.", ERRORTYPES.ERROR);
+                    m_oMsgHdlr.ShowMessage("1233: File not supported! Path:" + sPath + " - Images of type jpeg,jpg,gif and png can only be loaded.", (int)enMessageType.Error);
                     ClearFileInfo();
                     return false;
                 }
@@ -499,7 +499,7 @@ namespace AlviLio
             {
                 if (!Directory.Exists(sDir))
                 {
-                    m_oMsgHdlr.ShowMessage(sDir + " does not exist!", ERRORTYPES.ERROR);
+                    m_oMsgHdlr.ShowMessage(sDir + " does not exist!", (int)enMessageType.Error);
                     return false;
                 }
                 DirectoryInfo dirInfo = new DirectoryInfo(sDir);
@@ -611,24 +611,24 @@ namespace AlviLio
                     int iCounter = m_oExplorer.GetCount("//files");
                     if (iCounter >= 10)
                     {
-                        m_oMsgHdlr.ShowMessage(AlviLio.Properties.Resources.strTrialAccessRestricted, ERRORTYPES.INFORMATION);
+                        m_oMsgHdlr.ShowMessage(AlviLio.Properties.Resources.strTrialAccessRestricted, (int)enMessageType.Information);
                         return false;
                     }
                 }
 
                 if (txtSelectedFile.Text == "")
                 {
-                    m_oMsgHdlr.ShowMessage("Select an image to add a description.", ERRORTYPES.ERROR);
+                    m_oMsgHdlr.ShowMessage("Select an image to add a description.", (int)enMessageType.Error);
                     return false;
                 }
                 if (picMyImage.ImageLocation == "")
                 {
-                    m_oMsgHdlr.ShowMessage("Image not found!", ERRORTYPES.ERROR);
+                    m_oMsgHdlr.ShowMessage("Image not found!", (int)enMessageType.Error);
                     return false;
                 }
                 if (txtFileDesc.Text.Trim() == "")
                 {
-                    m_oMsgHdlr.ShowMessage("Description is a required field.", ERRORTYPES.ERROR);
+                    m_oMsgHdlr.ShowMessage("Description is a required field.", (int)enMessageType.Error);
                     txtFileDesc.Focus();
                     return false;
                 }
@@ -652,7 +652,7 @@ namespace AlviLio
                 if (!m_oExplorer.SaveFileInfo(oStExplorer))
                 {
                     this.Cursor = Cursors.Default;
-                    m_oMsgHdlr.ShowMessage("1241: Saving file description failed.", ERRORTYPES.ERROR);
+                    m_oMsgHdlr.ShowMessage("1241: Saving file description failed.", (int)enMessageType.Error);
                 }
                 txtFileDesc.Modified = false;
                 this.Cursor = Cursors.Default;
@@ -915,7 +915,7 @@ namespace AlviLio
                 {
                     if (!Directory.Exists(sDefaultDir))
                     {
-                        m_oMsgHdlr.ShowMessage(sDefaultDir + " not found!", ERRORTYPES.ERROR);
+                        m_oMsgHdlr.ShowMessage(sDefaultDir + " not found!", (int)enMessageType.Error);
                         SetPictureViewerStatus(false);
                         return;
                     }

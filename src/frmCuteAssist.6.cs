@@ -103,7 +103,7 @@ namespace AlviLio
 					}
 					else
 					{
-						m_oMsgHdlr.ShowMessage("Select a password to be printed!", (int)MessageType.WARNING);
+						m_oMsgHdlr.ShowMessage("Select a password to be printed!", (int)enMessageType.Warning);
 						return;
 					}
 				}
@@ -177,7 +177,7 @@ namespace AlviLio
 			{
 				if (this.txtPwdID.Text == "")
 				{
-					this.m_oMsgHdlr.ShowMessage("Select a record to be printed.", (int)MessageType.INFORMATION);
+					this.m_oMsgHdlr.ShowMessage("Select a record to be printed.", (int)enMessageType.Information);
 					return;
 				}
 
@@ -512,7 +512,7 @@ namespace AlviLio
                 // In trial mode at most 10 notes can exist. The 11th create is refused.
                 if (m_bTrial && (lstvwNotes.Items.Count >= 10))
                 {
-                    this.m_oMsgHdlr.ShowMessage(AlviLio.Properties.Resources.strTrialAccessRestricted, (int)MessageType.INFORMATION);                    
+                    this.m_oMsgHdlr.ShowMessage(AlviLio.Properties.Resources.strTrialAccessRestricted, (int)enMessageType.Information);                    
                     return;
                 }
 				Cursor=Cursors.WaitCursor;

@@ -633,7 +633,7 @@ namespace AlviLio
                 
                 if (!m_oSettings.SaveSettings(m_oApp))
                 {
-                    this.m_oMsgHdlr.ShowMessage("1306: Saving application settings failed.", (int)clsErrorHandler.enErrorType.ERR);
+                    this.m_oMsgHdlr.ShowMessage("1306: Saving application settings failed.", (int)enMessageType.Error);
                     // If saving the defaults fails, the method returns before the startup combo
                     // and the checkbox are set, so they keep their designer values.
                     return;
