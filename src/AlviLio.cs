@@ -7,8 +7,6 @@ using System.Data;
 using System.Timers;
 using System.Xml;
 using System.Xml.XPath;
-using ExtendedRichTextBox;
-using AutoFilter;
 
 namespace AlviLio
 {	

@@ -6,7 +6,6 @@ using System.Net.Mail;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using RichTextBoxPrintCtrl;
-using ExtensionMethods;
 using Printing;
 
 namespace AlviLio

@@ -861,23 +861,6 @@ namespace AlviLio
             }
         }
 
-        /// <summary>
-        /// Builds an XPath 1.0 string literal from any text. XPath 1.0 has no escape for a quote
-        /// inside a literal, so a value holding an apostrophe is split around each one and joined
-        /// with concat(). For example, O'Brien becomes concat('O',"'",'Brien'). A null value
-        /// becomes ''.
-        /// </summary>
-        private static string ToXPathLiteral(string sValue)
-        {
-            if (sValue == null)
-                sValue = "";
-            if (!sValue.Contains("'"))
-                return "'" + sValue + "'";
-            // Each apostrophe closes the current single-quoted piece, adds a double-quoted "'"
-            // piece, then opens a new single-quoted piece.
-            return "concat('" + sValue.Replace("'", "',\"'\",'") + "')";
-        }
-
         private void flowLayoutPanel1_ControlAdded_1(object sender, ControlEventArgs e)
         {
             try

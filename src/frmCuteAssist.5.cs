@@ -1142,28 +1142,6 @@ namespace AlviLio
             }
         }
 
-        /// <summary>
-        /// Builds an XPath string literal for any input, because XPath 1.0 has no escape for
-        /// quotes. Example: ab gives 'ab'; it's gives "it's"; a'b"c gives concat('a', "'", 'b"c').
-        /// A null value becomes the empty literal ''.
-        /// </summary>
-        private string ToXPathLiteral(string sValue)
-        {
-            if (sValue == null)
-            { return "''"; }
-
-            if (!sValue.Contains("'"))
-            { return "'" + sValue + "'"; }
-
-            if (!sValue.Contains("\""))
-            { return "\"" + sValue + "\""; }
-
-            // The value holds both quote kinds, so it is split on the apostrophe and rejoined with
-            // a double-quoted "'" between the single-quoted parts. A leading or trailing
-            // apostrophe yields an empty '' part, which concat accepts.
-            string[] arrParts = sValue.Split('\'');
-            return "concat('" + string.Join("', \"'\", '", arrParts) + "')";
-        }
         #endregion
 
         #endregion

@@ -1073,30 +1073,6 @@ namespace AlviLio
 			}
 		}
 
-        /// <summary>
-        /// Build an XPath string literal for a search keyword
-        /// </summary>
-        private static string ToXPathLiteral(string sValue)
-        {
-            // The keyword is user text placed inside an XPath expression. An apostrophe inside a
-            // single-quoted literal would end the literal, so a different form is picked by which
-            // quote characters occur.
-            if (!sValue.Contains("'"))
-            {
-                return "'" + sValue + "'";
-            }
-            // The value has an apostrophe but no double quote, so double quotes can delimit it as
-            // is.
-            if (!sValue.Contains("\""))
-            {
-                return "\"" + sValue + "\"";
-            }
-            // Both quote kinds are present, so no single XPath literal can hold the value. It is
-            // split at each apostrophe and rebuilt with concat, with each apostrophe supplied as a
-            // double-quoted piece. Example: ab'c"d becomes concat('ab',"'",'c"d').
-            return "concat('" + sValue.Replace("'", "',\"'\",'") + "')";
-        }
-
         private void btnFindNotes_Click(object sender, System.EventArgs e)
 		{
 			try

@@ -20,23 +20,6 @@ namespace AlviLio
     public partial class frmCuteAssist : Form
     {
 
-        #region declarations
-        frmErrorHandler m_oMsgHdlr;
-        public string m_sDataDir;
-        clsPwd m_oPwd;
-        clsNotes m_oNote;
-        int m_nCurrentPos3;
-        clsExplorer m_oExplorer;
-        clsCategories m_oNotesCategories;
-        clsCommonFunctions m_oCommFns;
-        bool m_bEditingInProgress;
-        frmEditTags m_wndEditTags;
-        string m_sVersion;
-        ArrayList m_arrlstNotes;
-        ArrayList m_arrlstImages;
-
-        #endregion
-
         #region Notes
         private void btnManageCategories_Click(object sender, EventArgs e)
         {
@@ -1215,39 +1198,6 @@ namespace AlviLio
                 m_oMsgHdlr.ShowException("1364: Updating category list failed. Reason:- ", theException);
             }
         }
-        #endregion   
-     
-        #region Private Data Members
-
-        private System.Windows.Forms.FontDialog fontDialog1;
-        private System.Windows.Forms.ColorDialog colorDialog1;
-        private System.Windows.Forms.ContextMenuStrip ctxtmnuEdit;
-        private System.Windows.Forms.ToolStripMenuItem tsCut;
-        private System.Windows.Forms.ToolStripMenuItem tsCopy;
-        private System.Windows.Forms.ToolStripMenuItem tsPaste;
-        private RichTextBoxPrintCtrl.RichTextBoxPrintCtrl txtTaskDescr;
-        private System.Windows.Forms.TextBox txtSearchNotes;
-        private RichTextBoxPrintCtrl.RichTextBoxPrintCtrl rtbNotes;
-        private System.Windows.Forms.TextBox txtNoteID;
-        private System.Windows.Forms.ComboBox cmbNoteCategories;
-        private System.Windows.Forms.ListView lstvwNotes;
-        private System.Windows.Forms.TextBox txtWebsite;
-        private System.Windows.Forms.DataGridView dgvwTodoList;
-        private System.Windows.Forms.Button btnBookmarkPicture;
-        private System.Windows.Forms.TextBox txtFileDesc;
-        private System.Windows.Forms.TextBox txtSelectedFile;
-        private System.Windows.Forms.TextBox txtImageDir;
-
-        private System.Windows.Forms.CheckBox chkPrintAllImagesInfo;
-        private System.Windows.Forms.TrackBar trkImages;
-        private System.Windows.Forms.Label lblFileInfoCreated;
-
-        private DataGridViewAutoFilter.DataGridViewAutoFilterTextBoxColumn Category;
-        private System.Windows.Forms.Button btnHideOverDueNote;
-        private System.Windows.Forms.TextBox txtMasterKey;
-        private System.Windows.Forms.ToolStripMenuItem tsSelectAll;
-        private System.Windows.Forms.ToolStripMenuItem tsUndo;
-
         #endregion
     }
 }

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using ExtendedRichTextBox;
 
 namespace AlviLio
 {
