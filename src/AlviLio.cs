@@ -144,7 +144,7 @@ namespace AlviLio
                 m_sDataDir = sDataDir;
                 m_oErrorHdlr = new frmErrorHandler(sDataDir);
                 m_oCommFns = new clsCommonFunctions();
-                m_oCategories = new clsCategories(sDataDir, (int)CategoryTableID.NOTE_CATEGORY);
+                m_oCategories = new clsCategories(sDataDir, (int)enCategoryType.NOTES);
                 m_sXml = m_oCommFns.NOTESXML;
                 m_sXmlPath = m_sDataDir + "\\" + m_sXml;
             }

@@ -424,7 +424,7 @@ namespace AlviLio
         {
             try
             {
-                frmCategories oCategories = new frmCategories(m_sDataDir, enumCategoryType.TASK_CATEGORY);
+                frmCategories oCategories = new frmCategories(m_sDataDir, (int)enCategoryType.TASKS);
                 oCategories.RefreshItemsCallback2 = new frmCategories.RefreshItemsDelegate(RefreshItemsCallbackFn2);
                 oCategories.ShowDialog();
             }

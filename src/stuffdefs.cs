@@ -41,4 +41,56 @@ namespace AlviLio
 		public string Version;
 		public string Key;
 	}
+
+	/// <summary>
+	/// The main window's tabs, in their order.
+	/// </summary>
+	internal enum enTabIndex
+	{
+		TASKS,
+		NOTES,
+		PASSWORDS,
+		TODO,
+		PICTURES,
+		ADVOPTIONS
+	}
+
+	/// <summary>
+	/// The kinds of category, as clsCategories reads them.
+	/// </summary>
+	internal enum enCategoryType
+	{
+		TASKS = 1,
+		NOTES = 2,
+		PASSWORDS = 3
+	}
+
+	/// <summary>
+	/// Login state 2: logged off, the password is asked before the data is shown again.
+	/// </summary>
+	internal enum enLoginStatus
+	{
+		POSTPONE = 2
+	}
+
+	/// <summary>
+	/// The element kinds that FilterDuplicates merges.
+	/// </summary>
+	internal enum arrayElementTypes
+	{
+		Task = 1,
+		Note = 2,
+		Explorer = 3,
+		PasswordBook = 4
+	}
+
+	/// <summary>
+	/// The units of a task's time taken, in the order of cmbTotalUnitOfTime.
+	/// </summary>
+	internal enum timeUnits
+	{
+		Days,
+		Hours,
+		Minutes
+	}
 }
