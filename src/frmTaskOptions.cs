@@ -6,6 +6,15 @@ using System.Windows.Forms;
 
 namespace AlviLio
 {
+    /// <summary>
+    /// The task filter options sent by frmTaskOptions to FilterTasksItemCallback.
+    /// </summary>
+    internal enum enumTaskFilter
+    {
+        DUE_BY, STATUS, PRIORITY, LASTUPDATEDON, UPDATEDAFTER, UPDATEDBETWEEN,
+        CATEGORY, WINLOGIN, ACTIVE, INCOMPLETE, ENCRYPTED, BYTASKID
+    }
+
     public class frmTaskOptions : Form
     {
         private frmErrorHandler m_oErrorHdlr;
@@ -36,7 +45,7 @@ namespace AlviLio
         private RadioButton rdoTaskID;
 
 		/// <summary>
-		/// nFIlterOption carries a clsTasks.fltrType value; sValue is empty for options that need
+		/// nFIlterOption carries an enumTaskFilter value; sValue is empty for options that need
 		/// no argument.
 		/// </summary>
 		public delegate void FilterTasksItemDelegate(int nFIlterOption, string sValue);
@@ -124,15 +133,15 @@ namespace AlviLio
             {
                 if(rdoTasksByDate.Checked == true)
                 {
-                    FilterTasksItemCallback((int)clsTasks.fltrType.dueOn, dtDueOn.Value.ToShortDateString());
+                    FilterTasksItemCallback((int)enumTaskFilter.DUE_BY, dtDueOn.Value.ToShortDateString());
                 }
                 else if(rdoViewByStatus.Checked == true)
                 {
-                    FilterTasksItemCallback((int)clsTasks.fltrType.status, cmbTaskStatus.Text);
+                    FilterTasksItemCallback((int)enumTaskFilter.STATUS, cmbTaskStatus.Text);
                 }
                 else if (rdoViewByPriority.Checked == true)
                 {
-                    FilterTasksItemCallback((int)clsTasks.fltrType.priority, cmbPriority.Text);
+                    FilterTasksItemCallback((int)enumTaskFilter.PRIORITY, cmbPriority.Text);
                 }
                 else if(rdoUpdatedOnAfter.Checked == true)
                 {
@@ -141,11 +150,11 @@ namespace AlviLio
                     // close the dialog without calling back.
                     if(cmbUpdatedOnAfter.Text == "on")
                     {
-                        FilterTasksItemCallback((int)clsTasks.fltrType.updatedOn, dtUpdatedOnAfter.Value.ToShortDateString());
+                        FilterTasksItemCallback((int)enumTaskFilter.LASTUPDATEDON, dtUpdatedOnAfter.Value.ToShortDateString());
                     }
                     else if (cmbUpdatedOnAfter.Text == "after")
                     {
-                        FilterTasksItemCallback((int)clsTasks.fltrType.updatedAfter, dtUpdatedOnAfter.Value.ToShortDateString());
+                        FilterTasksItemCallback((int)enumTaskFilter.UPDATEDAFTER, dtUpdatedOnAfter.Value.ToShortDateString());
                     }
                     else if(cmbUpdatedOnAfter.Text == "from")
                     {
@@ -160,7 +169,7 @@ namespace AlviLio
                         // Range is sent as one string "from,to", e.g. "1/5/2024,1/9/2024" in a US
                         // culture; the receiver must split on the comma, so the short-date format
                         // must not contain one.
-                        FilterTasksItemCallback((int)clsTasks.fltrType.updateDateRange, dtUpdatedOnAfter.Value.ToShortDateString() + "," + dtToDate.Value.ToShortDateString());
+                        FilterTasksItemCallback((int)enumTaskFilter.UPDATEDBETWEEN, dtUpdatedOnAfter.Value.ToShortDateString() + "," + dtToDate.Value.ToShortDateString());
                     }
                 }
                 else if(rdoByCategory.Checked == true)
@@ -174,7 +183,7 @@ namespace AlviLio
                         _stCategory = (stCategory)m_arrlstCat[i];
                         if (_stCategory.m_sCategoryName == cmbCategory.Text)
                         {
-                            FilterTasksItemCallback((int)clsTasks.fltrType.category, _stCategory.m_sCategoryID);
+                            FilterTasksItemCallback((int)enumTaskFilter.CATEGORY, _stCategory.m_sCategoryID);
                             break;
                         }
                     }
@@ -189,25 +198,25 @@ namespace AlviLio
                         txtWinUser.Focus();
                         return;
                     }
-                    FilterTasksItemCallback((int)clsTasks.fltrType.updatedBy, txtWinUser.Text);
+                    FilterTasksItemCallback((int)enumTaskFilter.WINLOGIN, txtWinUser.Text);
                 }
                 else if(rdoAllOpenTasks.Checked == true)
                 {
-                    FilterTasksItemCallback((int)clsTasks.fltrType.allOpenTasks, "");
+                    FilterTasksItemCallback((int)enumTaskFilter.ACTIVE, "");
                 }
                 else if(rdoOverDueTasks.Checked == true)
                 {
-                    FilterTasksItemCallback((int)clsTasks.fltrType.overdueTasks, "");
+                    FilterTasksItemCallback((int)enumTaskFilter.INCOMPLETE, "");
                 }
                 else if(rdoEncrypted.Checked == true)
                 {
-                    FilterTasksItemCallback((int)clsTasks.fltrType.encryptedTasks, "");
+                    FilterTasksItemCallback((int)enumTaskFilter.ENCRYPTED, "");
                 }
                 else if (rdoTaskID.Checked == true)
                 {
                     // Text is passed as typed (trimmed only); an empty or non-numeric ID is not
                     // checked here.
-                    FilterTasksItemCallback((int)clsTasks.fltrType.taskId, txtTaskID.Text.Trim());
+                    FilterTasksItemCallback((int)enumTaskFilter.BYTASKID, txtTaskID.Text.Trim());
                 }
 
                 // Reached for every branch except the two validation returns, including when no
