@@ -7,18 +7,22 @@ namespace AlviLio.Tests
 {
     public class DataLayerTests
     {
-        private static stTask NewTask(string sName)
+        internal static stTask NewTask(string sName)
         {
             stTask oTask = new stTask();
             oTask.m_sGUID = Guid.NewGuid().ToString();
             oTask.m_sTaskID = "";
             oTask.m_sTaskName = sName;
             oTask.m_sTaskDescr = sName + " description";
-            oTask.m_sTaskCreatedOn = DateTime.Now.ToString();
-            oTask.m_sTaskUpdatedOn = oTask.m_sTaskDueDate = oTask.m_sTaskReminder = oTask.m_sTicks = "";
-            oTask.m_sTaskStatus = oTask.m_sTaskPriority = oTask.m_sTotalTime = oTask.m_sUnitofTime = "";
+            oTask.m_sTaskCreatedOn = oTask.m_sTaskUpdatedOn = String.Format("{0:g}", DateTime.Now);
+            oTask.m_sTaskDueDate = String.Format("{0:g}", DateTime.Now.AddDays(1));
+            oTask.m_sTaskReminder = oTask.m_sTotalTime = oTask.m_sTaskCategoryID = oTask.WindowsUser = "";
+            oTask.m_sTaskStatus = "Not Started";
+            oTask.m_sTaskPriority = "Normal";
+            oTask.m_sUnitofTime = "-1";
             oTask.m_sTaskProgress = "0";
-            oTask.m_sTaskCategoryID = oTask.m_sEncrypted = oTask.WindowsUser = "";
+            oTask.m_sEncrypted = "False";
+            oTask.m_sTicks = DateTime.Now.Ticks.ToString();
             return oTask;
         }
 
