@@ -405,7 +405,7 @@ namespace AlviLio
             if (parent == null) return null;
             foreach (XmlNode node in parent.ChildNodes)
             {
-                if (node.NodeType == XmlNodeType.Element && node.Name == key) return node;
+                if (node.NodeType == XmlNodeType.Element && node.Name == XmlConvert.EncodeLocalName(key)) return node;
             }
             return null;
         }
@@ -602,7 +602,7 @@ namespace AlviLio
 
                 XmlElement newNode;
 
-                newNode = m_xmldocNotes.CreateElement(key);
+                newNode = m_xmldocNotes.CreateElement(XmlConvert.EncodeLocalName(key));
                 node.AppendChild(newNode);
 
                 newNode.InnerText = value;

@@ -406,8 +406,8 @@ namespace AlviLio
 				if (txtNoteID.Text.Trim().Equals(""))
 				{
 					// Add a new entry in the list view
-					m_nCurrentPos3 = lstvwNotes.Items.Count;
 					this.AddNoteToList(oNote);
+					m_nCurrentPos3 = lstvwNotes.FindItemWithText(oNote.m_sNoteID).Index;
 				}
 				else
 				{               
@@ -510,7 +510,7 @@ namespace AlviLio
 			try
 			{
                 // In trial mode at most 10 notes can exist. The 11th create is refused.
-                if (m_bTrial && (lstvwNotes.Items.Count >= 10))
+                if (m_bTrial && (m_oNote.GetNotesList().Count >= 10))
                 {
                     this.m_oMsgHdlr.ShowMessage(AlviLio.Properties.Resources.strTrialAccessRestricted, (int)enMessageType.Information);                    
                     return;
@@ -1227,11 +1227,15 @@ namespace AlviLio
 			{
 				foreach (string strKeyword in this.m_strNotesSearchTerms)
 				{
-					// Find selects only the first match of each keyword, so only that match turns
+					// Only the first match of each keyword is selected, so only that match turns
 					// blue. A keyword with no match has nothing selected to colour.
-					rtbNotes.Find(strKeyword, 
+					int nFound = rtbNotes.Find(strKeyword, 
 						RichTextBoxFinds.None);
-					rtbNotes.SelectionColor = Color.Blue;
+					if (nFound >= 0)
+					{
+						rtbNotes.Select(nFound, strKeyword.Length);
+						rtbNotes.SelectionColor = Color.Blue;
+					}
 				}
 			}
 			catch (Exception oExp)

@@ -1224,25 +1224,25 @@ namespace AlviLio
             this.lblNoteCreatedOn.Text = "-";
             // label22
             this.label22.AutoSize = true;
-            this.label22.Location = new System.Drawing.Point(107, 306);
+            this.label22.Location = new System.Drawing.Point(250, 306);
             this.label22.Name = "label22";
             this.label22.TabIndex = 18;
             this.label22.Text = "Updated on:";
             // lblNoteUpdatedOn
             this.lblNoteUpdatedOn.AutoSize = true;
-            this.lblNoteUpdatedOn.Location = new System.Drawing.Point(188, 306);
+            this.lblNoteUpdatedOn.Location = new System.Drawing.Point(331, 306);
             this.lblNoteUpdatedOn.Name = "lblNoteUpdatedOn";
             this.lblNoteUpdatedOn.TabIndex = 19;
             this.lblNoteUpdatedOn.Text = "-";
             // label46
             this.label46.AutoSize = true;
-            this.label46.Location = new System.Drawing.Point(204, 306);
+            this.label46.Location = new System.Drawing.Point(490, 306);
             this.label46.Name = "label46";
             this.label46.TabIndex = 20;
             this.label46.Text = "Updated by:";
             // lblNoteUpdatedBy
             this.lblNoteUpdatedBy.AutoSize = true;
-            this.lblNoteUpdatedBy.Location = new System.Drawing.Point(285, 306);
+            this.lblNoteUpdatedBy.Location = new System.Drawing.Point(571, 306);
             this.lblNoteUpdatedBy.Name = "lblNoteUpdatedBy";
             this.lblNoteUpdatedBy.TabIndex = 21;
             this.lblNoteUpdatedBy.Text = "-";
