@@ -1140,10 +1140,7 @@ namespace AlviLio
                     }
                     else
                     {
-                        // A failed retry is not checked here. After the recursive call this path
-                        // always returns true, and each refusal adds another stack frame.
-                        ForcedLoginSuccessful();
-                        return true;
+                        return ForcedLoginSuccessful();
                     }
                 }
                 else
