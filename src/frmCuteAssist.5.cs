@@ -324,9 +324,9 @@ namespace AlviLio
             {
                 if (m_bTrial == true)
                 {
-                    // In trial mode, a new entry is refused once the list shows 10 rows. The count
-                    // is of rows shown, which may be a filtered subset.
-                    if (lstVwPasswords.Items.Count >= 10)
+                    // In trial mode, a new entry is refused once 10 entries are stored, however
+                    // many the list shows.
+                    if (m_oPwd.SearchByParameters("/Passwords/Data").Count >= 10)
                     {
                         m_oMsgHdlr.ShowMessage(Properties.Resources.strTrialAccessRestricted,0);
                         return;
@@ -962,7 +962,7 @@ namespace AlviLio
 
         private void dtFilterPwdFrom_ValueChanged(object sender, EventArgs e)
         {
-            rdoFIlterPwdByDate.Select();
+            rdoFIlterPwdByDate.Checked = true;
         }
 
         private void dtFilterPwdTo_ValueChanged(object sender, EventArgs e)
@@ -972,7 +972,7 @@ namespace AlviLio
         
         private void cmbPwdStrengths_SelectedIndexChanged(Object sender, EventArgs e)
         {
-            rdoFilterByPwdStrength.Select();
+            rdoFilterByPwdStrength.Checked = true;
         }
 
 
