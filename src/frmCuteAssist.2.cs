@@ -156,6 +156,11 @@ namespace AlviLio
 
                 // Perform the sort with the new sort options.
                 this.lstvwTasks.Sort();
+                // The shown task's row has moved, and save and delete find it by its position.
+                if (lstvwTasks.SelectedIndices.Count > 0)
+                {
+                    m_nCurrentPos = lstvwTasks.SelectedIndices[0];
+                }
             }
             catch (Exception ex)
             {
@@ -204,7 +209,8 @@ namespace AlviLio
         {
             try
             {
-                if (m_bTrial && lstvwTasks.Items.Count >= 10)
+                // The stored tasks are counted, since the list may show a found or filtered few.
+                if (m_bTrial && m_oTask.GetTasksList().Count >= 10)
                 {
                     m_oMsgHdlr.ShowMessage(Properties.Resources.strTrialAccessRestricted, (int)enMessageType.Information);
                     return;
@@ -307,7 +313,10 @@ namespace AlviLio
             // and time format as now. A check that runs in a different minute, or under a
             // different culture format, misses the task.
             string strQuery = "/Tasks/Task[@DueDate = '" + sCurrentDateTime + "' or @Reminder = '" + sCurrentDateTime + "']";
-            m_arrlstScheduledTasks = m_oTask.SearchByParameters(strQuery);
+            // This runs on the schedule thread, so it reads through its own clsTask: m_oTask's
+            // document is loaded and saved by the form's thread, and a reload here between the two
+            // would drop a task being saved.
+            m_arrlstScheduledTasks = new clsTask(m_sDataDir).SearchByParameters(strQuery);
             m_sCurrentDate = sCurrentDate;
             stTask stTask;
             stTask = new stTask();
@@ -324,7 +333,12 @@ namespace AlviLio
 
             if (sTasks != "")
             {
-                m_oMsgHdlr.ShowMessage("The following tasks are currently due:\r\n" + sTasks, (int)enMessageType.Information);
+                // The message is shown on the form's thread: under Mono a window drawn on this
+                // thread while the form draws on its own can crash the drawing library.
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    m_oMsgHdlr.ShowMessage("The following tasks are currently due:\r\n" + sTasks, (int)enMessageType.Information);
+                }));
             }
 
             // This method ends by aborting the schedule thread and clearing the field, so it
@@ -428,15 +442,15 @@ namespace AlviLio
                 // Repopulate the task list
                 if (lblCreatedOn.Text == "")
                 {
-                    // A new task is appended at the end of the list, so the current position
-                    // becomes the index it will get.
-                    m_nCurrentPos = lstvwTasks.Items.Count;
+                    // A sorted list puts the new row in its sorted place, so the current position
+                    // is looked up by the GUID in column 0.
                     bResult = AddTaskToList(oTask);
+                    m_nCurrentPos = lstvwTasks.FindItemWithText(oTask.m_sGUID).Index;
                 }
                 else
                 {
                     // The in-place update happens only when the row at m_nCurrentPos still holds
-                    // this task's GUID in column 0. If the list was re-sorted or changed, the row
+                    // this task's GUID in column 0. If the list was changed, the row
                     // keeps its old text until the next refresh. The subitem order here must match
                     // AddTaskToList.
                     if (lstvwTasks.Items[m_nCurrentPos].SubItems[0].Text == oTask.m_sGUID)

@@ -892,24 +892,24 @@ namespace AlviLio
             this.lblCreatedOn.TabIndex = 33;
             // label11
             this.label11.AutoSize = true;
-            this.label11.Location = new System.Drawing.Point(101, 368);
+            this.label11.Location = new System.Drawing.Point(210, 368);
             this.label11.Name = "label11";
             this.label11.TabIndex = 34;
             this.label11.Text = "Updated on:";
             // lblUpdatedOn
             this.lblUpdatedOn.AutoSize = true;
-            this.lblUpdatedOn.Location = new System.Drawing.Point(182, 368);
+            this.lblUpdatedOn.Location = new System.Drawing.Point(291, 368);
             this.lblUpdatedOn.Name = "lblUpdatedOn";
             this.lblUpdatedOn.TabIndex = 35;
             // label44
             this.label44.AutoSize = true;
-            this.label44.Location = new System.Drawing.Point(192, 368);
+            this.label44.Location = new System.Drawing.Point(410, 368);
             this.label44.Name = "label44";
             this.label44.TabIndex = 36;
             this.label44.Text = "Updated by:";
             // lblTaskUpdatedBy
             this.lblTaskUpdatedBy.AutoSize = true;
-            this.lblTaskUpdatedBy.Location = new System.Drawing.Point(273, 368);
+            this.lblTaskUpdatedBy.Location = new System.Drawing.Point(491, 368);
             this.lblTaskUpdatedBy.Name = "lblTaskUpdatedBy";
             this.lblTaskUpdatedBy.TabIndex = 37;
             // tbPgNotes
