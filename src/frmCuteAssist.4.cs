@@ -189,8 +189,14 @@ namespace AlviLio
                     return;
                 }
 
-                // The row just added is the last row. It is stamped with the current date and
-                // time.
+                // The row just added is made the current row (Mono's AddNew leaves the old one
+                // current) and committed to the table at once, so the next edit saves it. The grid
+                // is then rebuilt from the list, because Mono's grid adds a second row when a new
+                // row is committed. The row just added is then the last row. It is stamped with
+                // the current date and time.
+                bndSrcTodoList.MoveLast();
+                bndSrcTodoList.EndEdit();
+                bndSrcTodoList.ResetBindings(false);
                 int nRows = dgvwTodoList.RowCount - 1;
                 dgvwTodoList.Rows[nRows].Cells["dateDataGridViewTextBoxColumn"].Value = System.DateTime.Now.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString();
             }
@@ -417,7 +423,9 @@ namespace AlviLio
                     lblFileUpdatedBy.Text = oStExplorer.WindowsUser;
                     txtImageDir.Text = oStExplorer.m_sDirName;
 
-                    // Values other than "1" or "0" leave the bookmark button image unchanged.
+                    // The Tag is what SaveFIleInfo stores, so it follows the record shown. Values
+                    // other than "1" or "0" leave the bookmark button image unchanged.
+                    btnBookmarkPicture.Tag = oStExplorer.m_sBookMarked;
                     if (oStExplorer.m_sBookMarked == "1")
                     {
                         btnBookmarkPicture.Image = Properties.Resources.Bookmark;
@@ -426,7 +434,7 @@ namespace AlviLio
                         btnBookmarkPicture.Image = Properties.Resources.Bookmark_disabled;
                     // The path is built the same way as in ProcessSelectedImage, so the lookup key
                     // matches what GetFileInfoByPath was given there.
-                    GetFileTags(oStExplorer.m_sDirName + "\\\\" + oStExplorer.m_sFileName);
+                    GetFileTags(Path.Combine(oStExplorer.m_sDirName, oStExplorer.m_sFileName));
                     txtFileDesc.Focus();
                     txtFileDesc.SelectionLength = 0;
                 }
@@ -455,6 +463,7 @@ namespace AlviLio
                 lblFileInfoCreated.Text = "";
                 lblFileInfoUpdated.Text = "";
                 lblFileUpdatedBy.Text = "";
+                btnBookmarkPicture.Tag = "0";
                 btnBookmarkPicture.Image = Properties.Resources.Bookmark_disabled;
                 flowLayoutPanel1.Controls.Clear();
             }
@@ -778,7 +787,7 @@ namespace AlviLio
                 oStExp = (stExplorer)m_arrlstImages[nPos];
                 txtImageDir.Text = oStExp.m_sDirName;
                 txtSelectedFile.Text = oStExp.m_sFileName;
-                string sPath = oStExp.m_sDirName + "\\\\" + oStExp.m_sFileName;
+                string sPath = Path.Combine(oStExp.m_sDirName, oStExp.m_sFileName);
                 ShowImage(sPath);
                 bool bRes = PopulateFileInfo(sPath);
                 return bRes;

@@ -481,7 +481,7 @@ namespace AlviLio
 
                     // Each image reaches the print document through the clipboard. Printing
                     // therefore replaces whatever the user had copied.
-                    myImage = Image.FromFile(theFileTag.m_sDirName + "\\" + theFileTag.m_sFileName);
+                    myImage = Image.FromFile(Path.Combine(theFileTag.m_sDirName, theFileTag.m_sFileName));
 
                     Clipboard.SetImage(myImage);
                     System.Windows.Forms.DataFormats.Format dataFormat = System.Windows.Forms.DataFormats.GetFormat(System.Windows.Forms.DataFormats.Bitmap);

@@ -2079,24 +2079,24 @@ namespace AlviLio
             this.lblFileInfoCreated.TabIndex = 34;
             // label39
             this.label39.AutoSize = true;
-            this.label39.Location = new System.Drawing.Point(99, 613);
+            this.label39.Location = new System.Drawing.Point(220, 613);
             this.label39.Name = "label39";
             this.label39.TabIndex = 35;
             this.label39.Text = "Updated on:";
             // lblFileInfoUpdated
             this.lblFileInfoUpdated.AutoSize = true;
-            this.lblFileInfoUpdated.Location = new System.Drawing.Point(180, 613);
+            this.lblFileInfoUpdated.Location = new System.Drawing.Point(301, 613);
             this.lblFileInfoUpdated.Name = "lblFileInfoUpdated";
             this.lblFileInfoUpdated.TabIndex = 36;
             // label45
             this.label45.AutoSize = true;
-            this.label45.Location = new System.Drawing.Point(190, 613);
+            this.label45.Location = new System.Drawing.Point(432, 613);
             this.label45.Name = "label45";
             this.label45.TabIndex = 37;
             this.label45.Text = "Updated by:";
             // lblFileUpdatedBy
             this.lblFileUpdatedBy.AutoSize = true;
-            this.lblFileUpdatedBy.Location = new System.Drawing.Point(271, 613);
+            this.lblFileUpdatedBy.Location = new System.Drawing.Point(513, 613);
             this.lblFileUpdatedBy.Name = "lblFileUpdatedBy";
             this.lblFileUpdatedBy.TabIndex = 38;
             // tbPgAdvOptions
