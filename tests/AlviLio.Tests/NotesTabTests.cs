@@ -26,27 +26,6 @@ namespace AlviLio.Tests
             oCtrl.GetType().GetMethod(sMethod, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oCtrl, new object[] { e });
         }
 
-        /// <summary>Runs oAct on the next visible form captioned sCaption (a modal dialog).</summary>
-        private static Timer OnDialog(string sCaption, Action<Form> oAct)
-        {
-            Timer oTimer = new Timer();
-            oTimer.Interval = 100;
-            oTimer.Tick += delegate
-            {
-                foreach (Form oForm in Application.OpenForms)
-                {
-                    if ((oForm.Text == sCaption || oForm.GetType().Name == sCaption) && oForm.Visible)
-                    {
-                        oTimer.Stop();
-                        oAct(oForm);
-                        return;
-                    }
-                }
-            };
-            oTimer.Start();
-            return oTimer;
-        }
-
         /// <summary>The main window on a new data folder, with the Notes tab open.</summary>
         private static string StartOnNotes()
         {
@@ -100,7 +79,7 @@ namespace AlviLio.Tests
         /// <summary>Edit tags of the shown note: the entries set to sSet (if given), each of arrAdd typed with Enter, then Save.</summary>
         private static void EditTags(string sSet, params string[] arrAdd)
         {
-            using (OnDialog("Edit Tags", f =>
+            using (TestEnv.OnDialog("Edit Tags", f =>
             {
                 TextBox txtTag = (TextBox)f.Controls["txtTag"];
                 if (sSet != null)
@@ -260,7 +239,7 @@ namespace AlviLio.Tests
                 AddNote("Secret", "two", true);
                 void Expect(string sExpected, Action<Form> oSet)
                 {
-                    using (OnDialog("Filter", f =>
+                    using (TestEnv.OnDialog("Filter", f =>
                     {
                         oSet(f);
                         ((Button)f.Controls.Find("btnFIlter", true)[0]).PerformClick();
@@ -389,7 +368,7 @@ namespace AlviLio.Tests
         private static string Printed(string sButton)
         {
             string sText = null;
-            using (OnDialog("PrintPreviewDialog", f =>
+            using (TestEnv.OnDialog("PrintPreviewDialog", f =>
             {
                 PrintDocument oDoc = ((PrintPreviewDialog)f).Document;
                 Delegate oHandler = (Delegate)typeof(PrintDocument).GetField("PrintPage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oDoc);

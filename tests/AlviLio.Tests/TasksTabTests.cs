@@ -53,27 +53,6 @@ namespace AlviLio.Tests
             }
         }
 
-        /// <summary>Runs oAct on the next visible form captioned sCaption, as the user acts in it.</summary>
-        private static Timer OnDialog(string sCaption, Action<Form> oAct)
-        {
-            Timer oTimer = new Timer();
-            oTimer.Interval = 100;
-            oTimer.Tick += delegate
-            {
-                foreach (Form oForm in Application.OpenForms)
-                {
-                    if (oForm.Text == sCaption && oForm.Visible)
-                    {
-                        oTimer.Stop();
-                        oAct(oForm);
-                        return;
-                    }
-                }
-            };
-            oTimer.Start();
-            return oTimer;
-        }
-
         private static T In<T>(Form oForm, string sName) where T : Control
         {
             return (T)oForm.Controls.Find(sName, true)[0];
@@ -237,7 +216,7 @@ namespace AlviLio.Tests
                 TestEnv.StartMainWindow(sDir, "key");
                 void Expect(string sNames, Action<Form> oSet)
                 {
-                    using (OnDialog("Filter", f => { oSet(f); In<Button>(f, "btnFIlter").PerformClick(); }))
+                    using (TestEnv.OnDialog("Filter", f => { oSet(f); In<Button>(f, "btnFIlter").PerformClick(); }))
                         Click("btnFilter");
                     Assert.Equal(sNames, Listed(2));
                 }
@@ -273,7 +252,7 @@ namespace AlviLio.Tests
             {
                 TestEnv.StartMainWindow(sDir, "key");
                 Click("btnNewTask");
-                using (OnDialog("Categories", f =>
+                using (TestEnv.OnDialog("Categories", f =>
                 {
                     ListBox lstCategories = In<ListBox>(f, "lstCategories");
                     In<TextBox>(f, "txtCategoryName").Text = "Home";
@@ -341,7 +320,7 @@ namespace AlviLio.Tests
                 frmCuteAssist oMain = TestEnv.StartMainWindow(sDir, "key");
                 NewTask("Call", "The bank");
                 string sDue = String.Format("{0:g}", Ctl<DateTimePicker>("dtDueDate").Value);
-                using (OnDialog("Set Reminder", f => In<Button>(f, "btnOK").PerformClick()))
+                using (TestEnv.OnDialog("Set Reminder", f => In<Button>(f, "btnOK").PerformClick()))
                     Click("btnSetReminder");
                 Assert.Equal(sDue, Ctl<TextBox>("txtReminder").Text);
                 Assert.Equal(sDue, Stored(sDir, 1).m_sTaskReminder);
@@ -379,9 +358,9 @@ namespace AlviLio.Tests
                 Ctl<CheckBox>("chkEncryptTask").Checked = true;
                 Click("btnSaveTask");
                 string sSelected = null, sAll = null;
-                using (OnDialog("", f => { sSelected = Previewed(f); f.Close(); }))
+                using (TestEnv.OnDialog("", f => { sSelected = Previewed(f); f.Close(); }))
                     Click("btnPrintTask");
-                using (OnDialog("", f => { sAll = Previewed(f); f.Close(); }))
+                using (TestEnv.OnDialog("", f => { sAll = Previewed(f); f.Close(); }))
                     Click("btnPrintAllTasks");
 
                 Assert.StartsWith("Safe\r\n----------\r\nTask ID:  1002 ", sSelected);

@@ -17,6 +17,27 @@ namespace AlviLio.Tests
             return sDir;
         }
 
+        /// <summary>Runs oAct on the next visible form captioned sCaption, as the user acts in it.</summary>
+        public static Timer OnDialog(string sCaption, Action<Form> oAct)
+        {
+            Timer oTimer = new Timer();
+            oTimer.Interval = 100;
+            oTimer.Tick += delegate
+            {
+                foreach (Form oForm in Application.OpenForms)
+                {
+                    if ((oForm.Text == sCaption || oForm.GetType().Name == sCaption) && oForm.Visible)
+                    {
+                        oTimer.Stop();
+                        oAct(oForm);
+                        return;
+                    }
+                }
+            };
+            oTimer.Start();
+            return oTimer;
+        }
+
         /// <summary>
         /// Answers the next modal dialog whose caption is sCaption by typing sText into its text
         /// box (when given) and pressing its button sButton, as a user would; the returned timer

@@ -28,30 +28,6 @@ namespace AlviLio.Tests
             oCtrl.GetType().GetMethod(sMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oCtrl, new object[] { e });
         }
 
-        /// <summary>
-        /// Runs oAct on the next dialog whose caption is sCaption, once it is shown (a dialog of
-        /// the main window that a user would fill in).
-        /// </summary>
-        private static Timer Answer(string sCaption, Action<Form> oAct)
-        {
-            Timer oTimer = new Timer();
-            oTimer.Interval = 100;
-            oTimer.Tick += delegate
-            {
-                foreach (Form oForm in Application.OpenForms)
-                {
-                    if (oForm.Text == sCaption && oForm.Visible)
-                    {
-                        oTimer.Stop();
-                        oAct(oForm);
-                        return;
-                    }
-                }
-            };
-            oTimer.Start();
-            return oTimer;
-        }
-
         // ---------------------------------------------------------------- to-do list
 
         private static DataGridView Grid()
@@ -193,7 +169,7 @@ namespace AlviLio.Tests
                 Start(sDir, 3);
                 string sPreviewed = null;
                 bool bTitle = false;
-                using (Answer("", delegate (Form oForm)
+                using (TestEnv.OnDialog("", delegate (Form oForm)
                 {
                     sPreviewed = Shown() + Grid().Columns[3].Visible;
                     Bitmap oPage = PrintedPage(((PrintPreviewDialog)oForm).Document);
@@ -230,7 +206,7 @@ namespace AlviLio.Tests
         {
             string[] arrFiles = Directory.GetFiles(sPics);
             Array.Sort(arrFiles);
-            using (Answer("Select one or more pictures:", delegate (Form oForm)
+            using (TestEnv.OnDialog("Select one or more pictures:", delegate (Form oForm)
             {
                 // Half a second, as a user takes: the dialog first lists its folder on another
                 // thread, and Mono's dialog can deadlock when Open is pressed during that.
@@ -303,7 +279,7 @@ namespace AlviLio.Tests
         /// <summary>Adds the tags sTags in the Edit Tags dialog (typed, then Enter) and saves them.</summary>
         private static void EditTags(string sTags)
         {
-            using (Answer("Edit Tags", delegate (Form oForm)
+            using (TestEnv.OnDialog("Edit Tags", delegate (Form oForm)
             {
                 Control txtTag = oForm.Controls.Find("txtTag", true)[0];
                 txtTag.Text = sTags;
@@ -450,7 +426,7 @@ namespace AlviLio.Tests
         /// <summary>Filters the pictures with the option oSet chooses in the filter dialog.</summary>
         private static string Filter(Action<Form> oSet)
         {
-            using (Answer("Filter Images", delegate (Form oForm)
+            using (TestEnv.OnDialog("Filter Images", delegate (Form oForm)
             {
                 oSet(oForm);
                 Ctl<Button>(oForm, "btnFIlter").PerformClick();
@@ -520,7 +496,7 @@ namespace AlviLio.Tests
         private static string PrintPictures()
         {
             string sText = null;
-            using (Answer("", delegate (Form oForm)
+            using (TestEnv.OnDialog("", delegate (Form oForm)
             {
                 sText = PrintedText(oForm);
                 oForm.Close();
