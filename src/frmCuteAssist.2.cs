@@ -119,6 +119,11 @@ namespace AlviLio
 
                 // Perform the sort with the new sort options.
                 this.lstvwNotes.Sort();
+                // The shown note's row has moved, and save and delete find it by its position.
+                if (lstvwNotes.SelectedIndices.Count > 0)
+                {
+                    m_nCurrentPos3 = lstvwNotes.SelectedIndices[0];
+                }
             }
             catch (Exception ex)
             {

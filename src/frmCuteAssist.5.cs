@@ -521,10 +521,10 @@ namespace AlviLio
                 {
                     if (txtPwdID.Text.Trim().Equals(""))
                     {
-                        // The position is set to the index the new row will take, so
-                        // SetPasswordViewStatus selects the row just added.
-                        m_nCurrentPos2 = lstVwPasswords.Items.Count;
+                        // A sorted list puts the new row in its sorted place, so the position is
+                        // looked up by the ID in column 0 and SetPasswordViewStatus selects that row.
                         AddPwdToList(oPwdDtls);
+                        m_nCurrentPos2 = lstVwPasswords.FindItemWithText(oPwdDtls.ID).Index;
                     }
                     else
                     {

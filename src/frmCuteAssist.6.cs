@@ -266,6 +266,11 @@ namespace AlviLio
 
 				// Perform the sort with these new sort options.
 				lstVwPasswords.Sort();
+				// The shown entry's row has moved, and save and delete find it by its position.
+				if (lstVwPasswords.SelectedIndices.Count > 0)
+				{
+					m_nCurrentPos2 = lstVwPasswords.SelectedIndices[0];
+				}
 			}
 			catch (Exception oExp)
 			{
@@ -1194,8 +1199,9 @@ namespace AlviLio
                             {
                                 oNote = this.m_oNote.GetNoteByID(strTagID);
                                 // Contains compares stNote values through their Equals method, so
-                                // each note is kept once even when several words give the same ID.
-                                if (!arrlstTempNotes.Contains(oNote))
+                                // each note is kept once even when several words give the same ID. An ID
+                                // whose note was deleted finds no note and is left out.
+                                if (oNote.m_sNoteID != null && !arrlstTempNotes.Contains(oNote))
                                 {
                                     arrlstTempNotes.Add(oNote);
                                 }

@@ -1680,24 +1680,24 @@ namespace AlviLio
             this.lblPwdCreatedOn.TabIndex = 26;
             // label51
             this.label51.AutoSize = true;
-            this.label51.Location = new System.Drawing.Point(101, 189);
+            this.label51.Location = new System.Drawing.Point(210, 189);
             this.label51.Name = "label51";
             this.label51.TabIndex = 27;
             this.label51.Text = "Updated on:";
             // lblPwdUpdatedOn
             this.lblPwdUpdatedOn.AutoSize = true;
-            this.lblPwdUpdatedOn.Location = new System.Drawing.Point(182, 189);
+            this.lblPwdUpdatedOn.Location = new System.Drawing.Point(291, 189);
             this.lblPwdUpdatedOn.Name = "lblPwdUpdatedOn";
             this.lblPwdUpdatedOn.TabIndex = 28;
             // label52
             this.label52.AutoSize = true;
-            this.label52.Location = new System.Drawing.Point(192, 189);
+            this.label52.Location = new System.Drawing.Point(410, 189);
             this.label52.Name = "label52";
             this.label52.TabIndex = 29;
             this.label52.Text = "Updated by:";
             // lblPwdUpdatedBy
             this.lblPwdUpdatedBy.AutoSize = true;
-            this.lblPwdUpdatedBy.Location = new System.Drawing.Point(273, 189);
+            this.lblPwdUpdatedBy.Location = new System.Drawing.Point(491, 189);
             this.lblPwdUpdatedBy.Name = "lblPwdUpdatedBy";
             this.lblPwdUpdatedBy.TabIndex = 30;
             // tbPgTodo
@@ -2234,24 +2234,24 @@ namespace AlviLio
             this.lblUserCreatedOn.TabIndex = 15;
             // label30
             this.label30.AutoSize = true;
-            this.label30.Location = new System.Drawing.Point(101, 154);
+            this.label30.Location = new System.Drawing.Point(210, 154);
             this.label30.Name = "label30";
             this.label30.TabIndex = 16;
             this.label30.Text = "Updated on:";
             // lblUserUpdatedOn
             this.lblUserUpdatedOn.AutoSize = true;
-            this.lblUserUpdatedOn.Location = new System.Drawing.Point(182, 154);
+            this.lblUserUpdatedOn.Location = new System.Drawing.Point(291, 154);
             this.lblUserUpdatedOn.Name = "lblUserUpdatedOn";
             this.lblUserUpdatedOn.TabIndex = 17;
             // label48
             this.label48.AutoSize = true;
-            this.label48.Location = new System.Drawing.Point(192, 154);
+            this.label48.Location = new System.Drawing.Point(410, 154);
             this.label48.Name = "label48";
             this.label48.TabIndex = 18;
             this.label48.Text = "Updated by:";
             // lbluserInfoUpdatedBy
             this.lbluserInfoUpdatedBy.AutoSize = true;
-            this.lbluserInfoUpdatedBy.Location = new System.Drawing.Point(273, 154);
+            this.lbluserInfoUpdatedBy.Location = new System.Drawing.Point(491, 154);
             this.lbluserInfoUpdatedBy.Name = "lbluserInfoUpdatedBy";
             this.lbluserInfoUpdatedBy.TabIndex = 19;
             // btnNewUser

@@ -105,6 +105,13 @@ namespace AlviLio
             }
         }
 
+        private void frmLogin_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // Closed without opening the main window, the program ends as Exit ends it.
+            if (Application.OpenForms["frmCuteAssist"] == null)
+                btnCLose_Click(sender, e);
+        }
+
         private void btnLogin_Click(object sender, EventArgs e)
         {
             Login();
@@ -136,7 +143,7 @@ namespace AlviLio
                     return;
                 }
 
-                if (txtLoginPwd.Text.Trim().Equals(m_oCommFns.Decrypt(m_oUserData.Password)))
+                if (txtLoginPwd.Text.Equals(m_oCommFns.Decrypt(m_oUserData.Password)))
                 {
                     this.Cursor = Cursors.WaitCursor;
 

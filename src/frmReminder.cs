@@ -52,7 +52,14 @@ namespace AlviLio
         {
             try
             {
-                DateTime oReminder = dtReminderDate.Value.Date.AddHours(dtReminderTime.Value.Hour).AddMinutes(dtReminderTime.Value.Minute);
+                // The due-task check runs at the 5-minute marks, so the reminder is kept to them as
+                // the due date is: the minute is rounded to the nearest mark.
+                int nMinutes = (int)Math.Round(dtReminderTime.Value.Minute / 5.0) * 5;
+                if (nMinutes != dtReminderTime.Value.Minute)
+                {
+                    m_oErrorHdlr.ShowMessage("Time can only be set in intervals of 5 minutes.", (int)enMessageType.Information);
+                }
+                DateTime oReminder = dtReminderDate.Value.Date.AddHours(dtReminderTime.Value.Hour).AddMinutes(nMinutes);
                 if (oReminder > m_oDueDate)
                 {
                     m_oErrorHdlr.ShowMessage("Reminder cannot be beyond the task due date!", (int)enMessageType.Warning);

@@ -45,7 +45,7 @@ namespace AlviLio.Tests
         [Fact]
         public void ReminderAfterTheDueDateIsRefusedAndAGoodOneIsSent()
         {
-            DateTime oDue = DateTime.Now.AddDays(2);
+            DateTime oDue = DateTime.Today.AddDays(2).AddHours(10);
             string sSent = null;
             frmReminder oForm = new frmReminder(String.Format("{0:g}", oDue), String.Format("{0:g}", oDue), TestEnv.NewDataDir());
             oForm.AddItemCallback = delegate (string sDate) { sSent = sDate; };

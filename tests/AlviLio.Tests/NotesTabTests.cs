@@ -163,8 +163,11 @@ namespace AlviLio.Tests
                 Assert.Equal("a;b;c;", Captions());
                 Raise(List, "OnColumnClick", oCaptionColumn);
                 Assert.Equal("c;b;a;", Captions());
+                Caption.Text = "c2";
+                Click("btnSaveNote");
+                Assert.Equal("c2;b;a;", Captions());
                 AddNote("d", "four");
-                Assert.Equal("d;c;b;a;", Captions());
+                Assert.Equal("d;c2;b;a;", Captions());
                 Assert.Equal("d", Caption.Text);
 
                 Select(1);
@@ -220,6 +223,26 @@ namespace AlviLio.Tests
                 Find("rdoSavedSearches", "2020");
                 Assert.Equal("Home;", Captions());
                 Find("rdoSavedSearches", "milk");
+                Assert.Empty(List.Items);
+            }
+            finally
+            {
+                TestEnv.CloseAll();
+            }
+        }
+
+        [Fact]
+        public void ASavedSearchListsNothingForADeletedNote()
+        {
+            try
+            {
+                StartOnNotes();
+                AddNote("Home", "paint");
+                Find("rdoSearchAllNotes", "paint");
+                Click("btnSaveSearch");
+                using (TestEnv.Answer("Confirm", "Yes"))
+                    Click("btnDelNote");
+                Find("rdoSavedSearches", "paint");
                 Assert.Empty(List.Items);
             }
             finally

@@ -226,14 +226,20 @@ namespace AlviLio.Tests
                 Assert.Equal("a.example;b.example;c.example;", Sites());
                 Raise("lstVwPasswords_ColumnClick", new ColumnClickEventArgs(1));
                 Assert.Equal("c.example;b.example;a.example;", Sites());
+                Type("txtWebsite", "c2.example");
+                Click("btnSavePwd");
+                Assert.Equal("c2.example;b.example;a.example;", Sites());
+                Add("d.example", "u", "pw");
+                Assert.Equal("d.example;c2.example;b.example;a.example;", Sites());
+                Assert.Equal("d.example", TestEnv.Find<TextBox>("txtWebsite").Text);
 
                 List().Items[1].Selected = true;
                 using (TestEnv.Answer("Confirm", "Yes"))
                     Click("btnDeletePwd");
-                Assert.Equal("c.example;a.example;", Sites());
+                Assert.Equal("d.example;b.example;a.example;", Sites());
                 List().Items.Clear();
                 Click("btnRefreshPwdList");
-                Assert.Equal(2, List().Items.Count);
+                Assert.Equal(3, List().Items.Count);
 
                 using (TestEnv.Answer("Confirm", "Yes"))
                     Click("btnDeleteAllPwds");

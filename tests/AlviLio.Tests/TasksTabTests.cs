@@ -346,6 +346,29 @@ namespace AlviLio.Tests
         }
 
         [Fact]
+        public void AReminderOffTheFiveMinuteMarksIsKeptToThem()
+        {
+            try
+            {
+                TestEnv.StartMainWindow(DataDir(), "key");
+                NewTask("Call", "The bank");
+                DateTime oOff = Ctl<DateTimePicker>("dtDueDate").Value.AddMinutes(-4);
+                using (TestEnv.Answer("AlviLio", "OK"))
+                using (TestEnv.OnDialog("Set Reminder", f =>
+                {
+                    In<DateTimePicker>(f, "dtReminderDate").Value = In<DateTimePicker>(f, "dtReminderTime").Value = oOff;
+                    In<Button>(f, "btnOK").PerformClick();
+                }))
+                    Click("btnSetReminder");
+                Assert.Equal(String.Format("{0:g}", oOff.AddMinutes(-1)), Ctl<TextBox>("txtReminder").Text);
+            }
+            finally
+            {
+                TestEnv.CloseAll();
+            }
+        }
+
+        [Fact]
         public void PrintPreviewsEachTasksHeaderAndDescription()
         {
             string sDir = DataDir();

@@ -117,14 +117,14 @@ namespace AlviLio.Tests
             }
         }
 
-        /// <summary>A data folder with the user ann (password Secret1!, hint Pet? / Rex).</summary>
-        private static string NewUserDir()
+        /// <summary>A data folder with the user ann (password sPwd, hint Pet? / Rex).</summary>
+        private static string NewUserDir(string sPwd = "Secret1!")
         {
             string sDir = TestEnv.NewDataDir();
             clsCommonFunctions oCommFns = new clsCommonFunctions();
             stUser oUser = new stUser();
             oUser.User = "ann";
-            oUser.Password = oCommFns.Encrypt("Secret1!");
+            oUser.Password = oCommFns.Encrypt(sPwd);
             oUser.HintQuestion = oCommFns.Encrypt("Pet?");
             oUser.HintAnswer = oCommFns.Encrypt("Rex");
             new clsUsers(sDir).SaveUser(oUser);
@@ -182,6 +182,7 @@ namespace AlviLio.Tests
         {
             try
             {
+                string sEnds = DateTime.Now.AddDays(7).ToShortDateString();
                 TestEnv.NewStart(TestEnv.NewDataDir());
                 for (int nStart = 0; nStart < 2; nStart++)
                 {
@@ -193,8 +194,43 @@ namespace AlviLio.Tests
                     Assert.NotNull(TestEnv.Find<TabControl>("tbDataManager"));
                     TestEnv.CloseAll();
                 }
-                Assert.StartsWith("Your trial starts today and ends on " + DateTime.Now.AddDays(7).ToShortDateString() + ".", m_lstShown[0]);
+                Assert.StartsWith("Your trial starts today and ends on " + sEnds + ".", m_lstShown[0]);
                 Assert.StartsWith("You have 7 day(s) left", m_lstShown[1]);
+            }
+            finally
+            {
+                TestEnv.CloseAll();
+            }
+        }
+
+        [Fact]
+        public void APasswordSavedWithSpacesAtItsEndsLogsIn()
+        {
+            try
+            {
+                StartToLogin(NewUserDir(" Secret1! "));
+                TestEnv.Find<TextBox>("txtLoginPwd").Text = " Secret1! ";
+                using (Reply("AlviLio", "OK"))
+                using (TestEnv.Answer("Input Master Key", "OK", "key"))
+                    TestEnv.Find<Button>("btnLogin").PerformClick();
+                Assert.Empty(m_lstShown);
+                Assert.Equal("ann", LoginStatus().Text);
+            }
+            finally
+            {
+                TestEnv.CloseAll();
+            }
+        }
+
+        [Fact]
+        public void ClosingTheLoginWindowEndsTheProgram()
+        {
+            try
+            {
+                StartToLogin(NewUserDir());
+                OpenExitGuard();
+                TestEnv.Find<Button>("btnLogin").FindForm().Close();
+                Assert.Equal(CloseReason.ApplicationExitCall, m_eExit);
             }
             finally
             {
