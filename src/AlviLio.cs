@@ -160,9 +160,10 @@ namespace AlviLio
         //Creates the notes xml file and saves a new note
         bool CreateNewXml(stNote oNote)
         {
+            XmlTextWriter xmlwriter = null;
             try
             {
-                XmlTextWriter xmlwriter = new XmlTextWriter(m_sXmlPath, null);
+                xmlwriter = new XmlTextWriter(m_sXmlPath, null);
                 xmlwriter.Formatting = Formatting.Indented;
                 xmlwriter.Indentation = 6;
                 xmlwriter.Namespaces = false;
@@ -209,6 +210,8 @@ namespace AlviLio
             }
             catch (Exception Ex)
             {
+                if (xmlwriter != null)
+                    xmlwriter.Close();
                 m_oErrorHdlr.ShowException("1088: Creating notes file failed.", Ex);
             }
             return false;
@@ -376,7 +379,7 @@ namespace AlviLio
                 node.Attributes[m_sAttribNoteUpdatedOn].Value = oNote.m_sNoteUpdatedOn;
                 node.Attributes[m_sAttribNoteEncrypted].Value = oNote.m_sNoteEncrypted;
                 node.Attributes[m_sAttribWinLogin].Value = oNote.WindowsUser;
-                node.ChildNodes[0].InnerText = oNote.m_sNoteDescr;
+                node.InnerText = oNote.m_sNoteDescr;
 
                 //Updating the notes file at this time
                 m_xmldocNotes.Save(m_sXmlPath);
@@ -574,7 +577,7 @@ namespace AlviLio
 
                 foreach (string sTag in sSearchTags)
                 {
-                    if (node.InnerText.Contains(sTag) == false)
+                    if (Array.IndexOf(node.InnerText.Split(delim), sTag) < 0)
                     {
                         node.InnerText += ("," + sTag);
                     }

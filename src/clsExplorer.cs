@@ -72,9 +72,10 @@ namespace AlviLio
 
         private bool CreateNewXml(stExplorer oExplorer)
         {
+            XmlTextWriter objWriter = null;
             try
             {
-                XmlTextWriter objWriter = new XmlTextWriter(m_sXmlPath, null);
+                objWriter = new XmlTextWriter(m_sXmlPath, null);
                 objWriter.Formatting = System.Xml.Formatting.Indented;
                 objWriter.Indentation = 6;
                 objWriter.Namespaces = false;
@@ -115,6 +116,8 @@ namespace AlviLio
             }
             catch (Exception er)
             {
+                if (objWriter != null)
+                    objWriter.Close();
                 m_oErrorHdlr.ShowException("902: Saving file details failed.", er);
             }
             return false;

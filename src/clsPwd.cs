@@ -258,9 +258,10 @@ namespace AlviLio
         }
         private bool CreateNewPasswordXml(stPwd oPwd)
         {
+            XmlTextWriter objWriter = null;
             try
             {
-                XmlTextWriter objWriter = new XmlTextWriter(m_sXmlPath, null);
+                objWriter = new XmlTextWriter(m_sXmlPath, null);
                 objWriter.Formatting = System.Xml.Formatting.Indented;
                 objWriter.Indentation = 6;
                 objWriter.Namespaces = false;
@@ -303,6 +304,8 @@ namespace AlviLio
             }
             catch (Exception er)
             {
+                if (objWriter != null)
+                    objWriter.Close();
                 m_oErrorHdlr.ShowException("505: Saving password details failed.", er);
             }
             return false;

@@ -34,7 +34,8 @@ namespace AlviLio
                 XmlElement xmlApp = (XmlElement)xmlDoc.DocumentElement.SelectSingleNode("AppSettings");
                 if (xmlApp == null)
                     return oSettings;
-                oSettings.TabID = xmlApp.GetAttribute("TabID");
+                // A tab that was never stored stays null, which the callers read as the first tab.
+                oSettings.TabID = xmlApp.HasAttribute("TabID") ? xmlApp.GetAttribute("TabID") : null;
                 oSettings.LogOffAlways = xmlApp.GetAttribute("LogOffAlways");
                 oSettings.UpdatedOn = xmlApp.GetAttribute("UpdatedOn");
             }

@@ -69,9 +69,10 @@ namespace AlviLio
 
         private bool CreateXml(stTag oTag)
         {
+            XmlTextWriter textWriter = null;
             try
             {
-                XmlTextWriter textWriter = new XmlTextWriter(m_sXmlPath, null);
+                textWriter = new XmlTextWriter(m_sXmlPath, null);
                 textWriter.Formatting = Formatting.Indented;
                 textWriter.Indentation = 6;
                 textWriter.Namespaces = false;
@@ -91,6 +92,8 @@ namespace AlviLio
             }
             catch (Exception err)
             {
+                if (textWriter != null)
+                    textWriter.Close();
                 m_oErrorHdlr.ShowException("1278: Saving tags failed.", err);
             }
             return false;

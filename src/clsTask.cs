@@ -76,10 +76,10 @@ namespace AlviLio
         /// <summary>Creates a new Task data file and adds a task record.</summary>
         private bool CreateNewXml(stTask oTask)
         {
+            //Declare a text writer to create a new XML data file
+            System.Xml.XmlTextWriter tw = null;
             try
             {               
-                //Declare a text writer to create a new XML data file
-                System.Xml.XmlTextWriter tw;  
                 
                 //Create an instance of the text writer class
                 tw = new XmlTextWriter(m_sXmlPath, null);
@@ -149,6 +149,8 @@ namespace AlviLio
              }
              catch(Exception eCreateXml)
              {
+                 if (tw != null)
+                     tw.Close();
                  m_oErrorHdlr.ShowException("1069: Creating task file failed.", eCreateXml);
              }
             return false;

@@ -434,8 +434,6 @@ namespace AlviLio
                 }
 
                 bResult = m_oTask.SaveTask(oTask);
-                // Cleared even when the save fails.
-                txtTaskDescr.Modified = false;
                 
                 if (!bResult)
                 {
@@ -443,6 +441,8 @@ namespace AlviLio
                     m_oMsgHdlr.ShowMessage("Saving task failed.", (int)enMessageType.Warning);
                     return bResult;
                 }
+                // Cleared only once the save got through.
+                txtTaskDescr.Modified = false;
 
                 // Repopulate the task list
                 if (lblCreatedOn.Text == "")

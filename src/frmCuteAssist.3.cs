@@ -118,6 +118,8 @@ namespace AlviLio
                 // The print dialog opens only after every task has been appended. A failure
                 // partway through prints nothing.
                 oPrint.PrintRichEditContents(rtbHeader, true);
+                rtbHeader.Dispose();
+                rtbTmp.Dispose();
             }
             catch (System.Exception Ex)
             {
@@ -138,6 +140,7 @@ namespace AlviLio
                 frmTaskOptions oFilter = new frmTaskOptions(m_sDataDir);
                 oFilter.FilterTasksItemCallback += new frmTaskOptions.FilterTasksItemDelegate(FilterTasksItemCallbackFn);
                 oFilter.ShowDialog();
+                oFilter.Dispose();
             }
             catch (System.Exception Ex)
             {
@@ -427,6 +430,7 @@ namespace AlviLio
                 frmCategories oCategories = new frmCategories(m_sDataDir, (int)enCategoryType.TASKS);
                 oCategories.RefreshItemsCallback2 = new frmCategories.RefreshItemsDelegate(RefreshItemsCallbackFn2);
                 oCategories.ShowDialog();
+                oCategories.Dispose();
             }
             catch (System.Exception Ex)
             {
@@ -584,6 +588,7 @@ namespace AlviLio
                     frmReminder frmReminder = new frmReminder(strReminderDate, String.Format("{0:g}", dtDueDate.Value), m_sDataDir);
                     frmReminder.AddItemCallback = new frmReminder.AddItemDelegate(AddItemCallbackFn);
                     frmReminder.ShowDialog();
+                    frmReminder.Dispose();
                 }
                 else
                 {
@@ -768,9 +773,9 @@ namespace AlviLio
                 ArrayList arrlstTasks = new ArrayList();
                 string sSearchPara = txtFndTaskByDescr.Text.Trim().ToLower();
 
-                // The search text is split on single spaces. A result matches when any one word
+                // The search text is split into its words. A result matches when any one word
                 // matches, so the search is an OR across words.
-                string[] spSearch = sSearchPara.Split(' ');
+                string[] spSearch = sSearchPara.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
                 string strFindTask = "";
                 ArrayList arrlstTmpTasks = new ArrayList();
@@ -1090,16 +1095,18 @@ namespace AlviLio
                 stUser arrstUser = new stUser();
                 arrstUser.ID = txtLoginID.Text.Trim();
                 clsCommonFunctions clsObj = new clsCommonFunctions();
-                // The encrypted hints are written back into the text boxes. View mode expects
-                // ciphertext, and SetEditMode(true) decrypts it.
-                txtHintQ.Text= arrstUser.HintQuestion = clsObj.Encrypt(txtHintQ.Text.Trim());
-                txtHintA.Text= arrstUser.HintAnswer = clsObj.Encrypt(txtHintA.Text.Trim());
+                arrstUser.HintQuestion = clsObj.Encrypt(txtHintQ.Text.Trim());
+                arrstUser.HintAnswer = clsObj.Encrypt(txtHintA.Text.Trim());
                 arrstUser.User = txtLoginUserName.Text.Trim();
                 arrstUser.Password = clsObj.Encrypt(txtLoginPwd.Text);
                 arrstUser.UpdatedOn = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString();
                 arrstUser.UpdatedBy = Environment.UserDomainName + "\\" + Environment.UserName;
                 if (m_oUser.SaveUser(arrstUser))
                 {
+                    // The encrypted hints are written back into the text boxes once saved. View
+                    // mode expects ciphertext, and SetEditMode(true) decrypts it.
+                    txtHintQ.Text = arrstUser.HintQuestion;
+                    txtHintA.Text = arrstUser.HintAnswer;
                     SetEditMode(false);
                     m_oCurrentUser = m_oUser.GetUserInfo();
 

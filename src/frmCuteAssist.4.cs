@@ -465,7 +465,8 @@ namespace AlviLio
                 lblFileUpdatedBy.Text = "";
                 btnBookmarkPicture.Tag = "0";
                 btnBookmarkPicture.Image = Properties.Resources.Bookmark_disabled;
-                flowLayoutPanel1.Controls.Clear();
+                while (flowLayoutPanel1.Controls.Count > 0)
+                    flowLayoutPanel1.Controls[0].Dispose();
             }
             catch (Exception ex)
             {
@@ -519,10 +520,8 @@ namespace AlviLio
                 string sFilter = "JPG|*.jpg|JPEG|*.jpeg|PNG|*.png|GIF|*.gif";
                 for (int iCntr = 0; iCntr < fileInfo.GetLength(0); iCntr++)
                 {
-                    // This is a substring test against the whole filter text, not an exact match
-                    // on the extension. ".jp" or ".pn" would also pass, and an empty extension
-                    // always passes, since Contains("") is true.
-                    if (sFilter.ToLower().Contains(fileInfo[iCntr].Extension.ToLower()))
+                    // The extension must match one of the filter's patterns whole.
+                    if ((sFilter + "|").ToLower().Contains("*" + fileInfo[iCntr].Extension.ToLower() + "|"))
                     {
                         stExplorer oStExp = new stExplorer();
                         oStExp.m_sDirName = fileInfo[iCntr].DirectoryName;
@@ -656,12 +655,12 @@ namespace AlviLio
                 // be set, or ToString throws and the catch reports it.
                 oStExplorer.m_sBookMarked = btnBookmarkPicture.Tag.ToString();
                 oStExplorer.WindowsUser = Environment.UserDomainName + "\\" + Environment.UserName;
-                // When the store fails, an error is shown but the method still returns true.
-                // Modified is still cleared below.
+                // When the store fails, an error is shown and the description stays modified.
                 if (!m_oExplorer.SaveFileInfo(oStExplorer))
                 {
                     this.Cursor = Cursors.Default;
                     m_oMsgHdlr.ShowMessage("1241: Saving file description failed.", (int)enMessageType.Error);
+                    return false;
                 }
                 txtFileDesc.Modified = false;
                 this.Cursor = Cursors.Default;
@@ -679,7 +678,8 @@ namespace AlviLio
         {
             try
             {
-                flowLayoutPanel1.Controls.Clear();
+                while (flowLayoutPanel1.Controls.Count > 0)
+                    flowLayoutPanel1.Controls[0].Dispose();
                 stExplorer oStExplorer;
                 oStExplorer = m_oExplorer.GetFileInfoByPath(sPath);
                 string sLinkText = "";
@@ -935,6 +935,7 @@ namespace AlviLio
             frmFIlterImages2 frmPictures = new frmFIlterImages2(m_sDataDir);
             frmPictures.FilterImagesItemCallback += new frmFIlterImages2.FilterImagesItemDelegate(FilterImagesItemCallbackFn);
             frmPictures.ShowDialog();
+            frmPictures.Dispose();
         }
 
         public void FilterImagesItemCallbackFn(int nFilterOption, string sValue)

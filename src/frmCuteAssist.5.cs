@@ -35,7 +35,7 @@ namespace AlviLio
                 ArrayList arrlstFilesFound = new ArrayList();
 
                 ArrayList arrlstTemp = new ArrayList();
-                string[] sSrchFor = txtSearchImages.Text.Trim().ToLower().Split(' ');
+                string[] sSrchFor = txtSearchImages.Text.Trim().ToLower().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
                 if (chkSearchPictureTagsOnly.Checked)
                 {
@@ -209,15 +209,17 @@ namespace AlviLio
             //Show all the records that are not completed only.
             bool bShow = ShowPendingItems();
 
-            // The completed column is hidden even when nothing is printed. RefreshTodoList runs
-            // only after a preview, so in that case the column stays hidden.
-            dgvwTodoList.Columns["completedDataGridViewCheckBoxColumn"].Visible = false;
+            // The completed column is hidden only for the preview; RefreshTodoList shows it again.
+            // With nothing to print, the filter is taken off at once.
             if (bShow)
             {
+                dgvwTodoList.Columns["completedDataGridViewCheckBoxColumn"].Visible = false;
                 printPreviewDialog2.ShowDialog(this);
 
                 RefreshTodoList();
             }
+            else
+                bndSrcTodoList.RemoveFilter();
         }
 
         private bool ShowPendingItems()
@@ -555,13 +557,12 @@ namespace AlviLio
 
                     SetPasswordViewStatus();
 
-                    // Only the success path resets the cursor here. When SavePassword returns
-                    // false, the wait cursor remains.
                     this.Cursor = Cursors.Default;
 
                     return true;
                 }
 
+                this.Cursor = Cursors.Default;
                 return false;
             }
             catch (Exception ex)
@@ -993,10 +994,10 @@ namespace AlviLio
 
                 if (rdoFIlterPwdByDate.Checked)
                 {
-                    // contains is used on the stored date text, so the filter matches only the
-                    // From date's short-date string. The To date is not used. The culture formats
-                    // must match the ones used at save time.
-                    sQuery = "/Passwords/Data[contains(@UpdatedOn,'" + dtFilterPwdFrom.Value.ToShortDateString() + "')]";
+                    // The stored date text must start with the From date's short-date string and
+                    // the space before the time, so that only that day matches. The culture
+                    // formats must match the ones used at save time.
+                    sQuery = "/Passwords/Data[starts-with(@UpdatedOn,'" + dtFilterPwdFrom.Value.ToShortDateString() + " ')]";
 
                     arrFilteredList = m_oPwd.SearchByParameters(sQuery);
                 }

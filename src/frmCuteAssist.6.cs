@@ -744,7 +744,7 @@ namespace AlviLio
 						{
 							Cursor=Cursors.Default;
 							m_oMsgHdlr.ShowMessage("Invalid number.",2);
-							SetTaskViewStatus();
+							SetNotesViewStatus();
 							return false;
 						}
 						nTopEntries = int.Parse(InputDlgResult.Text);
@@ -947,11 +947,11 @@ namespace AlviLio
 		{
 			try
 			{
-				// A failed store delete only shows a message and still returns true. Only an
-				// exception returns false.
+				// A failed store delete shows a message and returns false.
 				if (!m_oNote.DeleteNote(sNoteID))
 				{
 					m_oMsgHdlr.ShowMessage("1174: Failed to delete note.",2);
+					return false;
 				}
 				return true;
 			}
@@ -981,10 +981,9 @@ namespace AlviLio
 					{
 						m_oMsgHdlr.ShowMessage("1177: Deleting note failed.",2);
 					}
-
 					// Update the list view
-					// Delete item from list view only if it is the currently selected entry
-					if (lstvwNotes.Items[m_nCurrentPos3].Text == txtNoteID.Text)
+					// Delete item from list view only if it was deleted and is the currently selected entry
+					else if (lstvwNotes.Items[m_nCurrentPos3].Text == txtNoteID.Text)
 					{
 						lstvwNotes.Items.RemoveAt(m_nCurrentPos3);
 					}
@@ -998,8 +997,7 @@ namespace AlviLio
 			catch(System.Exception oExp)
 			{
 				m_oMsgHdlr.ShowException("1175: Deleting note failed. Reason:- ", oExp);
-				// The error path sets the wait cursor, not the default one.
-				Cursor=Cursors.WaitCursor;
+				Cursor=Cursors.Default;
 			}	
 		}
 
@@ -1090,9 +1088,9 @@ namespace AlviLio
 
 				ArrayList arrlstNotes = new ArrayList();
 				// The terms are kept in a field so that GetNoteByID can highlight them when a note
-				// is shown. RefreshNotesList resets this field to null. Repeated spaces yield
+				// is shown. RefreshNotesList resets this field to null. Repeated spaces yield no
 				// empty terms.
-				this.m_strNotesSearchTerms = txtSearchNotes.Text.Trim().ToLower().Split(new char[] {' '});
+				this.m_strNotesSearchTerms = txtSearchNotes.Text.Trim().ToLower().Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries);
 				string sQuery = "";
 
 				ArrayList arrlstTempNotes = new ArrayList();

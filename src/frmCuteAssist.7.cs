@@ -409,7 +409,7 @@ namespace AlviLio
 
                 if (chkPrintAllImagesInfo.Checked == false)
                 {
-                    theFileTag = m_oExplorer.GetFileInfoByPath(txtImageDir.Text + "\\\\" + txtSelectedFile.Text);
+                    theFileTag = m_oExplorer.GetFileInfoByPath(txtImageDir.Text + "\\" + txtSelectedFile.Text);
 
                     // A null m_sCreatedOn means no stored description exists for the file. When
                     // printing a single image that is reported. In print-all mode such files are
@@ -489,6 +489,7 @@ namespace AlviLio
                     {                        
                         rtfNoteContent.Paste();                        
                     }
+                    myImage.Dispose();
 
 
                     sResult = "\r\n";
@@ -551,6 +552,7 @@ namespace AlviLio
              frmFilterImages frmT = new frmFilterImages(m_sDataDir);             
              frmT.FilterNotesItemCallback +=new frmFilterImages.FilterNotesItemDelegate(FilterNotesItemCallbackFn);             
              frmT.ShowDialog();
+             frmT.Dispose();
         }
 
        

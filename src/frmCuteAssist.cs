@@ -15,7 +15,7 @@ namespace AlviLio
     {
         private string m_sVersion = "Version 3.5";
         public string m_sDataDir;
-        private frmErrorHandler m_oMsgHdlr;
+        private frmErrorHandler m_oMsgHdlr = new frmErrorHandler();
         private bool m_bTrial;
 
         #region Task Specific Members
@@ -508,9 +508,8 @@ namespace AlviLio
                 // The to-do XML path is joined with a backslash by hand, so m_sDataDir should not
                 // end with one. A trailing separator would give a doubled separator in the path.
                 m_sTodoXmlPath = m_sDataDir + "\\" + m_oCommFns.TODOXML;
-                // The error handler is created after the helpers above. If one of their
-                // constructors throws, the catch below calls ShowException on a null m_oMsgHdlr
-                // and throws again.
+                // The error handler is given the data folder after the helpers above. Until then,
+                // the one the field starts with reports their errors.
                 m_oMsgHdlr = new frmErrorHandler(m_sDataDir);
                 m_oNotesCategories = new clsCategories(m_sDataDir, (int)enCategoryType.NOTES);
                 m_oTaskCategories = new clsCategories(m_sDataDir, (int)enCategoryType.TASKS);
@@ -580,9 +579,9 @@ namespace AlviLio
                 // Read the application settings and set them on the UI.
                 ReadAndSetApplicationSettings();
 
-                // TabID is read back as a string, so int.Parse throws if the stored value is null
-                // or not a number. The catch below then skips the timers and the first tab load.
-                this.tbDataManager.SelectedIndex = int.Parse(m_oApp.TabID);
+                // TabID is read back as a string. With no tab stored, the first tab is shown, as
+                // ReadAndSetApplicationSettings does.
+                this.tbDataManager.SelectedIndex = int.Parse(m_oApp.TabID ?? "0");
 
                 // Here the the timer is enabled to allow 'ON-TIME' scheduling of tasks.
                 this.tmrCheckTime.Start();

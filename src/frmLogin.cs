@@ -9,7 +9,7 @@ namespace AlviLio
         stUser m_oUserData;
         public string m_sDataDir;
         clsCommonFunctions m_oCommFns;
-        frmErrorHandler m_oErrorHdlr;
+        frmErrorHandler m_oErrorHdlr = new frmErrorHandler();
         clsINI m_oINI;
 
         public frmLogin()

@@ -150,6 +150,30 @@ namespace AlviLio.Tests
         }
 
         [Fact]
+        public void ANoteStoredWithAnEmptyDescriptionIsUpdated()
+        {
+            try
+            {
+                string sDir = StartOnNotes();
+                AddNote("Shop", "milk");
+                string sFile = new clsNotes(sDir).m_sXmlPath;
+                System.Xml.XmlDocument oDoc = new System.Xml.XmlDocument();
+                oDoc.Load(sFile);
+                oDoc.SelectSingleNode("/Notes/Note").InnerText = "";
+                oDoc.Save(sFile);
+                Select(0);
+                Caption.Text = "Shopping";
+                using (TestEnv.Answer("AlviLio", "OK"))
+                    Click("btnSaveNote");
+                Assert.Equal("Shopping", Stored(sDir, 0).m_sNoteName);
+            }
+            finally
+            {
+                TestEnv.CloseAll();
+            }
+        }
+
+        [Fact]
         public void DeleteDeleteAllRefreshAndSort()
         {
             try
@@ -215,6 +239,8 @@ namespace AlviLio.Tests
 
                 TestEnv.Find<RadioButton>("rdoSearchAllNotes").Checked = true;
                 TextBox txtSearch = TestEnv.Find<TextBox>("txtSearchNotes");
+                Find("rdoSearchAllNotes", "paint  2020");
+                Assert.Equal("Home;", Captions());
                 txtSearch.Text = "paint 2020";
                 Raise(txtSearch, "OnKeyDown", new KeyEventArgs(Keys.Enter));
                 Assert.Equal("Home;", Captions());

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -320,6 +321,29 @@ namespace AlviLio.Tests
             }
             finally
             {
+                TestEnv.CloseAll();
+            }
+        }
+
+        [Fact]
+        public void DateFilterListsThatDayAloneWhereDatesHaveNoLeadingZeros()
+        {
+            CultureInfo oCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                string sDir = TestEnv.NewDataDir();
+                Seed(sDir, "feb.example", (DateTime.Now - new DateTime(2025, 2, 1)).Days, "");
+                Seed(sDir, "dec.example", (DateTime.Now - new DateTime(2025, 12, 1)).Days, "");
+                TestEnv.StartMainWindow(sDir, "key");
+                TestEnv.Find<TabControl>("tbDataManager").SelectedIndex = 2;
+                TestEnv.Find<DateTimePicker>("dtFilterPwdFrom").Value = new DateTime(2025, 2, 1);
+                Click("btnFilterPwd");
+                Assert.Equal("feb.example;", Sites());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = oCulture;
                 TestEnv.CloseAll();
             }
         }

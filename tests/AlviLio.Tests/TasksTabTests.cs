@@ -189,6 +189,9 @@ namespace AlviLio.Tests
                 txtFind.Text = "GAMMA alpha";
                 Raise(txtFind, "KeyDown", new KeyEventArgs(Keys.Enter));
                 Assert.Equal("gamma,alpha", Listed(2));
+                txtFind.Text = "beta  delta";
+                Click("btnFindTask");
+                Assert.Equal("beta", Listed(2));
             }
             finally
             {

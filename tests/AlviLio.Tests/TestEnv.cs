@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -40,11 +41,12 @@ namespace AlviLio.Tests
 
         /// <summary>
         /// Answers the next modal dialog whose caption is sCaption by typing sText into its text
-        /// box (when given) and pressing its button sButton, as a user would; the returned timer
-        /// keeps looking until it finds one.
+        /// box (when given) and pressing its button sButtons, as a user would; the returned timer
+        /// keeps looking until it finds one. With "Yes|No", the next two are answered in turn.
         /// </summary>
-        public static Timer Answer(string sCaption, string sButton, string sText = null)
+        public static Timer Answer(string sCaption, string sButtons, string sText = null)
         {
+            Queue<string> queButtons = new Queue<string>(sButtons.Split('|'));
             Timer oTimer = new Timer();
             oTimer.Interval = 100;
             oTimer.Tick += delegate
@@ -57,9 +59,11 @@ namespace AlviLio.Tests
                         oForm.Controls.Find("txtInput", true)[0].Text = sText;
                     foreach (Control oCtrl in oForm.Controls)
                     {
-                        if (oCtrl is Button && oCtrl.Text.Replace("&", "") == sButton)
+                        if (oCtrl is Button && oCtrl.Text.Replace("&", "") == queButtons.Peek())
                         {
-                            oTimer.Stop();
+                            queButtons.Dequeue();
+                            if (queButtons.Count == 0)
+                                oTimer.Stop();
                             ((Button)oCtrl).PerformClick();
                             return;
                         }

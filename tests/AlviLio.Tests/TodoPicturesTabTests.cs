@@ -328,6 +328,30 @@ namespace AlviLio.Tests
         }
 
         [Fact]
+        public void ADescriptionTheStoreRefusesKeepsItsPictureShownWhenTheUserGoesBack()
+        {
+            string sDir = TestEnv.NewDataDir();
+            Directory.CreateDirectory(Path.Combine(sDir, "explorer.xml"));
+            try
+            {
+                Start(sDir, 4);
+                Browse(Pictures());
+                TextBox txtFileDesc = TestEnv.Find<TextBox>("txtFileDesc");
+                txtFileDesc.Text = "red";
+                txtFileDesc.Modified = true;
+                using (TestEnv.Answer("AlviLio", "OK|OK"))
+                using (TestEnv.Answer("Confirm", "Yes|No"))
+                    Click("btnNextPicture");
+                Assert.Equal("10 pic1.png red", Picture() + " " + txtFileDesc.Text);
+                Assert.True(txtFileDesc.Modified);
+            }
+            finally
+            {
+                TestEnv.CloseAll();
+            }
+        }
+
+        [Fact]
         public void PicturesAreBookmarkedAndUnbookmarkedAndTheirDescriptionDeleted()
         {
             string sDir = TestEnv.NewDataDir();
@@ -395,6 +419,9 @@ namespace AlviLio.Tests
                 Start(sDir, 4);
                 TextBox txtSearch = TestEnv.Find<TextBox>("txtSearchImages");
                 txtSearch.Text = "Red";
+                Click("btnSearchFiles");
+                Assert.Equal("2 image(s) found. pic3.gif", Found());
+                txtSearch.Text = "Red  moon";
                 Click("btnSearchFiles");
                 Assert.Equal("2 image(s) found. pic3.gif", Found());
 

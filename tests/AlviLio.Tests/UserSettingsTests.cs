@@ -436,6 +436,42 @@ namespace AlviLio.Tests
         }
 
         [Fact]
+        public void StoredSettingsWithoutATabOpenTheFirstTabAndItsList()
+        {
+            string sDir = TestEnv.NewDataDir();
+            System.IO.File.WriteAllText(System.IO.Path.Combine(sDir, "Settings.xml"), "<CMNDATA><AppSettings LogOffAlways=\"True\" UpdatedOn=\"1/1/2026 10:00\" /></CMNDATA>");
+            try
+            {
+                TestEnv.NewStart(sDir);
+                using (Reply("AlviLio", "OK|OK|OK"))
+                using (TestEnv.Answer("Input Master Key", "OK", "key"))
+                    TestEnv.Find<Button>("btnEvaluate").PerformClick();
+                Assert.Single(m_lstShown);
+                Assert.Equal(0, TestEnv.Find<TabControl>("tbDataManager").SelectedIndex);
+                Assert.Equal("No records found", TestEnv.Find<Label>("lblTasksCount").Text);
+            }
+            finally
+            {
+                TestEnv.CloseAll();
+            }
+        }
+
+        [Fact]
+        public void AMainWindowWithoutADataFolderReportsWhyItDidNotStart()
+        {
+            try
+            {
+                using (Reply("AlviLio", "OK"))
+                    new frmCuteAssist().Show();
+                Assert.StartsWith("1091: Application failed to initialize.", m_lstShown.Single());
+            }
+            finally
+            {
+                TestEnv.CloseAll();
+            }
+        }
+
+        [Fact]
         public void ANewMasterKeyEncryptsTheDataSavedAfterIt()
         {
             string sDir = TestEnv.NewDataDir();
