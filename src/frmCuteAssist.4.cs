@@ -465,8 +465,7 @@ namespace AlviLio
                 lblFileUpdatedBy.Text = "";
                 btnBookmarkPicture.Tag = "0";
                 btnBookmarkPicture.Image = Properties.Resources.Bookmark_disabled;
-                while (flowLayoutPanel1.Controls.Count > 0)
-                    flowLayoutPanel1.Controls[0].Dispose();
+                ClearTagLinks();
             }
             catch (Exception ex)
             {
@@ -674,12 +673,24 @@ namespace AlviLio
             }
         }
 
+        /// <summary>
+        /// Takes the tag links off the panel and disposes them once the message being handled is
+        /// done: a link's own click shows another picture, and the link is still used after it.
+        /// </summary>
+        private void ClearTagLinks()
+        {
+            Control[] arrLinks = new Control[flowLayoutPanel1.Controls.Count];
+            flowLayoutPanel1.Controls.CopyTo(arrLinks, 0);
+            flowLayoutPanel1.Controls.Clear();
+            if (arrLinks.Length > 0)
+                BeginInvoke(new MethodInvoker(delegate { foreach (Control oLink in arrLinks) oLink.Dispose(); }));
+        }
+
         private bool GetFileTags(string sPath)
         {
             try
             {
-                while (flowLayoutPanel1.Controls.Count > 0)
-                    flowLayoutPanel1.Controls[0].Dispose();
+                ClearTagLinks();
                 stExplorer oStExplorer;
                 oStExplorer = m_oExplorer.GetFileInfoByPath(sPath);
                 string sLinkText = "";

@@ -408,6 +408,17 @@ namespace AlviLio.Tests
             return TestEnv.Find<Label>("lblImagesCount").Text + " " + TestEnv.Find<TextBox>("txtSelectedFile").Text;
         }
 
+        /// <summary>Clicks the picture's tag link nIndex with the mouse: button down, then up on the link.</summary>
+        private static void ClickLink(int nIndex)
+        {
+            Control oLink = TestEnv.Find<FlowLayoutPanel>("flowLayoutPanel1").Controls[nIndex];
+            MethodInfo oWndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            // WM_LBUTTONDOWN and WM_LBUTTONUP at (3, 3), on the link's text.
+            foreach (int nMsg in new int[] { 0x201, 0x202 })
+                oWndProc.Invoke(oLink, new object[] { Message.Create(oLink.Handle, nMsg, (IntPtr)(nMsg == 0x201 ? 1 : 0), (IntPtr)0x30003) });
+            Application.DoEvents();
+        }
+
         [Fact]
         public void PicturesAreSearchedByTextByTagsOnlyAmongBookmarkedAndByATagLink()
         {
@@ -436,8 +447,12 @@ namespace AlviLio.Tests
                 Assert.Equal("1 image(s) found. pic1.png", Found());
                 Assert.Equal("red square True: sun sea", Details());
 
-                Raise(TestEnv.Find<FlowLayoutPanel>("flowLayoutPanel1").Controls[0], "OnClick", EventArgs.Empty);
+                ClickLink(0);
                 Assert.Equal("2 image(s) found. pic1.png", Found());
+                Click("btnNextPicture");
+                Assert.Equal("green tree False: tree sun", Details());
+                ClickLink(0);
+                Assert.Equal("1 image(s) found. pic2.jpg", Found());
             }
             finally
             {
