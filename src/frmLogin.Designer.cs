@@ -31,12 +31,12 @@ namespace AlviLio
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmLogin));
             this.chkRememberMe = new System.Windows.Forms.CheckBox();
             this.lnkForgotPwd = new System.Windows.Forms.LinkLabel();
-            this.btnCLose = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
             this.txtLoginUser = new System.Windows.Forms.TextBox();
             this.btnLogin = new System.Windows.Forms.Button();
             this.txtLoginPwd = new System.Windows.Forms.TextBox();
-            this.label2 = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblLoginPwd = new System.Windows.Forms.Label();
+            this.lblLoginUser = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // chkRememberMe
@@ -61,20 +61,20 @@ namespace AlviLio
             this.lnkForgotPwd.Text = "Forgot password? Click here.";
             this.lnkForgotPwd.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkForgotPwd_LinkClicked);
             // 
-            // btnCLose
+            // btnClose
             // 
-            this.btnCLose.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.btnCLose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnCLose.Image = global::AlviLio.Properties.Resources.Exit_2;
-            this.btnCLose.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.btnCLose.Location = new System.Drawing.Point(200, 149);
-            this.btnCLose.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.btnCLose.Name = "btnCLose";
-            this.btnCLose.Size = new System.Drawing.Size(85, 46);
-            this.btnCLose.TabIndex = 5;
-            this.btnCLose.Text = "           E&xit";
-            this.btnCLose.UseVisualStyleBackColor = true;
-            this.btnCLose.Click += new System.EventHandler(this.btnCLose_Click);
+            this.btnClose.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.btnClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnClose.Image = global::AlviLio.Properties.Resources.Exit_2;
+            this.btnClose.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnClose.Location = new System.Drawing.Point(200, 149);
+            this.btnClose.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(85, 46);
+            this.btnClose.TabIndex = 5;
+            this.btnClose.Text = "           E&xit";
+            this.btnClose.UseVisualStyleBackColor = true;
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // txtLoginUser
             // 
@@ -114,23 +114,23 @@ namespace AlviLio
             this.txtLoginPwd.TabIndex = 1;
             this.txtLoginPwd.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtLoginPwd_KeyDown);
             // 
-            // label2
+            // lblLoginPwd
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(33, 65);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(56, 13);
-            this.label2.TabIndex = 87;
-            this.label2.Text = "Password:";
+            this.lblLoginPwd.AutoSize = true;
+            this.lblLoginPwd.Location = new System.Drawing.Point(33, 65);
+            this.lblLoginPwd.Name = "lblLoginPwd";
+            this.lblLoginPwd.Size = new System.Drawing.Size(56, 13);
+            this.lblLoginPwd.TabIndex = 87;
+            this.lblLoginPwd.Text = "Password:";
             // 
-            // label1
+            // lblLoginUser
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(28, 32);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(61, 13);
-            this.label1.TabIndex = 85;
-            this.label1.Text = "User name:";
+            this.lblLoginUser.AutoSize = true;
+            this.lblLoginUser.Location = new System.Drawing.Point(28, 32);
+            this.lblLoginUser.Name = "lblLoginUser";
+            this.lblLoginUser.Size = new System.Drawing.Size(61, 13);
+            this.lblLoginUser.TabIndex = 85;
+            this.lblLoginUser.Text = "User name:";
             // 
             // frmLogin
             // 
@@ -140,9 +140,9 @@ namespace AlviLio
             this.Controls.Add(this.chkRememberMe);
             this.Controls.Add(this.lnkForgotPwd);
             this.Controls.Add(this.txtLoginUser);
-            this.Controls.Add(this.btnCLose);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.lblLoginUser);
+            this.Controls.Add(this.lblLoginPwd);
             this.Controls.Add(this.btnLogin);
             this.Controls.Add(this.txtLoginPwd);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -160,10 +160,10 @@ namespace AlviLio
 
         private System.Windows.Forms.Button btnLogin;
         private System.Windows.Forms.TextBox txtLoginPwd;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblLoginPwd;
+        private System.Windows.Forms.Label lblLoginUser;
         private System.Windows.Forms.TextBox txtLoginUser;
-        private System.Windows.Forms.Button btnCLose;
+        private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.LinkLabel lnkForgotPwd;
         private System.Windows.Forms.CheckBox chkRememberMe;
     }

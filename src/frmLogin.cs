@@ -28,7 +28,6 @@ namespace AlviLio
         {
             try
             {
-                m_oUserData = new stUser();
                 m_oUser = new clsUsers(m_sDataDir);
                 m_oCommFns = new clsCommonFunctions();
                 m_oErrorHdlr = new frmErrorHandler(m_sDataDir);
@@ -42,10 +41,10 @@ namespace AlviLio
                     txtLoginUser.Text = m_oUserData.User;
 
                     // Existing one..
-                    string sID = m_oINI.ReadValue(m_oCommFns.APPDEFS, m_oCommFns.ID);
+                    string sRememberedPwd = m_oINI.ReadValue(m_oCommFns.APPDEFS, m_oCommFns.ID);
 
                     // Password not there Or Password changed..
-                    if (sID != m_oUserData.Password)
+                    if (sRememberedPwd != m_oUserData.Password)
                     {
                         txtLoginPwd.Clear();
                         chkRememberMe.Checked = false;
@@ -53,9 +52,9 @@ namespace AlviLio
                     }
                     else
                     {
-                        if (sID != "")
+                        if (sRememberedPwd != "")
                         {
-                            txtLoginPwd.Text = m_oCommFns.Decrypt(sID);
+                            txtLoginPwd.Text = m_oCommFns.Decrypt(sRememberedPwd);
                             chkRememberMe.Checked = true;
                             btnLogin.Focus();
                         }
@@ -93,7 +92,7 @@ namespace AlviLio
             }
         }
 
-        private void btnCLose_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             try
             {
@@ -109,7 +108,7 @@ namespace AlviLio
         {
             // Closed without opening the main window, the program ends as Exit ends it.
             if (Application.OpenForms["frmCuteAssist"] == null)
-                btnCLose_Click(sender, e);
+                btnClose_Click(sender, e);
         }
 
         private void btnLogin_Click(object sender, EventArgs e)
@@ -175,14 +174,12 @@ namespace AlviLio
         {
             try
             {
-                InputBoxResult oInput = new InputBoxResult();
-                oInput = InputBox.Show(m_oCommFns.Decrypt(m_oUserData.HintQuestion), "Enter the answer for your hint question below:");
+                InputBoxResult oInput = InputBox.Show(m_oCommFns.Decrypt(m_oUserData.HintQuestion), "Enter the answer for your hint question below:");
                 
                 // Check pressed button..
                 if (oInput.ReturnCode == DialogResult.OK)
                 {
-                    string sAnswer = m_oCommFns.Decrypt(m_oUserData.HintAnswer);
-                    if (oInput.Text == sAnswer)
+                    if (oInput.Text == m_oCommFns.Decrypt(m_oUserData.HintAnswer))
                     {
                         MessageBox.Show("Your password is: " + m_oCommFns.Decrypt(m_oUserData.Password), "Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }

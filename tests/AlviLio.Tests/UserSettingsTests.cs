@@ -289,7 +289,7 @@ namespace AlviLio.Tests
                 Assert.Equal(new string[] { "Pet?", "1065: Incorrect answer.", "Pet?", "Your password is: Secret1!" }, m_lstShown);
 
                 OpenExitGuard();
-                TestEnv.Find<Button>("btnCLose").PerformClick();
+                TestEnv.Find<Button>("btnClose").PerformClick();
                 Assert.Equal(CloseReason.ApplicationExitCall, m_eExit);
             }
             finally
