@@ -19,7 +19,7 @@ namespace AlviLio
             this.tmrCheckTime = new System.Windows.Forms.Timer(this.components);
             this.tipTaskStatus = new System.Windows.Forms.ToolTip(this.components);
             this.fileSystemWatcher1 = new System.IO.FileSystemWatcher();
-            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.mnuStpApp = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.logoutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -47,8 +47,8 @@ namespace AlviLio
             this.menuReport = new System.Windows.Forms.MenuItem();
             this.eventLog1 = new System.Diagnostics.EventLog();
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
-            this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
-            this.toolStripStatusLabel2 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tsLblUserCaption = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tsLblWorkFolderCaption = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.fgfgToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.fontDialog1 = new System.Windows.Forms.FontDialog();
@@ -273,31 +273,31 @@ namespace AlviLio
             this.picMyImage = new System.Windows.Forms.PictureBox();
             this.tbPgAdvOptions = new System.Windows.Forms.TabPage();
             this.btnViewLog = new System.Windows.Forms.Button();
-            this.groupBox3 = new System.Windows.Forms.GroupBox();
+            this.grpSettings = new System.Windows.Forms.GroupBox();
             this.btnRefreshSettings = new System.Windows.Forms.Button();
             this.chkLogOutOnMinimize = new System.Windows.Forms.CheckBox();
             this.btnApplySettings = new System.Windows.Forms.Button();
             this.cmbStartupView = new System.Windows.Forms.ComboBox();
-            this.label40 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.lblStartupView = new System.Windows.Forms.Label();
+            this.btnTestWindow = new System.Windows.Forms.Button();
             this.grpLoginInfo = new System.Windows.Forms.GroupBox();
             this.lblUserCreatedOn = new System.Windows.Forms.Label();
-            this.label37 = new System.Windows.Forms.Label();
+            this.lblUserCreatedOnCaption = new System.Windows.Forms.Label();
             this.txtRetypedPwd = new System.Windows.Forms.TextBox();
-            this.label33 = new System.Windows.Forms.Label();
-            this.label32 = new System.Windows.Forms.Label();
+            this.lblRetypedPwd = new System.Windows.Forms.Label();
+            this.lblHintQ = new System.Windows.Forms.Label();
             this.txtHintA = new System.Windows.Forms.TextBox();
-            this.label27 = new System.Windows.Forms.Label();
+            this.lblHintA = new System.Windows.Forms.Label();
             this.lblUserUpdatedOn = new System.Windows.Forms.Label();
-            this.label30 = new System.Windows.Forms.Label();
+            this.lblUserUpdatedOnCaption = new System.Windows.Forms.Label();
             this.pgBarLoginPwdStrength = new ExtendedDotNET.Controls.Progress.ProgressBar();
             this.txtLoginID = new System.Windows.Forms.TextBox();
             this.txtHintQ = new System.Windows.Forms.TextBox();
-            this.label31 = new System.Windows.Forms.Label();
+            this.lblLoginPwd = new System.Windows.Forms.Label();
             this.txtLoginPwd = new System.Windows.Forms.TextBox();
-            this.label28 = new System.Windows.Forms.Label();
+            this.lblLoginUserName = new System.Windows.Forms.Label();
             this.txtLoginUserName = new System.Windows.Forms.TextBox();
-            this.label29 = new System.Windows.Forms.Label();
+            this.lblLoginID = new System.Windows.Forms.Label();
             this.btnCancelEdit = new System.Windows.Forms.Button();
             this.btnEditUser = new System.Windows.Forms.Button();
             this.btnDeleteUser = new System.Windows.Forms.Button();
@@ -312,18 +312,18 @@ namespace AlviLio
             this.label43 = new System.Windows.Forms.Label();
             this.txtTaskGUID = new System.Windows.Forms.TextBox();
             this.columnHeader20 = new System.Windows.Forms.ColumnHeader();
-            this.lbluserInfoUpdatedBy = new System.Windows.Forms.Label();
-            this.label48 = new System.Windows.Forms.Label();
+            this.lblUserUpdatedBy = new System.Windows.Forms.Label();
+            this.lblUserUpdatedByCaption = new System.Windows.Forms.Label();
             this.label47 = new System.Windows.Forms.Label();
             this.txtConfirmPassword = new System.Windows.Forms.TextBox();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.grpMasterKey = new System.Windows.Forms.GroupBox();
             this.txtMasterKey = new System.Windows.Forms.TextBox();
             this.btnOkMasterKey = new System.Windows.Forms.Button();
-            this.label50 = new System.Windows.Forms.Label();
-            this.label49 = new System.Windows.Forms.Label();
+            this.lblMasterKey = new System.Windows.Forms.Label();
+            this.lblMasterKeyInfo = new System.Windows.Forms.Label();
             this.label51 = new System.Windows.Forms.Label();
             this.label54 = new System.Windows.Forms.Label();
-            this.label53 = new System.Windows.Forms.Label();
+            this.lblLoginPwdStrength = new System.Windows.Forms.Label();
             this.label52 = new System.Windows.Forms.Label();
             this.label26 = new System.Windows.Forms.Label();
             this.label55 = new System.Windows.Forms.Label();
@@ -357,12 +357,12 @@ namespace AlviLio
             this.tsTodoHints = new System.Windows.Forms.ToolStripButton();
             this.btnPictureViewerHints = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            // menuStrip1
-            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.fileToolStripMenuItem, this.tsHelp});
-            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
-            this.menuStrip1.Name = "menuStrip1";
-            this.menuStrip1.Size = new System.Drawing.Size(1000, 24);
-            this.menuStrip1.TabIndex = 1;
+            // mnuStpApp
+            this.mnuStpApp.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.fileToolStripMenuItem, this.tsHelp});
+            this.mnuStpApp.Location = new System.Drawing.Point(0, 0);
+            this.mnuStpApp.Name = "mnuStpApp";
+            this.mnuStpApp.Size = new System.Drawing.Size(1000, 24);
+            this.mnuStpApp.TabIndex = 1;
             // fileToolStripMenuItem
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {this.logoutToolStripMenuItem, this.exitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
@@ -370,7 +370,7 @@ namespace AlviLio
             // logoutToolStripMenuItem
             this.logoutToolStripMenuItem.Name = "logoutToolStripMenuItem";
             this.logoutToolStripMenuItem.Text = "&Logout";
-            this.logoutToolStripMenuItem.Click += new System.EventHandler(this.logoutToolStripMenuItem_Click_1);
+            this.logoutToolStripMenuItem.Click += new System.EventHandler(this.logoutToolStripMenuItem_Click);
             // exitToolStripMenuItem
             this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
             this.exitToolStripMenuItem.Text = "E&xit";
@@ -389,19 +389,19 @@ namespace AlviLio
             this.tsAboutAlviLio.Text = "&About AlviLio";
             this.tsAboutAlviLio.Click += new System.EventHandler(this.tsAboutAlviLio_Click);
             // stStpApp
-            this.stStpApp.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.toolStripStatusLabel1, this.tsLoginStatus, this.toolStripStatusLabel2, this.tsLblWorkFolder, this.tsTrialVersion});
+            this.stStpApp.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.tsLblUserCaption, this.tsLoginStatus, this.tsLblWorkFolderCaption, this.tsLblWorkFolder, this.tsTrialVersion});
             this.stStpApp.Location = new System.Drawing.Point(0, 718);
             this.stStpApp.Name = "stStpApp";
             this.stStpApp.Size = new System.Drawing.Size(1000, 22);
             this.stStpApp.TabIndex = 2;
-            // toolStripStatusLabel1
-            this.toolStripStatusLabel1.Name = "toolStripStatusLabel1";
-            this.toolStripStatusLabel1.Text = "User:";
+            // tsLblUserCaption
+            this.tsLblUserCaption.Name = "tsLblUserCaption";
+            this.tsLblUserCaption.Text = "User:";
             // tsLoginStatus
             this.tsLoginStatus.Name = "tsLoginStatus";
-            // toolStripStatusLabel2
-            this.toolStripStatusLabel2.Name = "toolStripStatusLabel2";
-            this.toolStripStatusLabel2.Text = "Data folder:";
+            // tsLblWorkFolderCaption
+            this.tsLblWorkFolderCaption.Name = "tsLblWorkFolderCaption";
+            this.tsLblWorkFolderCaption.Text = "Data folder:";
             // tsLblWorkFolder
             this.tsLblWorkFolder.Name = "tsLblWorkFolder";
             // tsTrialVersion
@@ -2101,34 +2101,34 @@ namespace AlviLio
             this.lblFileUpdatedBy.TabIndex = 38;
             // tbPgAdvOptions
             this.tbPgAdvOptions.Controls.Add(this.grpLoginInfo);
-            this.tbPgAdvOptions.Controls.Add(this.groupBox3);
-            this.tbPgAdvOptions.Controls.Add(this.groupBox2);
-            this.tbPgAdvOptions.Controls.Add(this.button1);
+            this.tbPgAdvOptions.Controls.Add(this.grpSettings);
+            this.tbPgAdvOptions.Controls.Add(this.grpMasterKey);
+            this.tbPgAdvOptions.Controls.Add(this.btnTestWindow);
             this.tbPgAdvOptions.AutoScroll = true;
             this.tbPgAdvOptions.Name = "tbPgAdvOptions";
             this.tbPgAdvOptions.TabIndex = 5;
             this.tbPgAdvOptions.Text = "Advanced options";
             // grpLoginInfo
-            this.grpLoginInfo.Controls.Add(this.label28);
+            this.grpLoginInfo.Controls.Add(this.lblLoginUserName);
             this.grpLoginInfo.Controls.Add(this.txtLoginUserName);
-            this.grpLoginInfo.Controls.Add(this.label29);
+            this.grpLoginInfo.Controls.Add(this.lblLoginID);
             this.grpLoginInfo.Controls.Add(this.txtLoginID);
-            this.grpLoginInfo.Controls.Add(this.label31);
+            this.grpLoginInfo.Controls.Add(this.lblLoginPwd);
             this.grpLoginInfo.Controls.Add(this.txtLoginPwd);
-            this.grpLoginInfo.Controls.Add(this.label53);
+            this.grpLoginInfo.Controls.Add(this.lblLoginPwdStrength);
             this.grpLoginInfo.Controls.Add(this.pgBarLoginPwdStrength);
-            this.grpLoginInfo.Controls.Add(this.label33);
+            this.grpLoginInfo.Controls.Add(this.lblRetypedPwd);
             this.grpLoginInfo.Controls.Add(this.txtRetypedPwd);
-            this.grpLoginInfo.Controls.Add(this.label32);
+            this.grpLoginInfo.Controls.Add(this.lblHintQ);
             this.grpLoginInfo.Controls.Add(this.txtHintQ);
-            this.grpLoginInfo.Controls.Add(this.label27);
+            this.grpLoginInfo.Controls.Add(this.lblHintA);
             this.grpLoginInfo.Controls.Add(this.txtHintA);
-            this.grpLoginInfo.Controls.Add(this.label37);
+            this.grpLoginInfo.Controls.Add(this.lblUserCreatedOnCaption);
             this.grpLoginInfo.Controls.Add(this.lblUserCreatedOn);
-            this.grpLoginInfo.Controls.Add(this.label30);
+            this.grpLoginInfo.Controls.Add(this.lblUserUpdatedOnCaption);
             this.grpLoginInfo.Controls.Add(this.lblUserUpdatedOn);
-            this.grpLoginInfo.Controls.Add(this.label48);
-            this.grpLoginInfo.Controls.Add(this.lbluserInfoUpdatedBy);
+            this.grpLoginInfo.Controls.Add(this.lblUserUpdatedByCaption);
+            this.grpLoginInfo.Controls.Add(this.lblUserUpdatedBy);
             this.grpLoginInfo.Controls.Add(this.btnNewUser);
             this.grpLoginInfo.Controls.Add(this.btnEditUser);
             this.grpLoginInfo.Controls.Add(this.btnSaveUser);
@@ -2140,35 +2140,35 @@ namespace AlviLio
             this.grpLoginInfo.TabIndex = 0;
             this.grpLoginInfo.TabStop = false;
             this.grpLoginInfo.Text = "User details";
-            // label28
-            this.label28.AutoSize = true;
-            this.label28.Location = new System.Drawing.Point(10, 24);
-            this.label28.Name = "label28";
-            this.label28.TabIndex = 0;
-            this.label28.Text = "User name:";
+            // lblLoginUserName
+            this.lblLoginUserName.AutoSize = true;
+            this.lblLoginUserName.Location = new System.Drawing.Point(10, 24);
+            this.lblLoginUserName.Name = "lblLoginUserName";
+            this.lblLoginUserName.TabIndex = 0;
+            this.lblLoginUserName.Text = "User name:";
             // txtLoginUserName
             this.txtLoginUserName.Location = new System.Drawing.Point(85, 20);
             this.txtLoginUserName.Name = "txtLoginUserName";
             this.txtLoginUserName.Size = new System.Drawing.Size(200, 20);
             this.txtLoginUserName.TabIndex = 1;
-            // label29
-            this.label29.AutoSize = true;
-            this.label29.Location = new System.Drawing.Point(291, 24);
-            this.label29.Name = "label29";
-            this.label29.TabIndex = 2;
-            this.label29.Text = "User ID:";
+            // lblLoginID
+            this.lblLoginID.AutoSize = true;
+            this.lblLoginID.Location = new System.Drawing.Point(291, 24);
+            this.lblLoginID.Name = "lblLoginID";
+            this.lblLoginID.TabIndex = 2;
+            this.lblLoginID.Text = "User ID:";
             // txtLoginID
             this.txtLoginID.ReadOnly = true;
             this.txtLoginID.Location = new System.Drawing.Point(353, 20);
             this.txtLoginID.Name = "txtLoginID";
             this.txtLoginID.Size = new System.Drawing.Size(260, 20);
             this.txtLoginID.TabIndex = 3;
-            // label31
-            this.label31.AutoSize = true;
-            this.label31.Location = new System.Drawing.Point(10, 50);
-            this.label31.Name = "label31";
-            this.label31.TabIndex = 4;
-            this.label31.Text = "Password:";
+            // lblLoginPwd
+            this.lblLoginPwd.AutoSize = true;
+            this.lblLoginPwd.Location = new System.Drawing.Point(10, 50);
+            this.lblLoginPwd.Name = "lblLoginPwd";
+            this.lblLoginPwd.TabIndex = 4;
+            this.lblLoginPwd.Text = "Password:";
             // txtLoginPwd
             this.txtLoginPwd.PasswordChar = '*';
             this.txtLoginPwd.Location = new System.Drawing.Point(78, 46);
@@ -2176,84 +2176,84 @@ namespace AlviLio
             this.txtLoginPwd.Size = new System.Drawing.Size(200, 20);
             this.txtLoginPwd.TabIndex = 5;
             this.txtLoginPwd.TextChanged += new System.EventHandler(this.txtLoginPwd_TextChanged);
-            // label53
-            this.label53.AutoSize = true;
-            this.label53.Location = new System.Drawing.Point(284, 50);
-            this.label53.Name = "label53";
-            this.label53.TabIndex = 6;
-            this.label53.Text = "Strength:";
+            // lblLoginPwdStrength
+            this.lblLoginPwdStrength.AutoSize = true;
+            this.lblLoginPwdStrength.Location = new System.Drawing.Point(284, 50);
+            this.lblLoginPwdStrength.Name = "lblLoginPwdStrength";
+            this.lblLoginPwdStrength.TabIndex = 6;
+            this.lblLoginPwdStrength.Text = "Strength:";
             // pgBarLoginPwdStrength
             this.pgBarLoginPwdStrength.Location = new System.Drawing.Point(352, 46);
             this.pgBarLoginPwdStrength.Name = "pgBarLoginPwdStrength";
             this.pgBarLoginPwdStrength.Size = new System.Drawing.Size(150, 20);
             this.pgBarLoginPwdStrength.TabIndex = 7;
-            // label33
-            this.label33.AutoSize = true;
-            this.label33.Location = new System.Drawing.Point(10, 76);
-            this.label33.Name = "label33";
-            this.label33.TabIndex = 8;
-            this.label33.Text = "Retype password:";
+            // lblRetypedPwd
+            this.lblRetypedPwd.AutoSize = true;
+            this.lblRetypedPwd.Location = new System.Drawing.Point(10, 76);
+            this.lblRetypedPwd.Name = "lblRetypedPwd";
+            this.lblRetypedPwd.TabIndex = 8;
+            this.lblRetypedPwd.Text = "Retype password:";
             // txtRetypedPwd
             this.txtRetypedPwd.PasswordChar = '*';
             this.txtRetypedPwd.Location = new System.Drawing.Point(124, 72);
             this.txtRetypedPwd.Name = "txtRetypedPwd";
             this.txtRetypedPwd.Size = new System.Drawing.Size(200, 20);
             this.txtRetypedPwd.TabIndex = 9;
-            // label32
-            this.label32.AutoSize = true;
-            this.label32.Location = new System.Drawing.Point(10, 102);
-            this.label32.Name = "label32";
-            this.label32.TabIndex = 10;
-            this.label32.Text = "Hint question:";
+            // lblHintQ
+            this.lblHintQ.AutoSize = true;
+            this.lblHintQ.Location = new System.Drawing.Point(10, 102);
+            this.lblHintQ.Name = "lblHintQ";
+            this.lblHintQ.TabIndex = 10;
+            this.lblHintQ.Text = "Hint question:";
             // txtHintQ
             this.txtHintQ.Location = new System.Drawing.Point(111, 98);
             this.txtHintQ.Name = "txtHintQ";
             this.txtHintQ.Size = new System.Drawing.Size(320, 20);
             this.txtHintQ.TabIndex = 11;
-            // label27
-            this.label27.AutoSize = true;
-            this.label27.Location = new System.Drawing.Point(10, 128);
-            this.label27.Name = "label27";
-            this.label27.TabIndex = 12;
-            this.label27.Text = "Hint answer:";
+            // lblHintA
+            this.lblHintA.AutoSize = true;
+            this.lblHintA.Location = new System.Drawing.Point(10, 128);
+            this.lblHintA.Name = "lblHintA";
+            this.lblHintA.TabIndex = 12;
+            this.lblHintA.Text = "Hint answer:";
             // txtHintA
             this.txtHintA.Location = new System.Drawing.Point(98, 124);
             this.txtHintA.Name = "txtHintA";
             this.txtHintA.Size = new System.Drawing.Size(320, 20);
             this.txtHintA.TabIndex = 13;
-            // label37
-            this.label37.AutoSize = true;
-            this.label37.Location = new System.Drawing.Point(10, 154);
-            this.label37.Name = "label37";
-            this.label37.TabIndex = 14;
-            this.label37.Text = "Created on:";
+            // lblUserCreatedOnCaption
+            this.lblUserCreatedOnCaption.AutoSize = true;
+            this.lblUserCreatedOnCaption.Location = new System.Drawing.Point(10, 154);
+            this.lblUserCreatedOnCaption.Name = "lblUserCreatedOnCaption";
+            this.lblUserCreatedOnCaption.TabIndex = 14;
+            this.lblUserCreatedOnCaption.Text = "Created on:";
             // lblUserCreatedOn
             this.lblUserCreatedOn.AutoSize = true;
             this.lblUserCreatedOn.Location = new System.Drawing.Point(91, 154);
             this.lblUserCreatedOn.Name = "lblUserCreatedOn";
             this.lblUserCreatedOn.TabIndex = 15;
-            // label30
-            this.label30.AutoSize = true;
-            this.label30.Location = new System.Drawing.Point(210, 154);
-            this.label30.Name = "label30";
-            this.label30.TabIndex = 16;
-            this.label30.Text = "Updated on:";
+            // lblUserUpdatedOnCaption
+            this.lblUserUpdatedOnCaption.AutoSize = true;
+            this.lblUserUpdatedOnCaption.Location = new System.Drawing.Point(210, 154);
+            this.lblUserUpdatedOnCaption.Name = "lblUserUpdatedOnCaption";
+            this.lblUserUpdatedOnCaption.TabIndex = 16;
+            this.lblUserUpdatedOnCaption.Text = "Updated on:";
             // lblUserUpdatedOn
             this.lblUserUpdatedOn.AutoSize = true;
             this.lblUserUpdatedOn.Location = new System.Drawing.Point(291, 154);
             this.lblUserUpdatedOn.Name = "lblUserUpdatedOn";
             this.lblUserUpdatedOn.TabIndex = 17;
-            // label48
-            this.label48.AutoSize = true;
-            this.label48.Location = new System.Drawing.Point(410, 154);
-            this.label48.Name = "label48";
-            this.label48.TabIndex = 18;
-            this.label48.Text = "Updated by:";
-            // lbluserInfoUpdatedBy
-            this.lbluserInfoUpdatedBy.AutoSize = true;
-            this.lbluserInfoUpdatedBy.Location = new System.Drawing.Point(491, 154);
-            this.lbluserInfoUpdatedBy.Name = "lbluserInfoUpdatedBy";
-            this.lbluserInfoUpdatedBy.TabIndex = 19;
+            // lblUserUpdatedByCaption
+            this.lblUserUpdatedByCaption.AutoSize = true;
+            this.lblUserUpdatedByCaption.Location = new System.Drawing.Point(410, 154);
+            this.lblUserUpdatedByCaption.Name = "lblUserUpdatedByCaption";
+            this.lblUserUpdatedByCaption.TabIndex = 18;
+            this.lblUserUpdatedByCaption.Text = "Updated by:";
+            // lblUserUpdatedBy
+            this.lblUserUpdatedBy.AutoSize = true;
+            this.lblUserUpdatedBy.Location = new System.Drawing.Point(491, 154);
+            this.lblUserUpdatedBy.Name = "lblUserUpdatedBy";
+            this.lblUserUpdatedBy.TabIndex = 19;
             // btnNewUser
             this.btnNewUser.Location = new System.Drawing.Point(10, 173);
             this.btnNewUser.Name = "btnNewUser";
@@ -2290,25 +2290,25 @@ namespace AlviLio
             this.btnCancelEdit.TabIndex = 24;
             this.btnCancelEdit.Text = "Cancel";
             this.btnCancelEdit.Click += new System.EventHandler(this.btnCancelEdit_Click);
-            // groupBox3
-            this.groupBox3.Controls.Add(this.label40);
-            this.groupBox3.Controls.Add(this.cmbStartupView);
-            this.groupBox3.Controls.Add(this.chkLogOutOnMinimize);
-            this.groupBox3.Controls.Add(this.btnApplySettings);
-            this.groupBox3.Controls.Add(this.btnRefreshSettings);
-            this.groupBox3.Controls.Add(this.btnViewLog);
-            this.groupBox3.Location = new System.Drawing.Point(8, 222);
-            this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new System.Drawing.Size(708, 55);
-            this.groupBox3.TabIndex = 1;
-            this.groupBox3.TabStop = false;
-            this.groupBox3.Text = "Settings";
-            // label40
-            this.label40.AutoSize = true;
-            this.label40.Location = new System.Drawing.Point(10, 24);
-            this.label40.Name = "label40";
-            this.label40.TabIndex = 0;
-            this.label40.Text = "Startup view:";
+            // grpSettings
+            this.grpSettings.Controls.Add(this.lblStartupView);
+            this.grpSettings.Controls.Add(this.cmbStartupView);
+            this.grpSettings.Controls.Add(this.chkLogOutOnMinimize);
+            this.grpSettings.Controls.Add(this.btnApplySettings);
+            this.grpSettings.Controls.Add(this.btnRefreshSettings);
+            this.grpSettings.Controls.Add(this.btnViewLog);
+            this.grpSettings.Location = new System.Drawing.Point(8, 222);
+            this.grpSettings.Name = "grpSettings";
+            this.grpSettings.Size = new System.Drawing.Size(708, 55);
+            this.grpSettings.TabIndex = 1;
+            this.grpSettings.TabStop = false;
+            this.grpSettings.Text = "Settings";
+            // lblStartupView
+            this.lblStartupView.AutoSize = true;
+            this.lblStartupView.Location = new System.Drawing.Point(10, 24);
+            this.lblStartupView.Name = "lblStartupView";
+            this.lblStartupView.TabIndex = 0;
+            this.lblStartupView.Text = "Startup view:";
             // cmbStartupView
             this.cmbStartupView.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbStartupView.Items.AddRange(new object[] {"Tasks", "Notes", "Passwords", "To-do", "Pictures", "Advanced options"});
@@ -2343,23 +2343,23 @@ namespace AlviLio
             this.btnViewLog.TabIndex = 5;
             this.btnViewLog.Text = "View log";
             this.btnViewLog.Click += new System.EventHandler(this.btnViewLog_Click);
-            // groupBox2
-            this.groupBox2.Controls.Add(this.label50);
-            this.groupBox2.Controls.Add(this.txtMasterKey);
-            this.groupBox2.Controls.Add(this.btnOkMasterKey);
-            this.groupBox2.Controls.Add(this.label49);
-            this.groupBox2.Location = new System.Drawing.Point(8, 283);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(426, 78);
-            this.groupBox2.TabIndex = 2;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Master key";
-            // label50
-            this.label50.AutoSize = true;
-            this.label50.Location = new System.Drawing.Point(10, 24);
-            this.label50.Name = "label50";
-            this.label50.TabIndex = 0;
-            this.label50.Text = "Master key:";
+            // grpMasterKey
+            this.grpMasterKey.Controls.Add(this.lblMasterKey);
+            this.grpMasterKey.Controls.Add(this.txtMasterKey);
+            this.grpMasterKey.Controls.Add(this.btnOkMasterKey);
+            this.grpMasterKey.Controls.Add(this.lblMasterKeyInfo);
+            this.grpMasterKey.Location = new System.Drawing.Point(8, 283);
+            this.grpMasterKey.Name = "grpMasterKey";
+            this.grpMasterKey.Size = new System.Drawing.Size(426, 78);
+            this.grpMasterKey.TabIndex = 2;
+            this.grpMasterKey.TabStop = false;
+            this.grpMasterKey.Text = "Master key";
+            // lblMasterKey
+            this.lblMasterKey.AutoSize = true;
+            this.lblMasterKey.Location = new System.Drawing.Point(10, 24);
+            this.lblMasterKey.Name = "lblMasterKey";
+            this.lblMasterKey.TabIndex = 0;
+            this.lblMasterKey.Text = "Master key:";
             // txtMasterKey
             this.txtMasterKey.PasswordChar = '*';
             this.txtMasterKey.Location = new System.Drawing.Point(91, 20);
@@ -2373,29 +2373,29 @@ namespace AlviLio
             this.btnOkMasterKey.TabIndex = 2;
             this.btnOkMasterKey.Text = "OK";
             this.btnOkMasterKey.Click += new System.EventHandler(this.btnOkMasterKey_Click);
-            // label49
-            this.label49.AutoSize = true;
-            this.label49.Location = new System.Drawing.Point(10, 53);
-            this.label49.Name = "label49";
-            this.label49.TabIndex = 3;
-            this.label49.Text = "The master key encrypts and decrypts the data marked Encrypt.";
-            // button1
-            this.button1.Location = new System.Drawing.Point(8, 367);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(90, 23);
-            this.button1.TabIndex = 3;
-            this.button1.Text = "Test window";
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // lblMasterKeyInfo
+            this.lblMasterKeyInfo.AutoSize = true;
+            this.lblMasterKeyInfo.Location = new System.Drawing.Point(10, 53);
+            this.lblMasterKeyInfo.Name = "lblMasterKeyInfo";
+            this.lblMasterKeyInfo.TabIndex = 3;
+            this.lblMasterKeyInfo.Text = "The master key encrypts and decrypts the data marked Encrypt.";
+            // btnTestWindow
+            this.btnTestWindow.Location = new System.Drawing.Point(8, 367);
+            this.btnTestWindow.Name = "btnTestWindow";
+            this.btnTestWindow.Size = new System.Drawing.Size(90, 23);
+            this.btnTestWindow.TabIndex = 3;
+            this.btnTestWindow.Text = "Test window";
+            this.btnTestWindow.Click += new System.EventHandler(this.btnTestWindow_Click);
             // frmCuteAssist
             this.ClientSize = new System.Drawing.Size(1000, 740);
             this.Controls.Add(this.tbDataManager);
             this.Controls.Add(this.stStpApp);
-            this.Controls.Add(this.menuStrip1);
-            this.MainMenuStrip = this.menuStrip1;
+            this.Controls.Add(this.mnuStpApp);
+            this.MainMenuStrip = this.mnuStpApp;
             this.Name = "frmCuteAssist";
             this.Text = "AlviLio Data Organizer";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmCuteAssist_FormClosing);
-            this.Load += new System.EventHandler(this.frmAssist_Load);
+            this.Load += new System.EventHandler(this.frmCuteAssist_Load);
             this.Resize += new System.EventHandler(this.frmCuteAssist_Resize);
             this.ResumeLayout(false);
             this.PerformLayout();

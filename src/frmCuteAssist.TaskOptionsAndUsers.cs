@@ -921,7 +921,7 @@ namespace AlviLio
                 txtLoginID.Clear();
                 lblUserCreatedOn.Text = "";
                 lblUserUpdatedOn.Text = "";
-                lbluserInfoUpdatedBy.Text = "";
+                lblUserUpdatedBy.Text = "";
                 // Resetting the bar keeps the weak-password check in SaveUserInfo from reading an
                 // old strength.
                 pgBarLoginPwdStrength.Value = 0;
@@ -1219,7 +1219,7 @@ namespace AlviLio
                     txtHintA.Text = arrstUser.HintAnswer;
                     lblUserUpdatedOn.Text = arrstUser.UpdatedOn;
                     lblUserCreatedOn.Text = arrstUser.CreatedOn;
-                    lbluserInfoUpdatedBy.Text = arrstUser.UpdatedBy;
+                    lblUserUpdatedBy.Text = arrstUser.UpdatedBy;
                     txtLoginUserName.Text = arrstUser.User;
                     bRet = SetEditMode(false);
                 }

@@ -99,7 +99,7 @@ namespace AlviLio
             }
         }
 
-        private void logoutToolStripMenuItem_Click_1(object sender, EventArgs e)
+        private void logoutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -836,7 +836,7 @@ namespace AlviLio
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnTestWindow_Click(object sender, EventArgs e)
         {
             frmTestApp frmApp = new frmTestApp(m_sDataDir);
             frmApp.Show();

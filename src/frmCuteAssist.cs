@@ -96,7 +96,7 @@ namespace AlviLio
         private System.Windows.Forms.Timer tmrCheckTime;
         private ToolTip tipTaskStatus;
         private System.IO.FileSystemWatcher fileSystemWatcher1;
-        private MenuStrip menuStrip1;
+        private MenuStrip mnuStpApp;
         private ToolStripMenuItem fileToolStripMenuItem;
         private ToolStripMenuItem logoutToolStripMenuItem;
         private ToolStripMenuItem exitToolStripMenuItem;
@@ -124,8 +124,8 @@ namespace AlviLio
         private MenuItem menuReport;
         private System.Diagnostics.EventLog eventLog1;
         private OpenFileDialog openFileDialog1;
-        private ToolStripStatusLabel toolStripStatusLabel1;
-        private ToolStripStatusLabel toolStripStatusLabel2;
+        private ToolStripStatusLabel tsLblUserCaption;
+        private ToolStripStatusLabel tsLblWorkFolderCaption;
         private ToolStripMenuItem toolStripMenuItem2;
         private ToolStripMenuItem fgfgToolStripMenuItem;
         private FontDialog fontDialog1;
@@ -350,31 +350,31 @@ namespace AlviLio
         private PictureBox picMyImage;
         private TabPage tbPgAdvOptions;
         private Button btnViewLog;
-        private GroupBox groupBox3;
+        private GroupBox grpSettings;
         private Button btnRefreshSettings;
         private CheckBox chkLogOutOnMinimize;
         private Button btnApplySettings;
         private ComboBox cmbStartupView;
-        private Label label40;
-        private Button button1;
+        private Label lblStartupView;
+        private Button btnTestWindow;
         private GroupBox grpLoginInfo;
         private Label lblUserCreatedOn;
-        private Label label37;
+        private Label lblUserCreatedOnCaption;
         private TextBox txtRetypedPwd;
-        private Label label33;
-        private Label label32;
+        private Label lblRetypedPwd;
+        private Label lblHintQ;
         private TextBox txtHintA;
-        private Label label27;
+        private Label lblHintA;
         private Label lblUserUpdatedOn;
-        private Label label30;
+        private Label lblUserUpdatedOnCaption;
         private ExtendedDotNET.Controls.Progress.ProgressBar pgBarLoginPwdStrength;
         private TextBox txtLoginID;
         private TextBox txtHintQ;
-        private Label label31;
+        private Label lblLoginPwd;
         private TextBox txtLoginPwd;
-        private Label label28;
+        private Label lblLoginUserName;
         private TextBox txtLoginUserName;
-        private Label label29;
+        private Label lblLoginID;
         private Button btnCancelEdit;
         private Button btnEditUser;
         private Button btnDeleteUser;
@@ -389,18 +389,18 @@ namespace AlviLio
         private Label label43;
         private TextBox txtTaskGUID;
         private ColumnHeader columnHeader20;
-        private Label lbluserInfoUpdatedBy;
-        private Label label48;
+        private Label lblUserUpdatedBy;
+        private Label lblUserUpdatedByCaption;
         private Label label47;
         private TextBox txtConfirmPassword;
-        private GroupBox groupBox2;
+        private GroupBox grpMasterKey;
         private TextBox txtMasterKey;
         private Button btnOkMasterKey;
-        private Label label50;
-        private Label label49;
+        private Label lblMasterKey;
+        private Label lblMasterKeyInfo;
         private Label label51;
         private Label label54;
-        private Label label53;
+        private Label lblLoginPwdStrength;
         private Label label52;
         private Label label26;
         private Label label55;
@@ -464,7 +464,7 @@ namespace AlviLio
             }
         }
 
-        private void frmAssist_Load(object sender, System.EventArgs e)
+        private void frmCuteAssist_Load(object sender, System.EventArgs e)
         {
             // Initializes the application and shows its main window.
             PerformStartup();

@@ -509,7 +509,7 @@ namespace AlviLio.Tests
             {
                 frmCuteAssist oMain = TestEnv.StartMainWindow(TestEnv.NewDataDir(), "key");
                 ShowTab(enTabIndex.ADVOPTIONS);
-                Get<Button>(oMain, "button1").PerformClick();
+                Get<Button>(oMain, "btnTestWindow").PerformClick();
                 Assert.Contains(Application.OpenForms.Cast<Form>(), oForm => oForm is frmTestApp && oForm.Visible);
 
                 using (Reply("About AlviLio", "OK"))
