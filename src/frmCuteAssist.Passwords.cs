@@ -184,10 +184,10 @@ namespace AlviLio
             {
                 // The settings are stored as strings: the startup tab becomes its index and the
                 // log-off flag becomes "True" or "False".
-                m_oApp.TabID = cmbStartupView.SelectedIndex.ToString();
-                m_oApp.LogOffAlways = chkLogOutOnMinimize.Checked.ToString();
+                m_oAppSettings.TabID = cmbStartupView.SelectedIndex.ToString();
+                m_oAppSettings.LogOffAlways = chkLogOutOnMinimize.Checked.ToString();
 
-                m_oSettings.SaveSettings(m_oApp);
+                m_oSettings.SaveSettings(m_oAppSettings);
             }
             catch (Exception Ex)
             {

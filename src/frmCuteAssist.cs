@@ -75,7 +75,7 @@ namespace AlviLio
         private int m_nAuthorized; // '0'= unauthorized, '1'=authorized, '2'= cancelled
 
         // The following structure holds the default settings of the application.
-        stSettings m_oApp = new stSettings();
+        stSettings m_oAppSettings = new stSettings();
         #endregion
 
         private Printing.DataGridViewPrint.Tools.PrintingDataGridViewProvider printProvider;
@@ -529,16 +529,15 @@ namespace AlviLio
                 }
 
                 // Take 'Master Key' input from user here.
-                InputBoxResult iRes;
-                iRes = InputBox.Show(AlviLio.Properties.Resources.strEnterMasterKey, "Input Master Key", '*', "");
+                InputBoxResult oKeyInput = InputBox.Show(AlviLio.Properties.Resources.strEnterMasterKey, "Input Master Key", '*', "");
 
                 // If the user cancels the prompt, no key is set. The master key and the pass
                 // phrase keep their earlier values (null at first start), and loading goes on
                 // without a key.
-                if (iRes.ReturnCode == DialogResult.OK)
+                if (oKeyInput.ReturnCode == DialogResult.OK)
                 {
                     // Set the master key.
-                    SetMasterKey(iRes.Text);
+                    SetMasterKey(oKeyInput.Text);
                 }
 
                 //make these listview columns sortable
@@ -581,7 +580,7 @@ namespace AlviLio
 
                 // TabID is read back as a string. With no tab stored, the first tab is shown, as
                 // ReadAndSetApplicationSettings does.
-                this.tbDataManager.SelectedIndex = int.Parse(m_oApp.TabID ?? "0");
+                this.tbDataManager.SelectedIndex = int.Parse(m_oAppSettings.TabID ?? "0");
 
                 // Here the the timer is enabled to allow 'ON-TIME' scheduling of tasks.
                 this.tmrCheckTime.Start();
@@ -616,20 +615,20 @@ namespace AlviLio
             try
             {
                 
-                m_oApp = this.m_oSettings.GetDefaultSettings();
+                m_oAppSettings = this.m_oSettings.GetDefaultSettings();
 
                  // Set the default settings first and then overwrite.
             // Set default.
             
-            if (m_oApp.UpdatedOn == null)
+            if (m_oAppSettings.UpdatedOn == null)
             {
                 // The boolean setting is stored as text ("False"), so later reads must use
                 // bool.Parse to turn it back into a flag.
-                m_oApp.LogOffAlways = bool.FalseString;
+                m_oAppSettings.LogOffAlways = bool.FalseString;
                 
-                m_oApp.TabID = "0";
+                m_oAppSettings.TabID = "0";
                 
-                if (!m_oSettings.SaveSettings(m_oApp))
+                if (!m_oSettings.SaveSettings(m_oAppSettings))
                 {
                     this.m_oMsgHdlr.ShowMessage("1306: Saving application settings failed.", (int)enMessageType.Error);
                     // If saving the defaults fails, the method returns before the startup combo
@@ -639,15 +638,15 @@ namespace AlviLio
 
                 // The settings are read again after saving so that UpdatedOn and the other stored
                 // fields come from the store, not from the local copy.
-                m_oApp = this.m_oSettings.GetDefaultSettings();
+                m_oAppSettings = this.m_oSettings.GetDefaultSettings();
             }
 
-            if (m_oApp.TabID != null)
+            if (m_oAppSettings.TabID != null)
             {
-                cmbStartupView.SelectedIndex = int.Parse(m_oApp.TabID);
+                cmbStartupView.SelectedIndex = int.Parse(m_oAppSettings.TabID);
                 // This assumes LogOffAlways is set whenever TabID is. A null LogOffAlways makes
                 // bool.Parse throw.
-                chkLogOutOnMinimize.Checked = bool.Parse(m_oApp.LogOffAlways);
+                chkLogOutOnMinimize.Checked = bool.Parse(m_oAppSettings.LogOffAlways);
             }
             else
             {
@@ -744,11 +743,11 @@ namespace AlviLio
                 if (this.WindowState == FormWindowState.Minimized)
                 {
                     // On window minimize automatically logoff
-                    if (this.m_oApp.LogOffAlways != null)
+                    if (this.m_oAppSettings.LogOffAlways != null)
                     {
                         // Logging off happens before the window is hidden, so the tray restore
                         // path can ask for the password again.
-                        if (bool.Parse(this.m_oApp.LogOffAlways))
+                        if (bool.Parse(this.m_oAppSettings.LogOffAlways))
                         {
                             LogOff();
                         }
