@@ -984,7 +984,7 @@ namespace AlviLio
                 txtRetypedPwd.ReadOnly = !bOn;
                 pgBarLoginPwdStrength.Enabled = bOn;
 
-                clsCommonFunctions clsCommObj = new clsCommonFunctions();
+                clsCommonFunctions oCommFns = new clsCommonFunctions();
                 if (bOn == true)
                 {
                     // In edit mode the hint fields show plain text. They hold ciphertext while in
@@ -995,11 +995,11 @@ namespace AlviLio
                     // Decrypt.
                     if (txtHintQ.Text.Trim() != "")
                     {
-                        txtHintQ.Text = clsCommObj.Decrypt(txtHintQ.Text.Trim());
+                        txtHintQ.Text = oCommFns.Decrypt(txtHintQ.Text.Trim());
                     }
                     if (txtHintA.Text.Trim()!="")
                     {
-                        txtHintA.Text = clsCommObj.Decrypt(txtHintA.Text.Trim());
+                        txtHintA.Text = oCommFns.Decrypt(txtHintA.Text.Trim());
                     }
                     
                 }
@@ -1092,21 +1092,21 @@ namespace AlviLio
                     }
                 }
                 this.Cursor = Cursors.WaitCursor;
-                stUser arrstUser = new stUser();
-                arrstUser.ID = txtLoginID.Text.Trim();
-                clsCommonFunctions clsObj = new clsCommonFunctions();
-                arrstUser.HintQuestion = clsObj.Encrypt(txtHintQ.Text.Trim());
-                arrstUser.HintAnswer = clsObj.Encrypt(txtHintA.Text.Trim());
-                arrstUser.User = txtLoginUserName.Text.Trim();
-                arrstUser.Password = clsObj.Encrypt(txtLoginPwd.Text);
-                arrstUser.UpdatedOn = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString();
-                arrstUser.UpdatedBy = Environment.UserDomainName + "\\" + Environment.UserName;
-                if (m_oUser.SaveUser(arrstUser))
+                stUser oUser = new stUser();
+                oUser.ID = txtLoginID.Text.Trim();
+                clsCommonFunctions oCommFns = new clsCommonFunctions();
+                oUser.HintQuestion = oCommFns.Encrypt(txtHintQ.Text.Trim());
+                oUser.HintAnswer = oCommFns.Encrypt(txtHintA.Text.Trim());
+                oUser.User = txtLoginUserName.Text.Trim();
+                oUser.Password = oCommFns.Encrypt(txtLoginPwd.Text);
+                oUser.UpdatedOn = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString();
+                oUser.UpdatedBy = Environment.UserDomainName + "\\" + Environment.UserName;
+                if (m_oUser.SaveUser(oUser))
                 {
                     // The encrypted hints are written back into the text boxes once saved. View
                     // mode expects ciphertext, and SetEditMode(true) decrypts it.
-                    txtHintQ.Text = arrstUser.HintQuestion;
-                    txtHintA.Text = arrstUser.HintAnswer;
+                    txtHintQ.Text = oUser.HintQuestion;
+                    txtHintA.Text = oUser.HintAnswer;
                     SetEditMode(false);
                     m_oCurrentUser = m_oUser.GetUserInfo();
 
@@ -1204,23 +1204,22 @@ namespace AlviLio
         {
             try
             {
-                stUser arrstUser = new stUser();
-                arrstUser = m_oUser.GetUserInfo();
+                stUser oUser = m_oUser.GetUserInfo();
                 bool bRet = false;
-                clsCommonFunctions clsObj = new clsCommonFunctions();
-                if (arrstUser.ID != null)
+                clsCommonFunctions oCommFns = new clsCommonFunctions();
+                if (oUser.ID != null)
                 {
-                    txtLoginID.Text = arrstUser.ID;
-                    txtLoginPwd.Text = clsObj.Decrypt(arrstUser.Password);
+                    txtLoginID.Text = oUser.ID;
+                    txtLoginPwd.Text = oCommFns.Decrypt(oUser.Password);
                     txtRetypedPwd.Text = txtLoginPwd.Text;
                     // The hints are shown still encrypted. SetEditMode(false) masks them, and edit
                     // mode decrypts them.
-                    txtHintQ.Text = arrstUser.HintQuestion;
-                    txtHintA.Text = arrstUser.HintAnswer;
-                    lblUserUpdatedOn.Text = arrstUser.UpdatedOn;
-                    lblUserCreatedOn.Text = arrstUser.CreatedOn;
-                    lblUserUpdatedBy.Text = arrstUser.UpdatedBy;
-                    txtLoginUserName.Text = arrstUser.User;
+                    txtHintQ.Text = oUser.HintQuestion;
+                    txtHintA.Text = oUser.HintAnswer;
+                    lblUserUpdatedOn.Text = oUser.UpdatedOn;
+                    lblUserCreatedOn.Text = oUser.CreatedOn;
+                    lblUserUpdatedBy.Text = oUser.UpdatedBy;
+                    txtLoginUserName.Text = oUser.User;
                     bRet = SetEditMode(false);
                 }
                 else
@@ -1245,24 +1244,22 @@ namespace AlviLio
         {
             try
             {
-                stUser arrstUser = new stUser();
-                arrstUser = m_oUser.GetUserInfo();
+                stUser oUser = m_oUser.GetUserInfo();
                 // With no stored user, authentication always succeeds, so an empty profile needs
                 // no password.
-                if (arrstUser.ID == null)
+                if (oUser.ID == null)
                 {
                     //no existing user
                     return true;
                 }
-                clsCommonFunctions clsObj = new clsCommonFunctions();
-                string sPwd = clsObj.Decrypt(arrstUser.Password);
-                InputBoxResult inputbox_Result = new InputBoxResult();
-                inputbox_Result = InputBox.Show(strMsg, "Confirm");
-                if (inputbox_Result.ReturnCode == DialogResult.OK)
+                clsCommonFunctions oCommFns = new clsCommonFunctions();
+                string sPwd = oCommFns.Decrypt(oUser.Password);
+                InputBoxResult oResult = InputBox.Show(strMsg, "Confirm");
+                if (oResult.ReturnCode == DialogResult.OK)
                 {
                     // The comparison is exact and case-sensitive against the decrypted stored
                     // password. Cancel returns false with no message.
-                    if (inputbox_Result.Text == sPwd)
+                    if (oResult.Text == sPwd)
                     {
                         return true;
                     }

@@ -21,14 +21,12 @@ namespace AlviLio
                     m_oMsgHdlr.ShowMessage("1204: User not found!", (int)enMessageType.Error);
                     return;
                 }
-                bool res = false;
                 if (MessageBox.Show("Are you sure you want to permanently delete this user ID?", "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     if (!AuthenticateUser("Enter password for verification:"))
                         return;
                     this.Cursor = Cursors.WaitCursor;
-                    res = m_oUser.DeleteUser(txtLoginID.Text);
-                    if (!res)
+                    if (!m_oUser.DeleteUser(txtLoginID.Text))
                     {
                         this.Cursor = Cursors.Default;
                         m_oMsgHdlr.ShowMessage("User could not be deleted.", (int)enMessageType.Error);
@@ -79,7 +77,7 @@ namespace AlviLio
                     if (m_nLogInStatus == 1)
                     {
                         m_oINI.WriteValue(m_oCommFns.SESSIONINFO, m_oCommFns.LASTLOGOUT, DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString());
-                        m_nLogInStatus = 2;
+                        m_nLogInStatus = (int)enLoginStatus.POSTPONE;
                     }
                     if (m_nLogInStatus == 0)
                         logoutToolStripMenuItem.Visible = false;
