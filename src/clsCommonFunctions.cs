@@ -58,12 +58,12 @@ namespace AlviLio
         #region Methods
 
         #region Password Strength methods
-        public bool IsLowerCase(string SText)
+        public bool IsLowerCase(string sText)
         {
             try
             {
                 Regex oRgx = new Regex("[a-z]");
-                return oRgx.IsMatch(SText);
+                return oRgx.IsMatch(sText);
             }
             catch (Exception err)
             {
@@ -72,12 +72,12 @@ namespace AlviLio
             }
         }
 
-        public bool IsUpperCase(string SText)
+        public bool IsUpperCase(string sText)
         {
             try
             {
                 Regex oRgx = new Regex("[A-Z]");
-                return oRgx.IsMatch(SText);
+                return oRgx.IsMatch(sText);
             }
             catch (Exception err)
             {
@@ -86,12 +86,12 @@ namespace AlviLio
             }
         }
 
-        public bool IsNumeric(string SText)
+        public bool IsNumeric(string sText)
         {
             try
             {
                 Regex oRgx = new Regex("[0-9]");
-                return oRgx.IsMatch(SText);
+                return oRgx.IsMatch(sText);
             }
             catch (Exception err)
             {
@@ -100,12 +100,12 @@ namespace AlviLio
             }
         }
 
-        public bool AreThereSpecialChars(string SText)
+        public bool AreThereSpecialChars(string sText)
         {
             try
             {
                 Regex oRgx = new Regex("[!@#$%^&*()]");
-                return oRgx.IsMatch(SText);
+                return oRgx.IsMatch(sText);
             }
             catch (Exception err)
             {
@@ -141,9 +141,8 @@ namespace AlviLio
                     return "";
                 }
                 clsRijndaelSimple oRijndl = new clsRijndaelSimple();
-                string sEncrypted = oRijndl.Encrypt(sText, m_sPassPhrase, m_sSaltValue,
+                return oRijndl.Encrypt(sText, m_sPassPhrase, m_sSaltValue,
                     m_sHashAlgorithm, m_nPasswordIterations, m_sInitVector, m_nKeySize);
-                return sEncrypted;
             }
             catch (Exception err)
             {
@@ -162,9 +161,8 @@ namespace AlviLio
                     return "";
                 }
                 clsRijndaelSimple oRijndl = new clsRijndaelSimple();
-                string sDecrypted = oRijndl.Decrypt(sEncryptedText, m_sPassPhrase, m_sSaltValue,
+                return oRijndl.Decrypt(sEncryptedText, m_sPassPhrase, m_sSaltValue,
                     m_sHashAlgorithm, m_nPasswordIterations, m_sInitVector, m_nKeySize);
-                return sDecrypted;
             }
             catch (Exception err)
             {
