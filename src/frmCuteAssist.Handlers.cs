@@ -1096,20 +1096,20 @@ namespace AlviLio
                 // the embedded resource only when missing, so a copy already there is never
                 // overwritten.
                 string sHelpFile = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\AlviLio\Help.chm";
-                string path = Path.GetDirectoryName(sHelpFile);
+                string sHelpDir = Path.GetDirectoryName(sHelpFile);
                 if (!File.Exists(sHelpFile))
                 {
-                    if (!(Directory.Exists(path)))
+                    if (!(Directory.Exists(sHelpDir)))
                     {
-                        Directory.CreateDirectory(path);
+                        Directory.CreateDirectory(sHelpDir);
                     }
-                    Byte[] newResource = (Byte[])(Properties.Resources.ResourceManager.GetObject("alviliohelper"));
+                    Byte[] arrHelpData = (Byte[])(Properties.Resources.ResourceManager.GetObject("alviliohelper"));
 
                     // CreateNew throws if the file already exists. The existence check above keeps
                     // the normal path from reaching that.
-                    using (BinaryWriter Writer = new BinaryWriter(File.Open(sHelpFile, FileMode.CreateNew)))
+                    using (BinaryWriter oWriter = new BinaryWriter(File.Open(sHelpFile, FileMode.CreateNew)))
                     {
-                        Writer.Write(newResource);
+                        oWriter.Write(arrHelpData);
                     }
                 }
                 // Starting the .chm path opens it with whatever program Windows associates with
