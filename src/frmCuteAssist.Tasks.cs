@@ -28,17 +28,13 @@ namespace AlviLio
         {
             try
             {
-                stTask stTask;
-                stTask = new stTask();
+                stTask oTask;
 
-                stNote stNote;
-                stNote = new stNote();
+                stNote oNote;
 
-                stExplorer stExplorer;
-                stExplorer = new stExplorer();
+                stExplorer oExplorer;
 
-                stPwd stPwd;
-                stPwd = new stPwd();
+                stPwd oPwd;
 
                 // An empty second list leaves arrlstData1 unchanged.
                 if (arrlstData2.Count > 0)
@@ -47,34 +43,34 @@ namespace AlviLio
                     {
                         if (nType == (int)arrayElementTypes.Task)
                         {
-                            stTask = (stTask)arrlstData2[i];
-                            if (!arrlstData1.Contains(stTask))
+                            oTask = (stTask)arrlstData2[i];
+                            if (!arrlstData1.Contains(oTask))
                             {
-                                arrlstData1.Add(stTask);
+                                arrlstData1.Add(oTask);
                             }
                         }
                         else if (nType == (int)arrayElementTypes.Note)
                         {
-                            stNote = (stNote)arrlstData2[i];
-                            if (!arrlstData1.Contains(stNote))
+                            oNote = (stNote)arrlstData2[i];
+                            if (!arrlstData1.Contains(oNote))
                             {
-                                arrlstData1.Add(stNote);
+                                arrlstData1.Add(oNote);
                             }
                         }
                         else if (nType == (int)arrayElementTypes.Explorer)
                         {
-                            stExplorer = (stExplorer)arrlstData2[i];
-                            if (!arrlstData1.Contains(stExplorer))
+                            oExplorer = (stExplorer)arrlstData2[i];
+                            if (!arrlstData1.Contains(oExplorer))
                             {
-                                arrlstData1.Add(stExplorer);
+                                arrlstData1.Add(oExplorer);
                             }
                         }
                         else if (nType == (int)arrayElementTypes.PasswordBook)
                         {
-                            stPwd = (stPwd)arrlstData2[i];
-                            if (!arrlstData1.Contains(stPwd))
+                            oPwd = (stPwd)arrlstData2[i];
+                            if (!arrlstData1.Contains(oPwd))
                             {
-                                arrlstData1.Add(stPwd);
+                                arrlstData1.Add(oPwd);
                             }
                         }
                     }
