@@ -289,7 +289,7 @@ namespace AlviLio.Tests
                 Assert.Equal(new string[] { "Pet?", "1065: Incorrect answer.", "Pet?", "Your password is: Secret1!" }, m_lstShown);
 
                 OpenExitGuard();
-                TestEnv.Find<Button>("btnCLose").PerformClick();
+                TestEnv.Find<Button>("btnClose").PerformClick();
                 Assert.Equal(CloseReason.ApplicationExitCall, m_eExit);
             }
             finally
@@ -509,7 +509,7 @@ namespace AlviLio.Tests
             {
                 frmCuteAssist oMain = TestEnv.StartMainWindow(TestEnv.NewDataDir(), "key");
                 ShowTab(enTabIndex.ADVOPTIONS);
-                Get<Button>(oMain, "button1").PerformClick();
+                Get<Button>(oMain, "btnTestWindow").PerformClick();
                 Assert.Contains(Application.OpenForms.Cast<Form>(), oForm => oForm is frmTestApp && oForm.Visible);
 
                 using (Reply("About AlviLio", "OK"))
