@@ -457,9 +457,8 @@ namespace AlviLio
             }
             catch (Exception oExcep)
             {
-                // A failure here is shown with a plain MessageBox, because the error-handler form
-                // is only created later in PerformStartup, so m_oMsgHdlr is still null at this
-                // point.
+                // A failure here is shown with a plain MessageBox, because the error handler of
+                // the data folder is only created later in PerformStartup.
                 System.Windows.Forms.MessageBox.Show(oExcep.Message, "Application startup failed");
             }
         }
