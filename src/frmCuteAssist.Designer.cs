@@ -256,7 +256,7 @@ namespace AlviLio
             this.chkOpenPictureFolder = new System.Windows.Forms.CheckBox();
             this.btnEditPictureTags = new System.Windows.Forms.Button();
             this.btnDeleteImageInfo = new System.Windows.Forms.Button();
-            this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
+            this.fltpnlPictureTags = new System.Windows.Forms.FlowLayoutPanel();
             this.trkImages = new System.Windows.Forms.TrackBar();
             this.chkEncrptImageDescr = new System.Windows.Forms.CheckBox();
             this.lblFileInfoUpdated = new System.Windows.Forms.Label();
@@ -1835,7 +1835,7 @@ namespace AlviLio
             this.tbPgExplorer.Controls.Add(this.label26);
             this.tbPgExplorer.Controls.Add(this.txtFileDesc);
             this.tbPgExplorer.Controls.Add(this.label55);
-            this.tbPgExplorer.Controls.Add(this.flowLayoutPanel1);
+            this.tbPgExplorer.Controls.Add(this.fltpnlPictureTags);
             this.tbPgExplorer.Controls.Add(this.btnEditPictureTags);
             this.tbPgExplorer.Controls.Add(this.btnSaveFileInfo);
             this.tbPgExplorer.Controls.Add(this.btnDeleteImageInfo);
@@ -2026,12 +2026,12 @@ namespace AlviLio
             this.label55.Name = "label55";
             this.label55.TabIndex = 26;
             this.label55.Text = "Tags:";
-            // flowLayoutPanel1
-            this.flowLayoutPanel1.Location = new System.Drawing.Point(50, 548);
-            this.flowLayoutPanel1.Name = "flowLayoutPanel1";
-            this.flowLayoutPanel1.Size = new System.Drawing.Size(500, 26);
-            this.flowLayoutPanel1.TabIndex = 27;
-            this.flowLayoutPanel1.ControlAdded += new System.Windows.Forms.ControlEventHandler(this.flowLayoutPanel1_ControlAdded_1);
+            // fltpnlPictureTags
+            this.fltpnlPictureTags.Location = new System.Drawing.Point(50, 548);
+            this.fltpnlPictureTags.Name = "fltpnlPictureTags";
+            this.fltpnlPictureTags.Size = new System.Drawing.Size(500, 26);
+            this.fltpnlPictureTags.TabIndex = 27;
+            this.fltpnlPictureTags.ControlAdded += new System.Windows.Forms.ControlEventHandler(this.fltpnlPictureTags_ControlAdded);
             // btnEditPictureTags
             this.btnEditPictureTags.Location = new System.Drawing.Point(556, 548);
             this.btnEditPictureTags.Name = "btnEditPictureTags";

@@ -679,9 +679,9 @@ namespace AlviLio
         /// </summary>
         private void ClearTagLinks()
         {
-            Control[] arrLinks = new Control[flowLayoutPanel1.Controls.Count];
-            flowLayoutPanel1.Controls.CopyTo(arrLinks, 0);
-            flowLayoutPanel1.Controls.Clear();
+            Control[] arrLinks = new Control[fltpnlPictureTags.Controls.Count];
+            fltpnlPictureTags.Controls.CopyTo(arrLinks, 0);
+            fltpnlPictureTags.Controls.Clear();
             if (arrLinks.Length > 0)
                 BeginInvoke(new MethodInvoker(delegate { foreach (Control oLink in arrLinks) oLink.Dispose(); }));
         }
@@ -702,12 +702,12 @@ namespace AlviLio
                     string[] arrTags = oStExplorer.m_sTags.Split(cs);
                     foreach (string s in arrTags)
                     {
-                        LinkLabel linklabel2 = new LinkLabel();
+                        LinkLabel lnklblTag = new LinkLabel();
                         // Split has already removed the commas, so this only trims the text. Empty
                         // pieces from ",," still become empty links.
                         sLinkText = s.Replace(",", "").Trim();
-                        linklabel2.Text = sLinkText;
-                        flowLayoutPanel1.Controls.Add(linklabel2);
+                        lnklblTag.Text = sLinkText;
+                        fltpnlPictureTags.Controls.Add(lnklblTag);
                     }
                 }
                 return true;
@@ -842,18 +842,15 @@ namespace AlviLio
             frmApp.Show();
         }
 
-        private void flowLayoutPanelControl_Click(object sender, EventArgs e)
+        private void fltpnlPictureTagsControl_Click(object sender, EventArgs e)
         {
             try
             {
-                LinkLabel linklabel3 = new LinkLabel();
                 // Only LinkLabel tag controls start a search. The type is compared by its short
                 // name.
                 if (sender.GetType().Name == "LinkLabel")
                 {
-                    linklabel3 = (LinkLabel)sender;
-
-                    SearchImagesByTag(linklabel3.Text);
+                    SearchImagesByTag(((LinkLabel)sender).Text);
                 }
             }
             catch (Exception ex)
@@ -881,13 +878,13 @@ namespace AlviLio
             }
         }
 
-        private void flowLayoutPanel1_ControlAdded_1(object sender, ControlEventArgs e)
+        private void fltpnlPictureTags_ControlAdded(object sender, ControlEventArgs e)
         {
             try
             {
                 // Every control added to the tag panel, including the labels from GetFileTags,
                 // gets the click handler that searches by its text.
-                e.Control.Click += new EventHandler(flowLayoutPanelControl_Click);
+                e.Control.Click += new EventHandler(fltpnlPictureTagsControl_Click);
             }
             catch (Exception ex)
             {

@@ -333,7 +333,7 @@ namespace AlviLio
         private CheckBox chkOpenPictureFolder;
         private Button btnEditPictureTags;
         private Button btnDeleteImageInfo;
-        private FlowLayoutPanel flowLayoutPanel1;
+        private FlowLayoutPanel fltpnlPictureTags;
         private TrackBar trkImages;
         private CheckBox chkEncrptImageDescr;
         private Label lblFileInfoUpdated;

@@ -293,7 +293,7 @@ namespace AlviLio.Tests
         private static string Details()
         {
             string sDetails = TestEnv.Find<TextBox>("txtFileDesc").Text + " " + TestEnv.Find<CheckBox>("chkEncrptImageDescr").Checked + ":";
-            foreach (Control oLink in TestEnv.Find<FlowLayoutPanel>("flowLayoutPanel1").Controls)
+            foreach (Control oLink in TestEnv.Find<FlowLayoutPanel>("fltpnlPictureTags").Controls)
                 sDetails += " " + oLink.Text;
             return sDetails;
         }
@@ -411,7 +411,7 @@ namespace AlviLio.Tests
         /// <summary>Clicks the picture's tag link nIndex with the mouse: button down, then up on the link.</summary>
         private static void ClickLink(int nIndex)
         {
-            Control oLink = TestEnv.Find<FlowLayoutPanel>("flowLayoutPanel1").Controls[nIndex];
+            Control oLink = TestEnv.Find<FlowLayoutPanel>("fltpnlPictureTags").Controls[nIndex];
             MethodInfo oWndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
             // WM_LBUTTONDOWN and WM_LBUTTONUP at (3, 3), on the link's text.
             foreach (int nMsg in new int[] { 0x201, 0x202 })
