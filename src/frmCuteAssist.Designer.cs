@@ -258,7 +258,7 @@ namespace AlviLio
             this.btnDeleteImageInfo = new System.Windows.Forms.Button();
             this.fltpnlPictureTags = new System.Windows.Forms.FlowLayoutPanel();
             this.trkImages = new System.Windows.Forms.TrackBar();
-            this.chkEncrptImageDescr = new System.Windows.Forms.CheckBox();
+            this.chkEncryptImageDescr = new System.Windows.Forms.CheckBox();
             this.lblFileInfoUpdated = new System.Windows.Forms.Label();
             this.lblFileInfoCreated = new System.Windows.Forms.Label();
             this.label38 = new System.Windows.Forms.Label();
@@ -1831,7 +1831,7 @@ namespace AlviLio
             this.tbPgExplorer.Controls.Add(this.label35);
             this.tbPgExplorer.Controls.Add(this.txtSelectedFile);
             this.tbPgExplorer.Controls.Add(this.btnBookmarkPicture);
-            this.tbPgExplorer.Controls.Add(this.chkEncrptImageDescr);
+            this.tbPgExplorer.Controls.Add(this.chkEncryptImageDescr);
             this.tbPgExplorer.Controls.Add(this.label26);
             this.tbPgExplorer.Controls.Add(this.txtFileDesc);
             this.tbPgExplorer.Controls.Add(this.label55);
@@ -2001,12 +2001,12 @@ namespace AlviLio
             this.btnBookmarkPicture.TabIndex = 22;
             this.btnBookmarkPicture.Text = "Bookmark";
             this.btnBookmarkPicture.Click += new System.EventHandler(this.btnBookmarkPicture_Click);
-            // chkEncrptImageDescr
-            this.chkEncrptImageDescr.Location = new System.Drawing.Point(437, 456);
-            this.chkEncrptImageDescr.Name = "chkEncrptImageDescr";
-            this.chkEncrptImageDescr.Size = new System.Drawing.Size(76, 17);
-            this.chkEncrptImageDescr.TabIndex = 23;
-            this.chkEncrptImageDescr.Text = "Encrypt";
+            // chkEncryptImageDescr
+            this.chkEncryptImageDescr.Location = new System.Drawing.Point(437, 456);
+            this.chkEncryptImageDescr.Name = "chkEncryptImageDescr";
+            this.chkEncryptImageDescr.Size = new System.Drawing.Size(76, 17);
+            this.chkEncryptImageDescr.TabIndex = 23;
+            this.chkEncryptImageDescr.Text = "Encrypt";
             // label26
             this.label26.AutoSize = true;
             this.label26.Location = new System.Drawing.Point(8, 486);

@@ -136,7 +136,7 @@ namespace AlviLio
             {
                 // Tags are tied to the saved file record, so the details are saved first and the
                 // tag dialog is not opened if that fails.
-                bool blnReturn = SaveFIleInfo();
+                bool blnReturn = SaveFileInfo();
 
                 if (blnReturn == false)
                 {

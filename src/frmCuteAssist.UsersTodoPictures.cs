@@ -394,16 +394,16 @@ namespace AlviLio
                     txtSelectedFile.Text = oStExplorer.m_sFileName;
                     // Throws FormatException unless the stored flag reads "True" or "False",
                     // ignoring case. The catch below then reports it and the method returns false.
-                    // SaveFIleInfo writes this flag with bool.ToString().
-                    chkEncrptImageDescr.Checked = Boolean.Parse(oStExplorer.m_sEncrypted);
-                    if (chkEncrptImageDescr.Checked)
+                    // SaveFileInfo writes this flag with bool.ToString().
+                    chkEncryptImageDescr.Checked = Boolean.Parse(oStExplorer.m_sEncrypted);
+                    if (chkEncryptImageDescr.Checked)
                     {
-                        string sDecrpytData = m_oCommFns.Decrypt(oStExplorer.m_sDescr);
+                        string sDecryptedData = m_oCommFns.Decrypt(oStExplorer.m_sDescr);
                         // An empty result is taken to mean decryption failed, usually because the
                         // master key is wrong. Because of this, an encrypted empty description
-                        // cannot be told apart from a failure, and SaveFIleInfo never saves an
+                        // cannot be told apart from a failure, and SaveFileInfo never saves an
                         // empty description.
-                        if (sDecrpytData == "")
+                        if (sDecryptedData == "")
                         {
                             //failed to decrypt as the key could be wrong..so clear the descr section
                             ClearFileInfo();
@@ -414,7 +414,7 @@ namespace AlviLio
                             txtFileDesc.Modified = false;
                             return false;
                         }
-                        txtFileDesc.Text = sDecrpytData;
+                        txtFileDesc.Text = sDecryptedData;
                     }
                     else
                         txtFileDesc.Text = oStExplorer.m_sDescr;
@@ -423,7 +423,7 @@ namespace AlviLio
                     lblFileUpdatedBy.Text = oStExplorer.WindowsUser;
                     txtImageDir.Text = oStExplorer.m_sDirName;
 
-                    // The Tag is what SaveFIleInfo stores, so it follows the record shown. Values
+                    // The Tag is what SaveFileInfo stores, so it follows the record shown. Values
                     // other than "1" or "0" leave the bookmark button image unchanged.
                     btnBookmarkPicture.Tag = oStExplorer.m_sBookMarked;
                     if (oStExplorer.m_sBookMarked == "1")
@@ -459,7 +459,7 @@ namespace AlviLio
             try
             {
                 txtFileDesc.Clear();
-                chkEncrptImageDescr.Checked = false;
+                chkEncryptImageDescr.Checked = false;
                 lblFileInfoCreated.Text = "";
                 lblFileInfoUpdated.Text = "";
                 lblFileUpdatedBy.Text = "";
@@ -576,7 +576,7 @@ namespace AlviLio
                 trkImages.Maximum = trkImages.Minimum = 0;
                 // One value enables or disables every navigation and edit control, so the picture
                 // viewer never shows a mix of states.
-                btnDeleteImageInfo.Enabled = chkEncrptImageDescr.Enabled = btnBookmarkPicture.Enabled = btnSaveFileInfo.Enabled = trkImages.Enabled = btnPrevPicture.Enabled = btnNextPicture.Enabled = btnFirstPic.Enabled = btnLastPicture.Enabled = bOn;
+                btnDeleteImageInfo.Enabled = chkEncryptImageDescr.Enabled = btnBookmarkPicture.Enabled = btnSaveFileInfo.Enabled = trkImages.Enabled = btnPrevPicture.Enabled = btnNextPicture.Enabled = btnFirstPic.Enabled = btnLastPicture.Enabled = bOn;
                 btnPrintPictureInfo.Enabled = btnEditPictureTags.Enabled = chkPrintAllImagesInfo.Checked = bOn;
                 if (!bOn)
                 {
@@ -601,13 +601,13 @@ namespace AlviLio
 
         private void btnSaveFileInfo_Click(object sender, EventArgs e)
         {
-            SaveFIleInfo();
+            SaveFileInfo();
             // Re-reads the saved record, so the dates, the user and the decrypted text shown come
             // from the store.
             PopulateFileInfo(txtImageDir.Text + "\\\\" + txtSelectedFile.Text);
         }
 
-        private bool SaveFIleInfo()
+        private bool SaveFileInfo()
         {
             try
             {
@@ -643,12 +643,12 @@ namespace AlviLio
                 this.Cursor = Cursors.WaitCursor;
                 stExplorer oStExplorer;
                 oStExplorer = new stExplorer();
-                if (chkEncrptImageDescr.Checked)
+                if (chkEncryptImageDescr.Checked)
                     oStExplorer.m_sDescr = m_oCommFns.Encrypt(txtFileDesc.Text.Trim());
                 else
                     oStExplorer.m_sDescr = txtFileDesc.Text.Trim();
                 oStExplorer.m_sDirName = txtImageDir.Text;
-                oStExplorer.m_sEncrypted = chkEncrptImageDescr.Checked.ToString();
+                oStExplorer.m_sEncrypted = chkEncryptImageDescr.Checked.ToString();
                 oStExplorer.m_sFileName = txtSelectedFile.Text;
                 // The bookmark state is read from the button's Tag, not from its image. Tag must
                 // be set, or ToString throws and the catch reports it.
@@ -728,7 +728,7 @@ namespace AlviLio
                 {
                     // Only a failed save can stop navigation, and then only if the user chooses
                     // No.
-                    if (!SaveFIleInfo())
+                    if (!SaveFileInfo())
                     {
                         if (MessageBox.Show("Save failed. Do you want to continue navigating to other images? Press 'No' to go back and correct the errors and try saving again.", "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                             return true;

@@ -335,7 +335,7 @@ namespace AlviLio
         private Button btnDeleteImageInfo;
         private FlowLayoutPanel fltpnlPictureTags;
         private TrackBar trkImages;
-        private CheckBox chkEncrptImageDescr;
+        private CheckBox chkEncryptImageDescr;
         private Label lblFileInfoUpdated;
         private Label lblFileInfoCreated;
         private Label label38;

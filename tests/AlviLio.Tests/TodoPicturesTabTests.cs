@@ -272,7 +272,7 @@ namespace AlviLio.Tests
         private static void Describe(string sText, bool bEncrypt)
         {
             TestEnv.Find<TextBox>("txtFileDesc").Text = sText;
-            TestEnv.Find<CheckBox>("chkEncrptImageDescr").Checked = bEncrypt;
+            TestEnv.Find<CheckBox>("chkEncryptImageDescr").Checked = bEncrypt;
             Click("btnSaveFileInfo");
         }
 
@@ -292,7 +292,7 @@ namespace AlviLio.Tests
         /// <summary>The picture's description and encryption, and its tags as shown in links.</summary>
         private static string Details()
         {
-            string sDetails = TestEnv.Find<TextBox>("txtFileDesc").Text + " " + TestEnv.Find<CheckBox>("chkEncrptImageDescr").Checked + ":";
+            string sDetails = TestEnv.Find<TextBox>("txtFileDesc").Text + " " + TestEnv.Find<CheckBox>("chkEncryptImageDescr").Checked + ":";
             foreach (Control oLink in TestEnv.Find<FlowLayoutPanel>("fltpnlPictureTags").Controls)
                 sDetails += " " + oLink.Text;
             return sDetails;
