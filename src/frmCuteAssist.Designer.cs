@@ -1934,7 +1934,7 @@ namespace AlviLio
             this.btnFilterPictures.Size = new System.Drawing.Size(75, 23);
             this.btnFilterPictures.TabIndex = 12;
             this.btnFilterPictures.Text = "Filter...";
-            this.btnFilterPictures.Click += new System.EventHandler(this.btnFilterPictures_Click_1);
+            this.btnFilterPictures.Click += new System.EventHandler(this.btnFilterPictures_Click);
             // picMyImage
             this.picMyImage.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.picMyImage.Location = new System.Drawing.Point(8, 66);

@@ -938,7 +938,7 @@ namespace AlviLio
             ProcessSystemTrayEvent();
         }
 
-        private void btnFilterPictures_Click_1(object sender, EventArgs e)
+        private void btnFilterPictures_Click(object sender, EventArgs e)
         {
             frmFIlterImages2 frmPictures = new frmFIlterImages2(m_sDataDir);
             frmPictures.FilterImagesItemCallback += new frmFIlterImages2.FilterImagesItemDelegate(FilterImagesItemCallbackFn);

@@ -64,7 +64,7 @@ namespace AlviLio
             this.dtToDate.Size = new System.Drawing.Size(88, 20);
             this.dtToDate.TabIndex = 3;
             this.dtToDate.Visible = false;
-            this.dtToDate.ValueChanged += new System.EventHandler(this.dtToDate_ValueChanged_1);
+            this.dtToDate.ValueChanged += new System.EventHandler(this.dtToDate_ValueChanged);
             // 
             // cmbUpdatedOnAfter
             // 
@@ -99,7 +99,7 @@ namespace AlviLio
             this.dtUpdatedOnAfter.Name = "dtUpdatedOnAfter";
             this.dtUpdatedOnAfter.Size = new System.Drawing.Size(88, 20);
             this.dtUpdatedOnAfter.TabIndex = 2;
-            this.dtUpdatedOnAfter.ValueChanged += new System.EventHandler(this.dtUpdatedOnAfter_ValueChanged_1);
+            this.dtUpdatedOnAfter.ValueChanged += new System.EventHandler(this.dtUpdatedOnAfter_ValueChanged);
             // 
             // rdoBookmarks
             // 
@@ -119,7 +119,7 @@ namespace AlviLio
             this.txtWinUser.Name = "txtWinUser";
             this.txtWinUser.Size = new System.Drawing.Size(93, 20);
             this.txtWinUser.TabIndex = 5;
-            this.txtWinUser.Enter += new System.EventHandler(this.txtWinUser_Enter_1);
+            this.txtWinUser.Enter += new System.EventHandler(this.txtWinUser_Enter);
             // 
             // btnCancel
             // 

@@ -9,7 +9,7 @@ namespace AlviLio
         ArrayList m_arrlstCat = new ArrayList();
 
         //Declare a filter delegate
-        public delegate void FilterImagesItemDelegate(int nFIlterOption, string sValue);
+        public delegate void FilterImagesItemDelegate(int nFilterOption, string sValue);
 
         //Declare an instance of the delegate filter       
         public FilterImagesItemDelegate FilterImagesItemCallback = null;
@@ -139,7 +139,7 @@ namespace AlviLio
 
 
         /// <summary>Highlight the Updated date filter</summary>
-        private void dtUpdatedOnAfter_ValueChanged_1(object sender, System.EventArgs e)
+        private void dtUpdatedOnAfter_ValueChanged(object sender, System.EventArgs e)
         {
             //Check the radio button
             rdoUpdatedOnAfter.Checked = true;
@@ -164,14 +164,14 @@ namespace AlviLio
             }
         }
 
-        private void txtWinUser_Enter_1(object sender, System.EventArgs e)
+        private void txtWinUser_Enter(object sender, System.EventArgs e)
         {
             // Typing a user name selects the "Updated by" filter, so the user does not have to
             // click its radio button first.
             rdoUpdatedBy.Checked = true;
         }
 
-        private void dtToDate_ValueChanged_1(object sender, System.EventArgs e)
+        private void dtToDate_ValueChanged(object sender, System.EventArgs e)
         {
             // Changing the end date selects the date filter, the same as changing the start date.
             rdoUpdatedOnAfter.Checked = true;
