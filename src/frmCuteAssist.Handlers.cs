@@ -421,7 +421,7 @@ namespace AlviLio
                     else
                     {
                         this.Cursor = Cursors.Default;
-                        m_oMsgHdlr.ShowMessage("File description not found for " + txtSelectedFile.Text, 2);
+                        m_oMsgHdlr.ShowMessage("File description not found for " + txtSelectedFile.Text, (int)enMessageType.Error);
                         return;
                     }
                 }
@@ -1131,7 +1131,7 @@ namespace AlviLio
                 // so there is nothing to delete.
                 if (lblFileInfoCreated.Text.Trim() == "")
                 {
-                    m_oMsgHdlr.ShowMessage("Image description not found!", 1);
+                    m_oMsgHdlr.ShowMessage("Image description not found!", (int)enMessageType.Warning);
                     return;
                 }
                 if (MessageBox.Show("Are you sure you want to delete this image description? Clicking Yes deletes the description only and not the image itself.", "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -1140,7 +1140,7 @@ namespace AlviLio
 
                     if (m_oExplorer.DeleteFileInfo(txtImageDir.Text + @"\" + txtSelectedFile.Text) == false)
                     {
-                        m_oMsgHdlr.ShowMessage("Could not delete image description", 1);
+                        m_oMsgHdlr.ShowMessage("Could not delete image description", (int)enMessageType.Warning);
                     }
 
                     //refresh results

@@ -54,7 +54,7 @@ namespace AlviLio
                         arrlstFilesFound = m_oExplorer.SearchByParameters(sQuery);
                         // Each word's hits are merged into arrlstTemp, so a file matching any word
                         // is listed once (an OR across words, not AND).
-                        arrlstTemp = FilterDuplicates(arrlstTemp, arrlstFilesFound, 3);
+                        arrlstTemp = FilterDuplicates(arrlstTemp, arrlstFilesFound, (int)arrayElementTypes.Explorer);
                         arrlstFilesFound = null;
                     }
                 }
@@ -74,7 +74,7 @@ namespace AlviLio
                         }
 
                         arrlstFilesFound = m_oExplorer.SearchByParameters(sQuery);
-                        arrlstTemp = FilterDuplicates(arrlstTemp, arrlstFilesFound, 3);
+                        arrlstTemp = FilterDuplicates(arrlstTemp, arrlstFilesFound, (int)arrayElementTypes.Explorer);
                         arrlstFilesFound = null;
                     }
 
@@ -113,7 +113,7 @@ namespace AlviLio
 
                     // The decrypted matches go through the same duplicate merge as the plain-text
                     // results.
-                    arrlstTemp = FilterDuplicates(arrlstTemp, found, 3);
+                    arrlstTemp = FilterDuplicates(arrlstTemp, found, (int)arrayElementTypes.Explorer);
                 }
 
                 m_arrlstImages = arrlstTemp;
@@ -140,7 +140,7 @@ namespace AlviLio
 
                 if (blnReturn == false)
                 {
-                    m_oMsgHdlr.ShowMessage("Save failed. File details must be saved successfully to add or edit tags.",2);   
+                    m_oMsgHdlr.ShowMessage("Save failed. File details must be saved successfully to add or edit tags.",(int)enMessageType.Error);   
                     return;
                 }
 

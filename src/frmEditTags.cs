@@ -283,7 +283,7 @@ namespace AlviLio
                 // the suggestions for anything the user typed.
                 if (!bSaved)
                 {
-                    m_oErrorHdlr.ShowMessage("Tags not updated in the respective data file.", 1);
+                    m_oErrorHdlr.ShowMessage("Tags not updated in the respective data file.", (int)enMessageType.Warning);
                 }
                 //save each tag that is not known yet in the tags file.
                 string sKeywords = txtEntries.Text.Trim().ToLower();

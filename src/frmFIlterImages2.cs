@@ -63,7 +63,7 @@ namespace AlviLio
                         // give a one-day range.
                         if(this.dtToDate.Value < this.dtUpdatedOnAfter.Value)
                         {
-                            m_oErrorHdlr.ShowMessage("Invalid date range selected. The 'To' date is earlier than the 'From' date.", 0);
+                            m_oErrorHdlr.ShowMessage("Invalid date range selected. The 'To' date is earlier than the 'From' date.", (int)enMessageType.Information);
                             return;
                         }
                         // Option 3 packs both dates into one value as "from,to", for example
@@ -86,7 +86,7 @@ namespace AlviLio
                     // gets passed on.
                     if(txtWinUser.Text.Trim().Length == 0)
                     {
-                        m_oErrorHdlr.ShowMessage("Enter the user name to be filtered on.", 0);
+                        m_oErrorHdlr.ShowMessage("Enter the user name to be filtered on.", (int)enMessageType.Information);
                         return;
                     }
                     this.FilterImagesItemCallback(6, this.txtWinUser.Text);               
