@@ -81,9 +81,8 @@ namespace AlviLio
                 objWriter.Namespaces = false;
                 objWriter.WriteStartDocument();
                 objWriter.WriteStartElement("files");
-                stUser objUser = new stUser();
                 clsUsers objUserDets = new clsUsers(m_sDataDir);
-                objUser = objUserDets.GetUserInfo();
+                stUser objUser = objUserDets.GetUserInfo();
                 string sKey = "";
                 if (objUser.ID != null)
                 {
@@ -329,14 +328,12 @@ namespace AlviLio
                 if (!m_oCommFns.DoesFileExist(m_sXmlPath))
                     return alstExplorer;
 
-                stExplorer explorer = new stExplorer();
                 m_xmldocs.Load(m_sXmlPath);
                 XPathNavigator nav = m_xmldocs.CreateNavigator();
                 XPathNodeIterator NodeIter = nav.Select(strSearchCondition);
                 while (NodeIter.MoveNext())
                 {
-                    explorer = PopulateFileObject(NodeIter);
-                    alstExplorer.Add(explorer);
+                    alstExplorer.Add(PopulateFileObject(NodeIter));
                 }
                 return alstExplorer;
             }

@@ -106,7 +106,7 @@ namespace AlviLio
                 m_xmldocs.Load(m_sXmlPath);
 
                 string sXPath = "/" + m_oCommFns.USERDEFINEDDATA + "/" + oTag.alpha;
-                XmlNode node = (XmlNode)m_xmldocs.SelectSingleNode(sXPath);
+                XmlNode node = m_xmldocs.SelectSingleNode(sXPath);
                 node.ChildNodes[0].InnerText = node.ChildNodes[0].InnerText + oTag.tag + ",";
                 m_xmldocs.Save(m_sXmlPath);
                 return true;
@@ -154,7 +154,7 @@ namespace AlviLio
                 while (it.MoveNext())
                 {
                     oTag.tag = it.Current.Value;
-                    arrResults.Add((stTag)oTag);
+                    arrResults.Add(oTag);
                 }
                 return arrResults;
             }

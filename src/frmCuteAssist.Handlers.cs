@@ -670,8 +670,7 @@ namespace AlviLio
                 // The track bar is 1-based while ProcessSelectedImage takes a 0-based index, hence
                 // the minus one. A false result clears the shown file details.
                 trkImages.Value = trkImages.Maximum;
-                bool bResult = ProcessSelectedImage(trkImages.Value - 1);
-                if (bResult == false)
+                if (ProcessSelectedImage(trkImages.Value - 1) == false)
                 {
                     ClearFileInfo();
                 }
@@ -691,8 +690,7 @@ namespace AlviLio
                     return;
                 }
                 trkImages.Value = trkImages.Minimum;
-                bool bResult = ProcessSelectedImage(trkImages.Value - 1);
-                if (bResult == false)
+                if (ProcessSelectedImage(trkImages.Value - 1) == false)
                 {
                     ClearFileInfo();
                 }
@@ -1144,8 +1142,7 @@ namespace AlviLio
                     }
 
                     //refresh results
-                    bool bResult = ProcessSelectedImage(trkImages.Value - 1);
-                    if (bResult == false)
+                    if (ProcessSelectedImage(trkImages.Value - 1) == false)
                     {
                         ClearFileInfo();
                     }

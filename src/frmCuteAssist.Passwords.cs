@@ -32,7 +32,7 @@ namespace AlviLio
 
                 this.Cursor = Cursors.WaitCursor;
 
-                ArrayList arrlstFilesFound = new ArrayList();
+                ArrayList arrlstFilesFound;
 
                 ArrayList arrlstTemp = new ArrayList();
                 string[] sSrchFor = txtSearchImages.Text.Trim().ToLower().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -41,10 +41,6 @@ namespace AlviLio
                 {
                     foreach (string s in sSrchFor)
                     {
-                        // The list is replaced on every word, and the earlier one is dropped after
-                        // merging.
-                        arrlstFilesFound = new ArrayList();
-
                         // XPath 1.0 has no lower-case function, so translate maps A-Z to a-z
                         // before contains. Only ASCII letters are folded, so accented capitals in
                         // tags still match case-sensitively.
@@ -91,7 +87,7 @@ namespace AlviLio
                     //searching encrypted descriptions
                     ArrayList found = new ArrayList();
                     arrlstFilesFound = m_oExplorer.SearchByParameters(sQuery);
-                    stExplorer oExp = new stExplorer();
+                    stExplorer oExp;
 
                     // Encrypted descriptions cannot be matched by XPath, so every encrypted file
                     // is fetched and each one is decrypted and compared here. This costs one
@@ -136,9 +132,7 @@ namespace AlviLio
             {
                 // Tags are tied to the saved file record, so the details are saved first and the
                 // tag dialog is not opened if that fails.
-                bool blnReturn = SaveFileInfo();
-
-                if (blnReturn == false)
+                if (SaveFileInfo() == false)
                 {
                     m_oMsgHdlr.ShowMessage("Save failed. File details must be saved successfully to add or edit tags.",(int)enMessageType.Error);   
                     return;

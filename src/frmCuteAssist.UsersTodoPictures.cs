@@ -368,7 +368,7 @@ namespace AlviLio
                 dlgOpenDir.Multiselect = true;
                 if (dlgOpenDir.ShowDialog() == DialogResult.OK)
                 {
-                    FileInfo fileInfo = new FileInfo((string)dlgOpenDir.FileNames[0]);
+                    FileInfo fileInfo = new FileInfo(dlgOpenDir.FileNames[0]);
                     txtImageDir.Text = fileInfo.DirectoryName;
                     if (chkOpenPictureFolder.Checked)
                     {
@@ -750,8 +750,7 @@ namespace AlviLio
                 if (trkImages.Value < trkImages.Maximum)
                 {
                     trkImages.Value += 1;
-                    bool bSuccs = ProcessSelectedImage(trkImages.Value - 1);
-                    if (!bSuccs)
+                    if (!ProcessSelectedImage(trkImages.Value - 1))
                         ClearFileInfo();
                 }
             }
@@ -776,8 +775,7 @@ namespace AlviLio
                 if (trkImages.Value > trkImages.Minimum)
                 {
                     trkImages.Value -= 1;
-                    bool bSuccs = ProcessSelectedImage(trkImages.Value - 1);
-                    if (!bSuccs)
+                    if (!ProcessSelectedImage(trkImages.Value - 1))
                         ClearFileInfo();
                 }
             }
@@ -791,17 +789,13 @@ namespace AlviLio
         {
             try
             {
-                stExplorer oStExp;
-                oStExp = new stExplorer();
-                // A new stExplorer is created and then replaced at once, because the list element
-                // is what is used. nPos must be within 0..Count-1, or the catch reports the error.
-                oStExp = (stExplorer)m_arrlstImages[nPos];
+                // nPos must be within 0..Count-1, or the catch reports the error.
+                stExplorer oStExp = (stExplorer)m_arrlstImages[nPos];
                 txtImageDir.Text = oStExp.m_sDirName;
                 txtSelectedFile.Text = oStExp.m_sFileName;
                 string sPath = Path.Combine(oStExp.m_sDirName, oStExp.m_sFileName);
                 ShowImage(sPath);
-                bool bRes = PopulateFileInfo(sPath);
-                return bRes;
+                return PopulateFileInfo(sPath);
             }
             catch (Exception ex)
             {
@@ -970,7 +964,7 @@ namespace AlviLio
                         // current culture, or the whole filter fails into the catch.
                         DateTime dtStart = DateTime.Parse(sValue).Date;
                         ArrayList arrInfo = m_oExplorer.SearchByParameters("/files/file");
-                        stExplorer oInfo = new stExplorer();
+                        stExplorer oInfo;
                         for (int i = 0; i < arrInfo.Count; i++)
                         {
                             oInfo = (stExplorer)arrInfo[i];
@@ -988,7 +982,7 @@ namespace AlviLio
                         DateTime dtFrom = DateTime.Parse(sVal[0]).Date;
                         DateTime dtTo = DateTime.Parse(sVal[1]).Date;
                         ArrayList arrInfo = m_oExplorer.SearchByParameters("/files/file");
-                        stExplorer oInfo = new stExplorer();
+                        stExplorer oInfo;
                         for (int i = 0; i < arrInfo.Count; i++)
                         {
                             oInfo = (stExplorer)arrInfo[i];

@@ -131,10 +131,9 @@ namespace AlviLio
                 // only when the scan succeeds.
                 lblPrepare.Visible = true;
                 string sAlpha = "";
-                ArrayList lst = new ArrayList();
+                ArrayList lst;
                 string[] strArr = null;
                 stTag oTag;
-                oTag = new stTag();
                 // Existing tags are looked up one bucket per letter, 'a' to 'z', and then once
                 // more for the special-character bucket. The path for each lookup is "/" +
                 // USERDEFINEDDATA + "/" + letter.
