@@ -266,13 +266,12 @@ namespace AlviLio
                 if (!m_oCommFns.DoesFileExist(m_sXmlPath))
                     return objExplorer;
 
-                string strXMLDoc = "";
                 m_xmldocs.Load(m_sXmlPath);
                 XPathNavigator nav = m_xmldocs.CreateNavigator();
                 string sDirName = Path.GetDirectoryName(sFilePath);
                 string sFileName = Path.GetFileName(sFilePath);
-                strXMLDoc = "/files/file[@filename=" + XPathLiteral(sFileName) + " and @dir = " + XPathLiteral(sDirName) + " ]";
-                XPathNodeIterator NodeIter = nav.Select(strXMLDoc);
+                string sXPath = "/files/file[@filename=" + XPathLiteral(sFileName) + " and @dir = " + XPathLiteral(sDirName) + " ]";
+                XPathNodeIterator NodeIter = nav.Select(sXPath);
 
                 // With several matches, the last one wins.
                 while (NodeIter.MoveNext())

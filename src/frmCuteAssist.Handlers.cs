@@ -404,19 +404,19 @@ namespace AlviLio
             try
             {
                 ArrayList arrlstImages = new ArrayList();
-                stExplorer theFileTag = new stExplorer();
+                stExplorer oFileInfo;
                 this.Cursor = Cursors.WaitCursor;
 
                 if (chkPrintAllImagesInfo.Checked == false)
                 {
-                    theFileTag = m_oExplorer.GetFileInfoByPath(txtImageDir.Text + "\\" + txtSelectedFile.Text);
+                    oFileInfo = m_oExplorer.GetFileInfoByPath(txtImageDir.Text + "\\" + txtSelectedFile.Text);
 
                     // A null m_sCreatedOn means no stored description exists for the file. When
                     // printing a single image that is reported. In print-all mode such files are
                     // skipped.
-                    if (theFileTag.m_sCreatedOn != null)
+                    if (oFileInfo.m_sCreatedOn != null)
                     {
-                        arrlstImages.Add(theFileTag);
+                        arrlstImages.Add(oFileInfo);
                     }
                     else
                     {
@@ -430,11 +430,11 @@ namespace AlviLio
                     this.Cursor = Cursors.WaitCursor;
                     for (int nCtr = 0; nCtr < m_arrlstImages.Count; nCtr++)
                     {
-                        theFileTag = (stExplorer)m_arrlstImages[nCtr];
-                        theFileTag = m_oExplorer.GetFileInfoByPath(theFileTag.m_sDirName + "\\" + theFileTag.m_sFileName);
-                        if (theFileTag.m_sCreatedOn != null)
+                        oFileInfo = (stExplorer)m_arrlstImages[nCtr];
+                        oFileInfo = m_oExplorer.GetFileInfoByPath(oFileInfo.m_sDirName + "\\" + oFileInfo.m_sFileName);
+                        if (oFileInfo.m_sCreatedOn != null)
                         {
-                            arrlstImages.Add(theFileTag);
+                            arrlstImages.Add(oFileInfo);
                         }
                     }
                     this.Cursor = Cursors.Default;
@@ -465,49 +465,49 @@ namespace AlviLio
                 string sResult = "";
 
 
-                stExplorer theFileTag = new stExplorer();
+                stExplorer oFileInfo;
 
-                RichTextBoxPrintCtrl.RichTextBoxPrintCtrl rtfNoteContent = new RichTextBoxPrintCtrl.RichTextBoxPrintCtrl();
+                RichTextBoxPrintCtrl.RichTextBoxPrintCtrl rtfImageInfo = new RichTextBoxPrintCtrl.RichTextBoxPrintCtrl();
 
-                Image myImage = null;
+                Image oImage = null;
 
                 for (int nI = 0; nI < arrlstImages.Count; nI++)
                 {
-                    theFileTag = (stExplorer)arrlstImages[nI];
-                    sResult = theFileTag.m_sDirName + "\\" + theFileTag.m_sFileName;
+                    oFileInfo = (stExplorer)arrlstImages[nI];
+                    sResult = oFileInfo.m_sDirName + "\\" + oFileInfo.m_sFileName;
                     sResult += "\r\n";
-                    rtfNoteContent.AppendText(sResult);
+                    rtfImageInfo.AppendText(sResult);
 
 
                     // Each image reaches the print document through the clipboard. Printing
                     // therefore replaces whatever the user had copied.
-                    myImage = Image.FromFile(Path.Combine(theFileTag.m_sDirName, theFileTag.m_sFileName));
+                    oImage = Image.FromFile(Path.Combine(oFileInfo.m_sDirName, oFileInfo.m_sFileName));
 
-                    Clipboard.SetImage(myImage);
+                    Clipboard.SetImage(oImage);
                     System.Windows.Forms.DataFormats.Format dataFormat = System.Windows.Forms.DataFormats.GetFormat(System.Windows.Forms.DataFormats.Bitmap);
-                    if (rtfNoteContent.CanPaste(dataFormat))
+                    if (rtfImageInfo.CanPaste(dataFormat))
                     {                        
-                        rtfNoteContent.Paste();                        
+                        rtfImageInfo.Paste();                        
                     }
-                    myImage.Dispose();
+                    oImage.Dispose();
 
 
                     sResult = "\r\n";
                     // m_sEncrypted must be the text "True" or "False". Anything else makes
                     // bool.Parse throw, and no images are printed at all.
-                    if (bool.Parse(theFileTag.m_sEncrypted) == true)
+                    if (bool.Parse(oFileInfo.m_sEncrypted) == true)
                     {
-                        sResult += m_oCommFns.Decrypt(theFileTag.m_sDescr);
+                        sResult += m_oCommFns.Decrypt(oFileInfo.m_sDescr);
                     }
                     else
                     {
-                        sResult += theFileTag.m_sDescr;
+                        sResult += oFileInfo.m_sDescr;
                     }
 
                     sResult += "\r\n";
-                    if (theFileTag.m_sTags.Trim() != "")
+                    if (oFileInfo.m_sTags.Trim() != "")
                     {
-                        sResult += "Tags: " + theFileTag.m_sTags;
+                        sResult += "Tags: " + oFileInfo.m_sTags;
                     }
                     else
                     {
@@ -516,16 +516,16 @@ namespace AlviLio
                     sResult += "\r\n";
                     sResult += "\r\n";
 
-                    sResult += "Created on:  " + theFileTag.m_sCreatedOn + "           ";
-                    sResult += "Updated on:  " + theFileTag.m_sUpdatedOn + "\r\n";
-                    sResult += "Updated by:  " + theFileTag.WindowsUser + "\r\n";
+                    sResult += "Created on:  " + oFileInfo.m_sCreatedOn + "           ";
+                    sResult += "Updated on:  " + oFileInfo.m_sUpdatedOn + "\r\n";
+                    sResult += "Updated by:  " + oFileInfo.WindowsUser + "\r\n";
 
                     sResult += "---\r\n\r\n\r\n";
-                    rtfNoteContent.AppendText(sResult);
+                    rtfImageInfo.AppendText(sResult);
                 }
 
                 frmPrint frmPrint = new frmPrint();
-                frmPrint.PrintRichEditContents(rtfNoteContent, true);
+                frmPrint.PrintRichEditContents(rtfImageInfo, true);
 
             }
             catch (Exception theException)

@@ -137,9 +137,9 @@ namespace AlviLio
                 // Existing tags are looked up one bucket per letter, 'a' to 'z', and then once
                 // more for the special-character bucket. The path for each lookup is "/" +
                 // USERDEFINEDDATA + "/" + letter.
-                for (int nRadix = (int)'a'; nRadix <= (int)'z'; nRadix++)
+                for (int nLetter = 'a'; nLetter <= 'z'; nLetter++)
                 {
-                    sAlpha = Convert.ToChar(nRadix).ToString();
+                    sAlpha = Convert.ToChar(nLetter).ToString();
                     lst = m_oTags.SearchByParams("/" + m_oCommFns.USERDEFINEDDATA +
                                                              "/" + sAlpha);
                     if (lst.Count > 0)
