@@ -693,7 +693,6 @@ namespace AlviLio
                 ClearTagLinks();
                 stExplorer oStExplorer;
                 oStExplorer = m_oExplorer.GetFileInfoByPath(sPath);
-                string sLinkText = "";
                 // m_sFileName is null when there is no stored record. In that case no tags are
                 // shown.
                 if (oStExplorer.m_sFileName != null && oStExplorer.m_sTags.Trim() != "")
@@ -705,8 +704,7 @@ namespace AlviLio
                         LinkLabel lnklblTag = new LinkLabel();
                         // Split has already removed the commas, so this only trims the text. Empty
                         // pieces from ",," still become empty links.
-                        sLinkText = s.Replace(",", "").Trim();
-                        lnklblTag.Text = sLinkText;
+                        lnklblTag.Text = s.Replace(",", "").Trim();
                         fltpnlPictureTags.Controls.Add(lnklblTag);
                     }
                 }
