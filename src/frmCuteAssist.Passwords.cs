@@ -85,7 +85,7 @@ namespace AlviLio
 
                     
                     //searching encrypted descriptions
-                    ArrayList found = new ArrayList();
+                    ArrayList arrlstFound = new ArrayList();
                     arrlstFilesFound = m_oExplorer.SearchByParameters(sQuery);
                     stExplorer oExp;
 
@@ -99,9 +99,9 @@ namespace AlviLio
                             oExp = (stExplorer)arrlstFilesFound[i];
                             string sDescr = m_oCommFns.Decrypt(oExp.m_sDescr);
                             if (sDescr.ToLower().Contains(s.Trim().ToLower()))
-                            { found.Add(oExp);
+                            { arrlstFound.Add(oExp);
                               // The break stops after the first matching word, so a file is added
-                              // to found at most once.
+                              // to arrlstFound at most once.
                               break;   
                             }
                         }
@@ -109,7 +109,7 @@ namespace AlviLio
 
                     // The decrypted matches go through the same duplicate merge as the plain-text
                     // results.
-                    arrlstTemp = FilterDuplicates(arrlstTemp, found, (int)arrayElementTypes.Explorer);
+                    arrlstTemp = FilterDuplicates(arrlstTemp, arrlstFound, (int)arrayElementTypes.Explorer);
                 }
 
                 m_arrlstImages = arrlstTemp;

@@ -158,9 +158,9 @@ namespace AlviLio
                 dtUpdatedOnAfter.Value = DateTime.Now;
                 rdoUpdatedOnAfter.Checked = true;
             }
-            catch (Exception eApplyFIlter)
+            catch (Exception eLoad)
             {
-                m_oErrorHdlr.ShowException("2301: Loading Filter dialog failed.", eApplyFIlter);
+                m_oErrorHdlr.ShowException("2301: Loading Filter dialog failed.", eLoad);
             }
         }
 
