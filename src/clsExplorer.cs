@@ -81,9 +81,8 @@ namespace AlviLio
                 objWriter.Namespaces = false;
                 objWriter.WriteStartDocument();
                 objWriter.WriteStartElement("files");
-                stUser objUser = new stUser();
                 clsUsers objUserDets = new clsUsers(m_sDataDir);
-                objUser = objUserDets.GetUserInfo();
+                stUser objUser = objUserDets.GetUserInfo();
                 string sKey = "";
                 if (objUser.ID != null)
                 {
@@ -267,13 +266,12 @@ namespace AlviLio
                 if (!m_oCommFns.DoesFileExist(m_sXmlPath))
                     return objExplorer;
 
-                string strXMLDoc = "";
                 m_xmldocs.Load(m_sXmlPath);
                 XPathNavigator nav = m_xmldocs.CreateNavigator();
                 string sDirName = Path.GetDirectoryName(sFilePath);
                 string sFileName = Path.GetFileName(sFilePath);
-                strXMLDoc = "/files/file[@filename=" + XPathLiteral(sFileName) + " and @dir = " + XPathLiteral(sDirName) + " ]";
-                XPathNodeIterator NodeIter = nav.Select(strXMLDoc);
+                string sXPath = "/files/file[@filename=" + XPathLiteral(sFileName) + " and @dir = " + XPathLiteral(sDirName) + " ]";
+                XPathNodeIterator NodeIter = nav.Select(sXPath);
 
                 // With several matches, the last one wins.
                 while (NodeIter.MoveNext())
@@ -329,14 +327,12 @@ namespace AlviLio
                 if (!m_oCommFns.DoesFileExist(m_sXmlPath))
                     return alstExplorer;
 
-                stExplorer explorer = new stExplorer();
                 m_xmldocs.Load(m_sXmlPath);
                 XPathNavigator nav = m_xmldocs.CreateNavigator();
                 XPathNodeIterator NodeIter = nav.Select(strSearchCondition);
                 while (NodeIter.MoveNext())
                 {
-                    explorer = PopulateFileObject(NodeIter);
-                    alstExplorer.Add(explorer);
+                    alstExplorer.Add(PopulateFileObject(NodeIter));
                 }
                 return alstExplorer;
             }

@@ -256,9 +256,9 @@ namespace AlviLio
             this.chkOpenPictureFolder = new System.Windows.Forms.CheckBox();
             this.btnEditPictureTags = new System.Windows.Forms.Button();
             this.btnDeleteImageInfo = new System.Windows.Forms.Button();
-            this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
+            this.fltpnlPictureTags = new System.Windows.Forms.FlowLayoutPanel();
             this.trkImages = new System.Windows.Forms.TrackBar();
-            this.chkEncrptImageDescr = new System.Windows.Forms.CheckBox();
+            this.chkEncryptImageDescr = new System.Windows.Forms.CheckBox();
             this.lblFileInfoUpdated = new System.Windows.Forms.Label();
             this.lblFileInfoCreated = new System.Windows.Forms.Label();
             this.label38 = new System.Windows.Forms.Label();
@@ -1831,11 +1831,11 @@ namespace AlviLio
             this.tbPgExplorer.Controls.Add(this.label35);
             this.tbPgExplorer.Controls.Add(this.txtSelectedFile);
             this.tbPgExplorer.Controls.Add(this.btnBookmarkPicture);
-            this.tbPgExplorer.Controls.Add(this.chkEncrptImageDescr);
+            this.tbPgExplorer.Controls.Add(this.chkEncryptImageDescr);
             this.tbPgExplorer.Controls.Add(this.label26);
             this.tbPgExplorer.Controls.Add(this.txtFileDesc);
             this.tbPgExplorer.Controls.Add(this.label55);
-            this.tbPgExplorer.Controls.Add(this.flowLayoutPanel1);
+            this.tbPgExplorer.Controls.Add(this.fltpnlPictureTags);
             this.tbPgExplorer.Controls.Add(this.btnEditPictureTags);
             this.tbPgExplorer.Controls.Add(this.btnSaveFileInfo);
             this.tbPgExplorer.Controls.Add(this.btnDeleteImageInfo);
@@ -1934,7 +1934,7 @@ namespace AlviLio
             this.btnFilterPictures.Size = new System.Drawing.Size(75, 23);
             this.btnFilterPictures.TabIndex = 12;
             this.btnFilterPictures.Text = "Filter...";
-            this.btnFilterPictures.Click += new System.EventHandler(this.btnFilterPictures_Click_1);
+            this.btnFilterPictures.Click += new System.EventHandler(this.btnFilterPictures_Click);
             // picMyImage
             this.picMyImage.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.picMyImage.Location = new System.Drawing.Point(8, 66);
@@ -2001,12 +2001,12 @@ namespace AlviLio
             this.btnBookmarkPicture.TabIndex = 22;
             this.btnBookmarkPicture.Text = "Bookmark";
             this.btnBookmarkPicture.Click += new System.EventHandler(this.btnBookmarkPicture_Click);
-            // chkEncrptImageDescr
-            this.chkEncrptImageDescr.Location = new System.Drawing.Point(437, 456);
-            this.chkEncrptImageDescr.Name = "chkEncrptImageDescr";
-            this.chkEncrptImageDescr.Size = new System.Drawing.Size(76, 17);
-            this.chkEncrptImageDescr.TabIndex = 23;
-            this.chkEncrptImageDescr.Text = "Encrypt";
+            // chkEncryptImageDescr
+            this.chkEncryptImageDescr.Location = new System.Drawing.Point(437, 456);
+            this.chkEncryptImageDescr.Name = "chkEncryptImageDescr";
+            this.chkEncryptImageDescr.Size = new System.Drawing.Size(76, 17);
+            this.chkEncryptImageDescr.TabIndex = 23;
+            this.chkEncryptImageDescr.Text = "Encrypt";
             // label26
             this.label26.AutoSize = true;
             this.label26.Location = new System.Drawing.Point(8, 486);
@@ -2026,12 +2026,12 @@ namespace AlviLio
             this.label55.Name = "label55";
             this.label55.TabIndex = 26;
             this.label55.Text = "Tags:";
-            // flowLayoutPanel1
-            this.flowLayoutPanel1.Location = new System.Drawing.Point(50, 548);
-            this.flowLayoutPanel1.Name = "flowLayoutPanel1";
-            this.flowLayoutPanel1.Size = new System.Drawing.Size(500, 26);
-            this.flowLayoutPanel1.TabIndex = 27;
-            this.flowLayoutPanel1.ControlAdded += new System.Windows.Forms.ControlEventHandler(this.flowLayoutPanel1_ControlAdded_1);
+            // fltpnlPictureTags
+            this.fltpnlPictureTags.Location = new System.Drawing.Point(50, 548);
+            this.fltpnlPictureTags.Name = "fltpnlPictureTags";
+            this.fltpnlPictureTags.Size = new System.Drawing.Size(500, 26);
+            this.fltpnlPictureTags.TabIndex = 27;
+            this.fltpnlPictureTags.ControlAdded += new System.Windows.Forms.ControlEventHandler(this.fltpnlPictureTags_ControlAdded);
             // btnEditPictureTags
             this.btnEditPictureTags.Location = new System.Drawing.Point(556, 548);
             this.btnEditPictureTags.Name = "btnEditPictureTags";

@@ -32,7 +32,7 @@ namespace AlviLio
 
                 this.Cursor = Cursors.WaitCursor;
 
-                ArrayList arrlstFilesFound = new ArrayList();
+                ArrayList arrlstFilesFound;
 
                 ArrayList arrlstTemp = new ArrayList();
                 string[] sSrchFor = txtSearchImages.Text.Trim().ToLower().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -41,10 +41,6 @@ namespace AlviLio
                 {
                     foreach (string s in sSrchFor)
                     {
-                        // The list is replaced on every word, and the earlier one is dropped after
-                        // merging.
-                        arrlstFilesFound = new ArrayList();
-
                         // XPath 1.0 has no lower-case function, so translate maps A-Z to a-z
                         // before contains. Only ASCII letters are folded, so accented capitals in
                         // tags still match case-sensitively.
@@ -54,7 +50,7 @@ namespace AlviLio
                         arrlstFilesFound = m_oExplorer.SearchByParameters(sQuery);
                         // Each word's hits are merged into arrlstTemp, so a file matching any word
                         // is listed once (an OR across words, not AND).
-                        arrlstTemp = FilterDuplicates(arrlstTemp, arrlstFilesFound, 3);
+                        arrlstTemp = FilterDuplicates(arrlstTemp, arrlstFilesFound, (int)arrayElementTypes.Explorer);
                         arrlstFilesFound = null;
                     }
                 }
@@ -74,7 +70,7 @@ namespace AlviLio
                         }
 
                         arrlstFilesFound = m_oExplorer.SearchByParameters(sQuery);
-                        arrlstTemp = FilterDuplicates(arrlstTemp, arrlstFilesFound, 3);
+                        arrlstTemp = FilterDuplicates(arrlstTemp, arrlstFilesFound, (int)arrayElementTypes.Explorer);
                         arrlstFilesFound = null;
                     }
 
@@ -89,9 +85,9 @@ namespace AlviLio
 
                     
                     //searching encrypted descriptions
-                    ArrayList found = new ArrayList();
+                    ArrayList arrlstFound = new ArrayList();
                     arrlstFilesFound = m_oExplorer.SearchByParameters(sQuery);
-                    stExplorer oExp = new stExplorer();
+                    stExplorer oExp;
 
                     // Encrypted descriptions cannot be matched by XPath, so every encrypted file
                     // is fetched and each one is decrypted and compared here. This costs one
@@ -103,9 +99,9 @@ namespace AlviLio
                             oExp = (stExplorer)arrlstFilesFound[i];
                             string sDescr = m_oCommFns.Decrypt(oExp.m_sDescr);
                             if (sDescr.ToLower().Contains(s.Trim().ToLower()))
-                            { found.Add(oExp);
+                            { arrlstFound.Add(oExp);
                               // The break stops after the first matching word, so a file is added
-                              // to found at most once.
+                              // to arrlstFound at most once.
                               break;   
                             }
                         }
@@ -113,7 +109,7 @@ namespace AlviLio
 
                     // The decrypted matches go through the same duplicate merge as the plain-text
                     // results.
-                    arrlstTemp = FilterDuplicates(arrlstTemp, found, 3);
+                    arrlstTemp = FilterDuplicates(arrlstTemp, arrlstFound, (int)arrayElementTypes.Explorer);
                 }
 
                 m_arrlstImages = arrlstTemp;
@@ -136,11 +132,9 @@ namespace AlviLio
             {
                 // Tags are tied to the saved file record, so the details are saved first and the
                 // tag dialog is not opened if that fails.
-                bool blnReturn = SaveFIleInfo();
-
-                if (blnReturn == false)
+                if (SaveFileInfo() == false)
                 {
-                    m_oMsgHdlr.ShowMessage("Save failed. File details must be saved successfully to add or edit tags.",2);   
+                    m_oMsgHdlr.ShowMessage("Save failed. File details must be saved successfully to add or edit tags.",(int)enMessageType.Error);   
                     return;
                 }
 

@@ -366,7 +366,7 @@ namespace AlviLio
                 dlgOpenDir.Multiselect = true;
                 if (dlgOpenDir.ShowDialog() == DialogResult.OK)
                 {
-                    FileInfo fileInfo = new FileInfo((string)dlgOpenDir.FileNames[0]);
+                    FileInfo fileInfo = new FileInfo(dlgOpenDir.FileNames[0]);
                     txtImageDir.Text = fileInfo.DirectoryName;
                     if (chkOpenPictureFolder.Checked)
                     {
@@ -392,16 +392,16 @@ namespace AlviLio
                     txtSelectedFile.Text = oStExplorer.m_sFileName;
                     // Throws FormatException unless the stored flag reads "True" or "False",
                     // ignoring case. The catch below then reports it and the method returns false.
-                    // SaveFIleInfo writes this flag with bool.ToString().
-                    chkEncrptImageDescr.Checked = Boolean.Parse(oStExplorer.m_sEncrypted);
-                    if (chkEncrptImageDescr.Checked)
+                    // SaveFileInfo writes this flag with bool.ToString().
+                    chkEncryptImageDescr.Checked = Boolean.Parse(oStExplorer.m_sEncrypted);
+                    if (chkEncryptImageDescr.Checked)
                     {
-                        string sDecrpytData = m_oCommFns.Decrypt(oStExplorer.m_sDescr);
+                        string sDecryptedData = m_oCommFns.Decrypt(oStExplorer.m_sDescr);
                         // An empty result is taken to mean decryption failed, usually because the
                         // master key is wrong. Because of this, an encrypted empty description
-                        // cannot be told apart from a failure, and SaveFIleInfo never saves an
+                        // cannot be told apart from a failure, and SaveFileInfo never saves an
                         // empty description.
-                        if (sDecrpytData == "")
+                        if (sDecryptedData == "")
                         {
                             //failed to decrypt as the key could be wrong..so clear the descr section
                             ClearFileInfo();
@@ -412,7 +412,7 @@ namespace AlviLio
                             txtFileDesc.Modified = false;
                             return false;
                         }
-                        txtFileDesc.Text = sDecrpytData;
+                        txtFileDesc.Text = sDecryptedData;
                     }
                     else
                         txtFileDesc.Text = oStExplorer.m_sDescr;
@@ -421,7 +421,7 @@ namespace AlviLio
                     lblFileUpdatedBy.Text = oStExplorer.WindowsUser;
                     txtImageDir.Text = oStExplorer.m_sDirName;
 
-                    // The Tag is what SaveFIleInfo stores, so it follows the record shown. Values
+                    // The Tag is what SaveFileInfo stores, so it follows the record shown. Values
                     // other than "1" or "0" leave the bookmark button image unchanged.
                     btnBookmarkPicture.Tag = oStExplorer.m_sBookMarked;
                     if (oStExplorer.m_sBookMarked == "1")
@@ -457,7 +457,7 @@ namespace AlviLio
             try
             {
                 txtFileDesc.Clear();
-                chkEncrptImageDescr.Checked = false;
+                chkEncryptImageDescr.Checked = false;
                 lblFileInfoCreated.Text = "";
                 lblFileInfoUpdated.Text = "";
                 lblFileUpdatedBy.Text = "";
@@ -574,7 +574,7 @@ namespace AlviLio
                 trkImages.Maximum = trkImages.Minimum = 0;
                 // One value enables or disables every navigation and edit control, so the picture
                 // viewer never shows a mix of states.
-                btnDeleteImageInfo.Enabled = chkEncrptImageDescr.Enabled = btnBookmarkPicture.Enabled = btnSaveFileInfo.Enabled = trkImages.Enabled = btnPrevPicture.Enabled = btnNextPicture.Enabled = btnFirstPic.Enabled = btnLastPicture.Enabled = bOn;
+                btnDeleteImageInfo.Enabled = chkEncryptImageDescr.Enabled = btnBookmarkPicture.Enabled = btnSaveFileInfo.Enabled = trkImages.Enabled = btnPrevPicture.Enabled = btnNextPicture.Enabled = btnFirstPic.Enabled = btnLastPicture.Enabled = bOn;
                 btnPrintPictureInfo.Enabled = btnEditPictureTags.Enabled = chkPrintAllImagesInfo.Checked = bOn;
                 if (!bOn)
                 {
@@ -599,13 +599,13 @@ namespace AlviLio
 
         private void btnSaveFileInfo_Click(object sender, EventArgs e)
         {
-            SaveFIleInfo();
+            SaveFileInfo();
             // Re-reads the saved record, so the dates, the user and the decrypted text shown come
             // from the store.
             PopulateFileInfo(txtImageDir.Text + "\\\\" + txtSelectedFile.Text);
         }
 
-        private bool SaveFIleInfo()
+        private bool SaveFileInfo()
         {
             try
             {
@@ -641,12 +641,12 @@ namespace AlviLio
                 this.Cursor = Cursors.WaitCursor;
                 stExplorer oStExplorer;
                 oStExplorer = new stExplorer();
-                if (chkEncrptImageDescr.Checked)
+                if (chkEncryptImageDescr.Checked)
                     oStExplorer.m_sDescr = m_oCommFns.Encrypt(txtFileDesc.Text.Trim());
                 else
                     oStExplorer.m_sDescr = txtFileDesc.Text.Trim();
                 oStExplorer.m_sDirName = txtImageDir.Text;
-                oStExplorer.m_sEncrypted = chkEncrptImageDescr.Checked.ToString();
+                oStExplorer.m_sEncrypted = chkEncryptImageDescr.Checked.ToString();
                 oStExplorer.m_sFileName = txtSelectedFile.Text;
                 // The bookmark state is read from the button's Tag, not from its image. Tag must
                 // be set, or ToString throws and the catch reports it.
@@ -677,9 +677,9 @@ namespace AlviLio
         /// </summary>
         private void ClearTagLinks()
         {
-            Control[] arrLinks = new Control[flowLayoutPanel1.Controls.Count];
-            flowLayoutPanel1.Controls.CopyTo(arrLinks, 0);
-            flowLayoutPanel1.Controls.Clear();
+            Control[] arrLinks = new Control[fltpnlPictureTags.Controls.Count];
+            fltpnlPictureTags.Controls.CopyTo(arrLinks, 0);
+            fltpnlPictureTags.Controls.Clear();
             if (arrLinks.Length > 0)
                 BeginInvoke(new MethodInvoker(delegate { foreach (Control oLink in arrLinks) oLink.Dispose(); }));
         }
@@ -691,7 +691,6 @@ namespace AlviLio
                 ClearTagLinks();
                 stExplorer oStExplorer;
                 oStExplorer = m_oExplorer.GetFileInfoByPath(sPath);
-                string sLinkText = "";
                 // m_sFileName is null when there is no stored record. In that case no tags are
                 // shown.
                 if (oStExplorer.m_sFileName != null && oStExplorer.m_sTags.Trim() != "")
@@ -700,12 +699,11 @@ namespace AlviLio
                     string[] arrTags = oStExplorer.m_sTags.Split(cs);
                     foreach (string s in arrTags)
                     {
-                        LinkLabel linklabel2 = new LinkLabel();
+                        LinkLabel lnklblTag = new LinkLabel();
                         // Split has already removed the commas, so this only trims the text. Empty
                         // pieces from ",," still become empty links.
-                        sLinkText = s.Replace(",", "").Trim();
-                        linklabel2.Text = sLinkText;
-                        flowLayoutPanel1.Controls.Add(linklabel2);
+                        lnklblTag.Text = s.Replace(",", "").Trim();
+                        fltpnlPictureTags.Controls.Add(lnklblTag);
                     }
                 }
                 return true;
@@ -726,7 +724,7 @@ namespace AlviLio
                 {
                     // Only a failed save can stop navigation, and then only if the user chooses
                     // No.
-                    if (!SaveFIleInfo())
+                    if (!SaveFileInfo())
                     {
                         if (MessageBox.Show("Save failed. Do you want to continue navigating to other images? Press 'No' to go back and correct the errors and try saving again.", "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                             return true;
@@ -748,8 +746,7 @@ namespace AlviLio
                 if (trkImages.Value < trkImages.Maximum)
                 {
                     trkImages.Value += 1;
-                    bool bSuccs = ProcessSelectedImage(trkImages.Value - 1);
-                    if (!bSuccs)
+                    if (!ProcessSelectedImage(trkImages.Value - 1))
                         ClearFileInfo();
                 }
             }
@@ -774,8 +771,7 @@ namespace AlviLio
                 if (trkImages.Value > trkImages.Minimum)
                 {
                     trkImages.Value -= 1;
-                    bool bSuccs = ProcessSelectedImage(trkImages.Value - 1);
-                    if (!bSuccs)
+                    if (!ProcessSelectedImage(trkImages.Value - 1))
                         ClearFileInfo();
                 }
             }
@@ -789,17 +785,13 @@ namespace AlviLio
         {
             try
             {
-                stExplorer oStExp;
-                oStExp = new stExplorer();
-                // A new stExplorer is created and then replaced at once, because the list element
-                // is what is used. nPos must be within 0..Count-1, or the catch reports the error.
-                oStExp = (stExplorer)m_arrlstImages[nPos];
+                // nPos must be within 0..Count-1, or the catch reports the error.
+                stExplorer oStExp = (stExplorer)m_arrlstImages[nPos];
                 txtImageDir.Text = oStExp.m_sDirName;
                 txtSelectedFile.Text = oStExp.m_sFileName;
                 string sPath = Path.Combine(oStExp.m_sDirName, oStExp.m_sFileName);
                 ShowImage(sPath);
-                bool bRes = PopulateFileInfo(sPath);
-                return bRes;
+                return PopulateFileInfo(sPath);
             }
             catch (Exception ex)
             {
@@ -840,18 +832,15 @@ namespace AlviLio
             frmApp.Show();
         }
 
-        private void flowLayoutPanelControl_Click(object sender, EventArgs e)
+        private void fltpnlPictureTagsControl_Click(object sender, EventArgs e)
         {
             try
             {
-                LinkLabel linklabel3 = new LinkLabel();
                 // Only LinkLabel tag controls start a search. The type is compared by its short
                 // name.
                 if (sender.GetType().Name == "LinkLabel")
                 {
-                    linklabel3 = (LinkLabel)sender;
-
-                    SearchImagesByTag(linklabel3.Text);
+                    SearchImagesByTag(((LinkLabel)sender).Text);
                 }
             }
             catch (Exception ex)
@@ -879,13 +868,13 @@ namespace AlviLio
             }
         }
 
-        private void flowLayoutPanel1_ControlAdded_1(object sender, ControlEventArgs e)
+        private void fltpnlPictureTags_ControlAdded(object sender, ControlEventArgs e)
         {
             try
             {
                 // Every control added to the tag panel, including the labels from GetFileTags,
                 // gets the click handler that searches by its text.
-                e.Control.Click += new EventHandler(flowLayoutPanelControl_Click);
+                e.Control.Click += new EventHandler(fltpnlPictureTagsControl_Click);
             }
             catch (Exception ex)
             {
@@ -939,7 +928,7 @@ namespace AlviLio
             ProcessSystemTrayEvent();
         }
 
-        private void btnFilterPictures_Click_1(object sender, EventArgs e)
+        private void btnFilterPictures_Click(object sender, EventArgs e)
         {
             frmFIlterImages2 frmPictures = new frmFIlterImages2(m_sDataDir);
             frmPictures.FilterImagesItemCallback += new frmFIlterImages2.FilterImagesItemDelegate(FilterImagesItemCallbackFn);
@@ -971,7 +960,7 @@ namespace AlviLio
                         // current culture, or the whole filter fails into the catch.
                         DateTime dtStart = DateTime.Parse(sValue).Date;
                         ArrayList arrInfo = m_oExplorer.SearchByParameters("/files/file");
-                        stExplorer oInfo = new stExplorer();
+                        stExplorer oInfo;
                         for (int i = 0; i < arrInfo.Count; i++)
                         {
                             oInfo = (stExplorer)arrInfo[i];
@@ -989,7 +978,7 @@ namespace AlviLio
                         DateTime dtFrom = DateTime.Parse(sVal[0]).Date;
                         DateTime dtTo = DateTime.Parse(sVal[1]).Date;
                         ArrayList arrInfo = m_oExplorer.SearchByParameters("/files/file");
-                        stExplorer oInfo = new stExplorer();
+                        stExplorer oInfo;
                         for (int i = 0; i < arrInfo.Count; i++)
                         {
                             oInfo = (stExplorer)arrInfo[i];

@@ -333,9 +333,9 @@ namespace AlviLio
         private CheckBox chkOpenPictureFolder;
         private Button btnEditPictureTags;
         private Button btnDeleteImageInfo;
-        private FlowLayoutPanel flowLayoutPanel1;
+        private FlowLayoutPanel fltpnlPictureTags;
         private TrackBar trkImages;
-        private CheckBox chkEncrptImageDescr;
+        private CheckBox chkEncryptImageDescr;
         private Label lblFileInfoUpdated;
         private Label lblFileInfoCreated;
         private Label label38;

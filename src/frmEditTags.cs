@@ -131,16 +131,15 @@ namespace AlviLio
                 // only when the scan succeeds.
                 lblPrepare.Visible = true;
                 string sAlpha = "";
-                ArrayList lst = new ArrayList();
+                ArrayList lst;
                 string[] strArr = null;
                 stTag oTag;
-                oTag = new stTag();
                 // Existing tags are looked up one bucket per letter, 'a' to 'z', and then once
                 // more for the special-character bucket. The path for each lookup is "/" +
                 // USERDEFINEDDATA + "/" + letter.
-                for (int nRadix = (int)'a'; nRadix <= (int)'z'; nRadix++)
+                for (int nLetter = 'a'; nLetter <= 'z'; nLetter++)
                 {
-                    sAlpha = Convert.ToChar(nRadix).ToString();
+                    sAlpha = Convert.ToChar(nLetter).ToString();
                     lst = m_oTags.SearchByParams("/" + m_oCommFns.USERDEFINEDDATA +
                                                              "/" + sAlpha);
                     if (lst.Count > 0)
@@ -283,7 +282,7 @@ namespace AlviLio
                 // the suggestions for anything the user typed.
                 if (!bSaved)
                 {
-                    m_oErrorHdlr.ShowMessage("Tags not updated in the respective data file.", 1);
+                    m_oErrorHdlr.ShowMessage("Tags not updated in the respective data file.", (int)enMessageType.Warning);
                 }
                 //save each tag that is not known yet in the tags file.
                 string sKeywords = txtEntries.Text.Trim().ToLower();

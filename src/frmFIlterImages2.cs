@@ -9,7 +9,7 @@ namespace AlviLio
         ArrayList m_arrlstCat = new ArrayList();
 
         //Declare a filter delegate
-        public delegate void FilterImagesItemDelegate(int nFIlterOption, string sValue);
+        public delegate void FilterImagesItemDelegate(int nFilterOption, string sValue);
 
         //Declare an instance of the delegate filter       
         public FilterImagesItemDelegate FilterImagesItemCallback = null;
@@ -63,7 +63,7 @@ namespace AlviLio
                         // give a one-day range.
                         if(this.dtToDate.Value < this.dtUpdatedOnAfter.Value)
                         {
-                            m_oErrorHdlr.ShowMessage("Invalid date range selected. The 'To' date is earlier than the 'From' date.", 0);
+                            m_oErrorHdlr.ShowMessage("Invalid date range selected. The 'To' date is earlier than the 'From' date.", (int)enMessageType.Information);
                             return;
                         }
                         // Option 3 packs both dates into one value as "from,to", for example
@@ -86,7 +86,7 @@ namespace AlviLio
                     // gets passed on.
                     if(txtWinUser.Text.Trim().Length == 0)
                     {
-                        m_oErrorHdlr.ShowMessage("Enter the user name to be filtered on.", 0);
+                        m_oErrorHdlr.ShowMessage("Enter the user name to be filtered on.", (int)enMessageType.Information);
                         return;
                     }
                     this.FilterImagesItemCallback(6, this.txtWinUser.Text);               
@@ -139,7 +139,7 @@ namespace AlviLio
 
 
         /// <summary>Highlight the Updated date filter</summary>
-        private void dtUpdatedOnAfter_ValueChanged_1(object sender, System.EventArgs e)
+        private void dtUpdatedOnAfter_ValueChanged(object sender, System.EventArgs e)
         {
             //Check the radio button
             rdoUpdatedOnAfter.Checked = true;
@@ -158,20 +158,20 @@ namespace AlviLio
                 dtUpdatedOnAfter.Value = DateTime.Now;
                 rdoUpdatedOnAfter.Checked = true;
             }
-            catch (Exception eApplyFIlter)
+            catch (Exception eLoad)
             {
-                m_oErrorHdlr.ShowException("2301: Loading Filter dialog failed.", eApplyFIlter);
+                m_oErrorHdlr.ShowException("2301: Loading Filter dialog failed.", eLoad);
             }
         }
 
-        private void txtWinUser_Enter_1(object sender, System.EventArgs e)
+        private void txtWinUser_Enter(object sender, System.EventArgs e)
         {
             // Typing a user name selects the "Updated by" filter, so the user does not have to
             // click its radio button first.
             rdoUpdatedBy.Checked = true;
         }
 
-        private void dtToDate_ValueChanged_1(object sender, System.EventArgs e)
+        private void dtToDate_ValueChanged(object sender, System.EventArgs e)
         {
             // Changing the end date selects the date filter, the same as changing the start date.
             rdoUpdatedOnAfter.Checked = true;
