@@ -45,10 +45,10 @@ namespace AlviLio
         private RadioButton rdoTaskID;
 
 		/// <summary>
-		/// nFIlterOption carries an enumTaskFilter value; sValue is empty for options that need
+		/// nFilterOption carries an enumTaskFilter value; sValue is empty for options that need
 		/// no argument.
 		/// </summary>
-		public delegate void FilterTasksItemDelegate(int nFIlterOption, string sValue);
+		public delegate void FilterTasksItemDelegate(int nFilterOption, string sValue);
 		public FilterTasksItemDelegate FilterTasksItemCallback;
 
 		private System.Collections.ArrayList m_arrlstCat = new System.Collections.ArrayList();
@@ -61,7 +61,7 @@ namespace AlviLio
 				InitializeComponent();
 
                 m_oErrorHdlr = new frmErrorHandler(sDataDir);
-                m_objCat = new clsCategories(sDataDir, 1);
+                m_objCat = new clsCategories(sDataDir, (int)enCategoryType.TASKS);
             }
             catch (Exception ex)
             {
@@ -107,7 +107,7 @@ namespace AlviLio
 		{
 			try
 			{
-				stCategory _stCategory = new stCategory();          
+				stCategory oCategory = new stCategory();          
 				
 				// The list is kept in m_arrlstCat so btnFIlter_Click can map the chosen name back
 				// to its ID; the combo order matches the list order.
@@ -116,8 +116,8 @@ namespace AlviLio
 
 				for (int i = 0; i < m_arrlstCat.Count; i++)
 				{
-					_stCategory = (stCategory)m_arrlstCat[i];
-					cmbCategory.Items.Add(_stCategory.m_sCategoryName);
+					oCategory = (stCategory)m_arrlstCat[i];
+					cmbCategory.Items.Add(oCategory.m_sCategoryName);
 				}
 
 			}
@@ -163,7 +163,7 @@ namespace AlviLio
                         // agree.
                         if(dtToDate.Value < dtUpdatedOnAfter.Value)
                         {
-                            m_oErrorHdlr.ShowMessage("Invalid date range selected. The 'To' date is earlier than the 'From' date.", 1);
+                            m_oErrorHdlr.ShowMessage("Invalid date range selected. The 'To' date is earlier than the 'From' date.", (int)enMessageType.Warning);
                             return;
                         }
                         // Range is sent as one string "from,to", e.g. "1/5/2024,1/9/2024" in a US
@@ -177,13 +177,13 @@ namespace AlviLio
                     // The combo shows names but the filter needs the category ID, so the name is
                     // looked up in the list loaded by SetCategoryList. With duplicate names the
                     // first match wins; with no match nothing is sent and the dialog still closes.
-                    stCategory _stCategory = new stCategory();
+                    stCategory oCategory = new stCategory();
                     for (int i = 0; i < m_arrlstCat.Count; i++)
                     {
-                        _stCategory = (stCategory)m_arrlstCat[i];
-                        if (_stCategory.m_sCategoryName == cmbCategory.Text)
+                        oCategory = (stCategory)m_arrlstCat[i];
+                        if (oCategory.m_sCategoryName == cmbCategory.Text)
                         {
-                            FilterTasksItemCallback((int)enumTaskFilter.CATEGORY, _stCategory.m_sCategoryID);
+                            FilterTasksItemCallback((int)enumTaskFilter.CATEGORY, oCategory.m_sCategoryID);
                             break;
                         }
                     }
@@ -194,7 +194,7 @@ namespace AlviLio
                     // passed on.
                     if(txtWinUser.Text.Trim().Length == 0)
                     {
-                        m_oErrorHdlr.ShowMessage("Enter the user name to be filtered on.", 1);
+                        m_oErrorHdlr.ShowMessage("Enter the user name to be filtered on.", (int)enMessageType.Warning);
                         txtWinUser.Focus();
                         return;
                     }
