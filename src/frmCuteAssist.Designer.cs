@@ -76,50 +76,50 @@ namespace AlviLio
             this.btnPrintAllTasks = new System.Windows.Forms.Button();
             this.grpTaskDetails = new System.Windows.Forms.GroupBox();
             this.lblTaskUpdatedBy = new System.Windows.Forms.Label();
-            this.label44 = new System.Windows.Forms.Label();
+            this.lblTaskUpdatedByCaption = new System.Windows.Forms.Label();
             this.txtTaskDescr = new RichTextBoxPrintCtrl.RichTextBoxPrintCtrl();
             this.btnTaskFont = new System.Windows.Forms.Button();
             this.btnTaskColor = new System.Windows.Forms.Button();
             this.chkEncryptTask = new System.Windows.Forms.CheckBox();
             this.btnEditTasksCategories = new System.Windows.Forms.Button();
             this.cmbTaskCategory = new System.Windows.Forms.ComboBox();
-            this.label34 = new System.Windows.Forms.Label();
+            this.lblTaskCategory = new System.Windows.Forms.Label();
             this.pgTaskProgress = new ExtendedDotNET.Controls.Progress.ProgressBar();
             this.btnIncreaseProgress = new System.Windows.Forms.Button();
             this.btnDecreaseProgress = new System.Windows.Forms.Button();
-            this.label17 = new System.Windows.Forms.Label();
+            this.lblTaskProgress = new System.Windows.Forms.Label();
             this.txtTotalTimeTaken = new System.Windows.Forms.TextBox();
             this.cmbTotalUnitOfTime = new System.Windows.Forms.ComboBox();
-            this.label16 = new System.Windows.Forms.Label();
+            this.lblTimeTaken = new System.Windows.Forms.Label();
             this.txtReminder = new System.Windows.Forms.TextBox();
-            this.lblReminder2 = new System.Windows.Forms.Label();
+            this.lblReminder = new System.Windows.Forms.Label();
             this.btnSetReminder = new System.Windows.Forms.Button();
             this.txtTaskName = new System.Windows.Forms.TextBox();
             this.cmbPriority = new System.Windows.Forms.ComboBox();
-            this.label5 = new System.Windows.Forms.Label();
-            this.label6 = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
-            this.label7 = new System.Windows.Forms.Label();
+            this.lblTaskName = new System.Windows.Forms.Label();
+            this.lblPriority = new System.Windows.Forms.Label();
+            this.lblTaskDescr = new System.Windows.Forms.Label();
+            this.lblTaskID = new System.Windows.Forms.Label();
             this.txtTaskID = new System.Windows.Forms.TextBox();
-            this.label8 = new System.Windows.Forms.Label();
+            this.lblTaskStatus = new System.Windows.Forms.Label();
             this.cmbTaskStatus = new System.Windows.Forms.ComboBox();
-            this.label9 = new System.Windows.Forms.Label();
-            this.label12 = new System.Windows.Forms.Label();
+            this.lblDueDate = new System.Windows.Forms.Label();
+            this.lblCreatedOnCaption = new System.Windows.Forms.Label();
             this.lblCreatedOn = new System.Windows.Forms.Label();
             this.dtDueDate = new System.Windows.Forms.DateTimePicker();
             this.lblUpdatedOn = new System.Windows.Forms.Label();
-            this.label11 = new System.Windows.Forms.Label();
-            this.label10 = new System.Windows.Forms.Label();
+            this.lblUpdatedOnCaption = new System.Windows.Forms.Label();
+            this.lblDueDateSteps = new System.Windows.Forms.Label();
             this.btnRefresh = new System.Windows.Forms.Button();
             this.lstvwTasks = new System.Windows.Forms.ListView();
-            this.columnHeader5 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader16 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader6 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader12 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader18 = new System.Windows.Forms.ColumnHeader();
+            this.colhdrTaskGUID = new System.Windows.Forms.ColumnHeader();
+            this.colhdrTaskID = new System.Windows.Forms.ColumnHeader();
+            this.colhdrTaskName = new System.Windows.Forms.ColumnHeader();
+            this.colhdrTaskCategory = new System.Windows.Forms.ColumnHeader();
+            this.colhdrTaskDueDate = new System.Windows.Forms.ColumnHeader();
+            this.colhdrTaskStatus = new System.Windows.Forms.ColumnHeader();
+            this.colhdrTaskPriority = new System.Windows.Forms.ColumnHeader();
+            this.colhdrTaskUpdatedOn = new System.Windows.Forms.ColumnHeader();
             this.btnPrintTask = new System.Windows.Forms.Button();
             this.btnDeleteTask = new System.Windows.Forms.Button();
             this.btnNewTask = new System.Windows.Forms.Button();
@@ -309,9 +309,9 @@ namespace AlviLio
             this.completedDataGridViewCheckBoxColumn = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.dateDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.btnHideOverDueNote = new System.Windows.Forms.Button();
-            this.label43 = new System.Windows.Forms.Label();
+            this.lblTaskGUID = new System.Windows.Forms.Label();
             this.txtTaskGUID = new System.Windows.Forms.TextBox();
-            this.columnHeader20 = new System.Windows.Forms.ColumnHeader();
+            this.colhdrTaskUpdatedBy = new System.Windows.Forms.ColumnHeader();
             this.lbluserInfoUpdatedBy = new System.Windows.Forms.Label();
             this.label48 = new System.Windows.Forms.Label();
             this.label47 = new System.Windows.Forms.Label();
@@ -554,7 +554,7 @@ namespace AlviLio
             this.btnRefresh.Size = new System.Drawing.Size(75, 23);
             this.btnRefresh.TabIndex = 4;
             this.btnRefresh.Text = "Refresh";
-            this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click_1);
+            this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
             // btnPrintAllTasks
             this.btnPrintAllTasks.Location = new System.Drawing.Point(413, 8);
             this.btnPrintAllTasks.Name = "btnPrintAllTasks";
@@ -595,7 +595,7 @@ namespace AlviLio
             this.btnFilter.Size = new System.Drawing.Size(75, 23);
             this.btnFilter.TabIndex = 10;
             this.btnFilter.Text = "Filter...";
-            this.btnFilter.Click += new System.EventHandler(this.btnAdvancedTaskOptions_Click);
+            this.btnFilter.Click += new System.EventHandler(this.btnFilter_Click);
             // lblTasksCount
             this.lblTasksCount.AutoSize = true;
             this.lblTasksCount.Location = new System.Drawing.Point(396, 41);
@@ -603,7 +603,7 @@ namespace AlviLio
             this.lblTasksCount.TabIndex = 11;
             this.lblTasksCount.Text = "No records found";
             // lstvwTasks
-            this.lstvwTasks.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {this.columnHeader5, this.columnHeader1, this.columnHeader16, this.columnHeader3, this.columnHeader4, this.columnHeader6, this.columnHeader12, this.columnHeader18, this.columnHeader20});
+            this.lstvwTasks.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {this.colhdrTaskGUID, this.colhdrTaskID, this.colhdrTaskName, this.colhdrTaskCategory, this.colhdrTaskDueDate, this.colhdrTaskStatus, this.colhdrTaskPriority, this.colhdrTaskUpdatedOn, this.colhdrTaskUpdatedBy});
             this.lstvwTasks.View = System.Windows.Forms.View.Details;
             this.lstvwTasks.FullRowSelect = true;
             this.lstvwTasks.HideSelection = false;
@@ -612,65 +612,65 @@ namespace AlviLio
             this.lstvwTasks.Name = "lstvwTasks";
             this.lstvwTasks.Size = new System.Drawing.Size(960, 160);
             this.lstvwTasks.TabIndex = 12;
-            this.columnHeader5.Text = "GUID";
-            this.columnHeader5.Width = 0;
-            this.columnHeader1.Text = "Task ID";
-            this.columnHeader1.Width = 60;
-            this.columnHeader16.Text = "Name";
-            this.columnHeader16.Width = 200;
-            this.columnHeader3.Text = "Category";
-            this.columnHeader3.Width = 110;
-            this.columnHeader4.Text = "Due date";
-            this.columnHeader4.Width = 120;
-            this.columnHeader6.Text = "Status";
-            this.columnHeader6.Width = 90;
-            this.columnHeader12.Text = "Priority";
-            this.columnHeader12.Width = 70;
-            this.columnHeader18.Text = "Updated on";
-            this.columnHeader18.Width = 120;
-            this.columnHeader20.Text = "Updated by";
-            this.columnHeader20.Width = 140;
+            this.colhdrTaskGUID.Text = "GUID";
+            this.colhdrTaskGUID.Width = 0;
+            this.colhdrTaskID.Text = "Task ID";
+            this.colhdrTaskID.Width = 60;
+            this.colhdrTaskName.Text = "Name";
+            this.colhdrTaskName.Width = 200;
+            this.colhdrTaskCategory.Text = "Category";
+            this.colhdrTaskCategory.Width = 110;
+            this.colhdrTaskDueDate.Text = "Due date";
+            this.colhdrTaskDueDate.Width = 120;
+            this.colhdrTaskStatus.Text = "Status";
+            this.colhdrTaskStatus.Width = 90;
+            this.colhdrTaskPriority.Text = "Priority";
+            this.colhdrTaskPriority.Width = 70;
+            this.colhdrTaskUpdatedOn.Text = "Updated on";
+            this.colhdrTaskUpdatedOn.Width = 120;
+            this.colhdrTaskUpdatedBy.Text = "Updated by";
+            this.colhdrTaskUpdatedBy.Width = 140;
             this.lstvwTasks.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lstvwTasks_ColumnClick);
-            this.lstvwTasks.SelectedIndexChanged += new System.EventHandler(this.lstvwTasks_SelectedIndexChanged_1);
+            this.lstvwTasks.SelectedIndexChanged += new System.EventHandler(this.lstvwTasks_SelectedIndexChanged);
             this.lstvwTasks.ColumnWidthChanging += new System.Windows.Forms.ColumnWidthChangingEventHandler(this.lstvwTasks_ColumnWidthChanging);
             // grpTaskDetails
-            this.grpTaskDetails.Controls.Add(this.label7);
+            this.grpTaskDetails.Controls.Add(this.lblTaskID);
             this.grpTaskDetails.Controls.Add(this.txtTaskID);
-            this.grpTaskDetails.Controls.Add(this.label43);
+            this.grpTaskDetails.Controls.Add(this.lblTaskGUID);
             this.grpTaskDetails.Controls.Add(this.txtTaskGUID);
             this.grpTaskDetails.Controls.Add(this.btnHideOverDueNote);
-            this.grpTaskDetails.Controls.Add(this.label5);
+            this.grpTaskDetails.Controls.Add(this.lblTaskName);
             this.grpTaskDetails.Controls.Add(this.txtTaskName);
-            this.grpTaskDetails.Controls.Add(this.label8);
+            this.grpTaskDetails.Controls.Add(this.lblTaskStatus);
             this.grpTaskDetails.Controls.Add(this.cmbTaskStatus);
-            this.grpTaskDetails.Controls.Add(this.label6);
+            this.grpTaskDetails.Controls.Add(this.lblPriority);
             this.grpTaskDetails.Controls.Add(this.cmbPriority);
-            this.grpTaskDetails.Controls.Add(this.label9);
+            this.grpTaskDetails.Controls.Add(this.lblDueDate);
             this.grpTaskDetails.Controls.Add(this.dtDueDate);
-            this.grpTaskDetails.Controls.Add(this.label10);
-            this.grpTaskDetails.Controls.Add(this.label34);
+            this.grpTaskDetails.Controls.Add(this.lblDueDateSteps);
+            this.grpTaskDetails.Controls.Add(this.lblTaskCategory);
             this.grpTaskDetails.Controls.Add(this.cmbTaskCategory);
             this.grpTaskDetails.Controls.Add(this.btnEditTasksCategories);
             this.grpTaskDetails.Controls.Add(this.chkEncryptTask);
-            this.grpTaskDetails.Controls.Add(this.label17);
+            this.grpTaskDetails.Controls.Add(this.lblTaskProgress);
             this.grpTaskDetails.Controls.Add(this.pgTaskProgress);
             this.grpTaskDetails.Controls.Add(this.btnDecreaseProgress);
             this.grpTaskDetails.Controls.Add(this.btnIncreaseProgress);
-            this.grpTaskDetails.Controls.Add(this.label16);
+            this.grpTaskDetails.Controls.Add(this.lblTimeTaken);
             this.grpTaskDetails.Controls.Add(this.txtTotalTimeTaken);
             this.grpTaskDetails.Controls.Add(this.cmbTotalUnitOfTime);
-            this.grpTaskDetails.Controls.Add(this.lblReminder2);
+            this.grpTaskDetails.Controls.Add(this.lblReminder);
             this.grpTaskDetails.Controls.Add(this.txtReminder);
             this.grpTaskDetails.Controls.Add(this.btnSetReminder);
-            this.grpTaskDetails.Controls.Add(this.label1);
+            this.grpTaskDetails.Controls.Add(this.lblTaskDescr);
             this.grpTaskDetails.Controls.Add(this.btnTaskFont);
             this.grpTaskDetails.Controls.Add(this.btnTaskColor);
             this.grpTaskDetails.Controls.Add(this.txtTaskDescr);
-            this.grpTaskDetails.Controls.Add(this.label12);
+            this.grpTaskDetails.Controls.Add(this.lblCreatedOnCaption);
             this.grpTaskDetails.Controls.Add(this.lblCreatedOn);
-            this.grpTaskDetails.Controls.Add(this.label11);
+            this.grpTaskDetails.Controls.Add(this.lblUpdatedOnCaption);
             this.grpTaskDetails.Controls.Add(this.lblUpdatedOn);
-            this.grpTaskDetails.Controls.Add(this.label44);
+            this.grpTaskDetails.Controls.Add(this.lblTaskUpdatedByCaption);
             this.grpTaskDetails.Controls.Add(this.lblTaskUpdatedBy);
             this.grpTaskDetails.Location = new System.Drawing.Point(8, 232);
             this.grpTaskDetails.Name = "grpTaskDetails";
@@ -678,23 +678,23 @@ namespace AlviLio
             this.grpTaskDetails.TabIndex = 13;
             this.grpTaskDetails.TabStop = false;
             this.grpTaskDetails.Text = "Task details";
-            // label7
-            this.label7.AutoSize = true;
-            this.label7.Location = new System.Drawing.Point(10, 24);
-            this.label7.Name = "label7";
-            this.label7.TabIndex = 0;
-            this.label7.Text = "Task ID:";
+            // lblTaskID
+            this.lblTaskID.AutoSize = true;
+            this.lblTaskID.Location = new System.Drawing.Point(10, 24);
+            this.lblTaskID.Name = "lblTaskID";
+            this.lblTaskID.TabIndex = 0;
+            this.lblTaskID.Text = "Task ID:";
             // txtTaskID
             this.txtTaskID.Location = new System.Drawing.Point(72, 20);
             this.txtTaskID.Name = "txtTaskID";
             this.txtTaskID.Size = new System.Drawing.Size(80, 20);
             this.txtTaskID.TabIndex = 1;
-            // label43
-            this.label43.AutoSize = true;
-            this.label43.Location = new System.Drawing.Point(158, 24);
-            this.label43.Name = "label43";
-            this.label43.TabIndex = 2;
-            this.label43.Text = "GUID:";
+            // lblTaskGUID
+            this.lblTaskGUID.AutoSize = true;
+            this.lblTaskGUID.Location = new System.Drawing.Point(158, 24);
+            this.lblTaskGUID.Name = "lblTaskGUID";
+            this.lblTaskGUID.TabIndex = 2;
+            this.lblTaskGUID.Text = "GUID:";
             // txtTaskGUID
             this.txtTaskGUID.Location = new System.Drawing.Point(200, 20);
             this.txtTaskGUID.Name = "txtTaskGUID";
@@ -708,23 +708,23 @@ namespace AlviLio
             this.btnHideOverDueNote.TabIndex = 4;
             this.btnHideOverDueNote.Text = "Overdue";
             this.btnHideOverDueNote.Click += new System.EventHandler(this.btnHideOverDueNote_Click);
-            // label5
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(10, 53);
-            this.label5.Name = "label5";
-            this.label5.TabIndex = 5;
-            this.label5.Text = "Name:";
+            // lblTaskName
+            this.lblTaskName.AutoSize = true;
+            this.lblTaskName.Location = new System.Drawing.Point(10, 53);
+            this.lblTaskName.Name = "lblTaskName";
+            this.lblTaskName.TabIndex = 5;
+            this.lblTaskName.Text = "Name:";
             // txtTaskName
             this.txtTaskName.Location = new System.Drawing.Point(52, 49);
             this.txtTaskName.Name = "txtTaskName";
             this.txtTaskName.Size = new System.Drawing.Size(420, 20);
             this.txtTaskName.TabIndex = 6;
-            // label8
-            this.label8.AutoSize = true;
-            this.label8.Location = new System.Drawing.Point(10, 79);
-            this.label8.Name = "label8";
-            this.label8.TabIndex = 7;
-            this.label8.Text = "Status:";
+            // lblTaskStatus
+            this.lblTaskStatus.AutoSize = true;
+            this.lblTaskStatus.Location = new System.Drawing.Point(10, 79);
+            this.lblTaskStatus.Name = "lblTaskStatus";
+            this.lblTaskStatus.TabIndex = 7;
+            this.lblTaskStatus.Text = "Status:";
             // cmbTaskStatus
             this.cmbTaskStatus.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbTaskStatus.Items.AddRange(new object[] {"Not Started", "In Progress", "Completed", "On Hold", "Deferred"});
@@ -733,12 +733,12 @@ namespace AlviLio
             this.cmbTaskStatus.Size = new System.Drawing.Size(110, 21);
             this.cmbTaskStatus.TabIndex = 8;
             this.cmbTaskStatus.SelectedIndexChanged += new System.EventHandler(this.cmbTaskStatus_SelectedIndexChanged);
-            // label6
-            this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(181, 79);
-            this.label6.Name = "label6";
-            this.label6.TabIndex = 9;
-            this.label6.Text = "Priority:";
+            // lblPriority
+            this.lblPriority.AutoSize = true;
+            this.lblPriority.Location = new System.Drawing.Point(181, 79);
+            this.lblPriority.Name = "lblPriority";
+            this.lblPriority.TabIndex = 9;
+            this.lblPriority.Text = "Priority:";
             // cmbPriority
             this.cmbPriority.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbPriority.Items.AddRange(new object[] {"Low", "Normal", "High"});
@@ -746,12 +746,12 @@ namespace AlviLio
             this.cmbPriority.Name = "cmbPriority";
             this.cmbPriority.Size = new System.Drawing.Size(90, 21);
             this.cmbPriority.TabIndex = 10;
-            // label9
-            this.label9.AutoSize = true;
-            this.label9.Location = new System.Drawing.Point(345, 79);
-            this.label9.Name = "label9";
-            this.label9.TabIndex = 11;
-            this.label9.Text = "Due date:";
+            // lblDueDate
+            this.lblDueDate.AutoSize = true;
+            this.lblDueDate.Location = new System.Drawing.Point(345, 79);
+            this.lblDueDate.Name = "lblDueDate";
+            this.lblDueDate.TabIndex = 11;
+            this.lblDueDate.Text = "Due date:";
             // dtDueDate
             this.dtDueDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtDueDate.CustomFormat = "yyyy-MM-dd HH:mm";
@@ -759,18 +759,18 @@ namespace AlviLio
             this.dtDueDate.Name = "dtDueDate";
             this.dtDueDate.Size = new System.Drawing.Size(150, 20);
             this.dtDueDate.TabIndex = 12;
-            // label10
-            this.label10.AutoSize = true;
-            this.label10.Location = new System.Drawing.Point(569, 79);
-            this.label10.Name = "label10";
-            this.label10.TabIndex = 13;
-            this.label10.Text = "(set in steps of 5 minutes)";
-            // label34
-            this.label34.AutoSize = true;
-            this.label34.Location = new System.Drawing.Point(10, 106);
-            this.label34.Name = "label34";
-            this.label34.TabIndex = 14;
-            this.label34.Text = "Category:";
+            // lblDueDateSteps
+            this.lblDueDateSteps.AutoSize = true;
+            this.lblDueDateSteps.Location = new System.Drawing.Point(569, 79);
+            this.lblDueDateSteps.Name = "lblDueDateSteps";
+            this.lblDueDateSteps.TabIndex = 13;
+            this.lblDueDateSteps.Text = "(set in steps of 5 minutes)";
+            // lblTaskCategory
+            this.lblTaskCategory.AutoSize = true;
+            this.lblTaskCategory.Location = new System.Drawing.Point(10, 106);
+            this.lblTaskCategory.Name = "lblTaskCategory";
+            this.lblTaskCategory.TabIndex = 14;
+            this.lblTaskCategory.Text = "Category:";
             // cmbTaskCategory
             this.cmbTaskCategory.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbTaskCategory.Location = new System.Drawing.Point(78, 102);
@@ -790,12 +790,12 @@ namespace AlviLio
             this.chkEncryptTask.Size = new System.Drawing.Size(76, 17);
             this.chkEncryptTask.TabIndex = 17;
             this.chkEncryptTask.Text = "Encrypt";
-            // label17
-            this.label17.AutoSize = true;
-            this.label17.Location = new System.Drawing.Point(10, 135);
-            this.label17.Name = "label17";
-            this.label17.TabIndex = 18;
-            this.label17.Text = "Progress:";
+            // lblTaskProgress
+            this.lblTaskProgress.AutoSize = true;
+            this.lblTaskProgress.Location = new System.Drawing.Point(10, 135);
+            this.lblTaskProgress.Name = "lblTaskProgress";
+            this.lblTaskProgress.TabIndex = 18;
+            this.lblTaskProgress.Text = "Progress:";
             // pgTaskProgress
             this.pgTaskProgress.Location = new System.Drawing.Point(78, 131);
             this.pgTaskProgress.Name = "pgTaskProgress";
@@ -815,12 +815,12 @@ namespace AlviLio
             this.btnIncreaseProgress.TabIndex = 21;
             this.btnIncreaseProgress.Text = "+";
             this.btnIncreaseProgress.Click += new System.EventHandler(this.btnIncreaseProgress_Click);
-            // label16
-            this.label16.AutoSize = true;
-            this.label16.Location = new System.Drawing.Point(306, 135);
-            this.label16.Name = "label16";
-            this.label16.TabIndex = 22;
-            this.label16.Text = "Time taken:";
+            // lblTimeTaken
+            this.lblTimeTaken.AutoSize = true;
+            this.lblTimeTaken.Location = new System.Drawing.Point(306, 135);
+            this.lblTimeTaken.Name = "lblTimeTaken";
+            this.lblTimeTaken.TabIndex = 22;
+            this.lblTimeTaken.Text = "Time taken:";
             // txtTotalTimeTaken
             this.txtTotalTimeTaken.Location = new System.Drawing.Point(387, 131);
             this.txtTotalTimeTaken.Name = "txtTotalTimeTaken";
@@ -834,12 +834,12 @@ namespace AlviLio
             this.cmbTotalUnitOfTime.Name = "cmbTotalUnitOfTime";
             this.cmbTotalUnitOfTime.Size = new System.Drawing.Size(90, 21);
             this.cmbTotalUnitOfTime.TabIndex = 24;
-            // lblReminder2
-            this.lblReminder2.AutoSize = true;
-            this.lblReminder2.Location = new System.Drawing.Point(10, 164);
-            this.lblReminder2.Name = "lblReminder2";
-            this.lblReminder2.TabIndex = 25;
-            this.lblReminder2.Text = "Reminder:";
+            // lblReminder
+            this.lblReminder.AutoSize = true;
+            this.lblReminder.Location = new System.Drawing.Point(10, 164);
+            this.lblReminder.Name = "lblReminder";
+            this.lblReminder.TabIndex = 25;
+            this.lblReminder.Text = "Reminder:";
             // txtReminder
             this.txtReminder.Location = new System.Drawing.Point(78, 160);
             this.txtReminder.Name = "txtReminder";
@@ -852,12 +852,12 @@ namespace AlviLio
             this.btnSetReminder.TabIndex = 27;
             this.btnSetReminder.Text = "Set reminder...";
             this.btnSetReminder.Click += new System.EventHandler(this.btnSetReminder_Click);
-            // label1
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(10, 193);
-            this.label1.Name = "label1";
-            this.label1.TabIndex = 28;
-            this.label1.Text = "Description:";
+            // lblTaskDescr
+            this.lblTaskDescr.AutoSize = true;
+            this.lblTaskDescr.Location = new System.Drawing.Point(10, 193);
+            this.lblTaskDescr.Name = "lblTaskDescr";
+            this.lblTaskDescr.TabIndex = 28;
+            this.lblTaskDescr.Text = "Description:";
             // btnTaskFont
             this.btnTaskFont.Location = new System.Drawing.Point(98, 189);
             this.btnTaskFont.Name = "btnTaskFont";
@@ -879,34 +879,34 @@ namespace AlviLio
             this.txtTaskDescr.Size = new System.Drawing.Size(920, 140);
             this.txtTaskDescr.TabIndex = 31;
             this.txtTaskDescr.TextChanged += new System.EventHandler(this.txtTaskDescr_TextChanged);
-            // label12
-            this.label12.AutoSize = true;
-            this.label12.Location = new System.Drawing.Point(10, 368);
-            this.label12.Name = "label12";
-            this.label12.TabIndex = 32;
-            this.label12.Text = "Created on:";
+            // lblCreatedOnCaption
+            this.lblCreatedOnCaption.AutoSize = true;
+            this.lblCreatedOnCaption.Location = new System.Drawing.Point(10, 368);
+            this.lblCreatedOnCaption.Name = "lblCreatedOnCaption";
+            this.lblCreatedOnCaption.TabIndex = 32;
+            this.lblCreatedOnCaption.Text = "Created on:";
             // lblCreatedOn
             this.lblCreatedOn.AutoSize = true;
             this.lblCreatedOn.Location = new System.Drawing.Point(91, 368);
             this.lblCreatedOn.Name = "lblCreatedOn";
             this.lblCreatedOn.TabIndex = 33;
-            // label11
-            this.label11.AutoSize = true;
-            this.label11.Location = new System.Drawing.Point(210, 368);
-            this.label11.Name = "label11";
-            this.label11.TabIndex = 34;
-            this.label11.Text = "Updated on:";
+            // lblUpdatedOnCaption
+            this.lblUpdatedOnCaption.AutoSize = true;
+            this.lblUpdatedOnCaption.Location = new System.Drawing.Point(210, 368);
+            this.lblUpdatedOnCaption.Name = "lblUpdatedOnCaption";
+            this.lblUpdatedOnCaption.TabIndex = 34;
+            this.lblUpdatedOnCaption.Text = "Updated on:";
             // lblUpdatedOn
             this.lblUpdatedOn.AutoSize = true;
             this.lblUpdatedOn.Location = new System.Drawing.Point(291, 368);
             this.lblUpdatedOn.Name = "lblUpdatedOn";
             this.lblUpdatedOn.TabIndex = 35;
-            // label44
-            this.label44.AutoSize = true;
-            this.label44.Location = new System.Drawing.Point(410, 368);
-            this.label44.Name = "label44";
-            this.label44.TabIndex = 36;
-            this.label44.Text = "Updated by:";
+            // lblTaskUpdatedByCaption
+            this.lblTaskUpdatedByCaption.AutoSize = true;
+            this.lblTaskUpdatedByCaption.Location = new System.Drawing.Point(410, 368);
+            this.lblTaskUpdatedByCaption.Name = "lblTaskUpdatedByCaption";
+            this.lblTaskUpdatedByCaption.TabIndex = 36;
+            this.lblTaskUpdatedByCaption.Text = "Updated by:";
             // lblTaskUpdatedBy
             this.lblTaskUpdatedBy.AutoSize = true;
             this.lblTaskUpdatedBy.Location = new System.Drawing.Point(491, 368);

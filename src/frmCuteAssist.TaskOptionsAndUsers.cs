@@ -129,11 +129,11 @@ namespace AlviLio
         }
 
         /// <summary>
-        /// Handles the click event of advanced task options menu
+        /// Handles the click event of the task filter button
         /// </summary>
         /// <param name="sender">sender object</param>
         /// <param name="e">event arguments</param>
-        private void btnAdvancedTaskOptions_Click(object sender, EventArgs e)
+        private void btnFilter_Click(object sender, EventArgs e)
         {
             try
             {
@@ -428,7 +428,7 @@ namespace AlviLio
             try
             {
                 frmCategories oCategories = new frmCategories(m_sDataDir, (int)enCategoryType.TASKS);
-                oCategories.RefreshItemsCallback2 = new frmCategories.RefreshItemsDelegate(RefreshItemsCallbackFn2);
+                oCategories.RefreshItemsCallback2 = new frmCategories.RefreshItemsDelegate(RefreshTasksCategoriesCallbackFn);
                 oCategories.ShowDialog();
                 oCategories.Dispose();
             }
@@ -441,7 +441,7 @@ namespace AlviLio
         /// <summary>
         /// Refreshes the task category list in the task form
         /// </summary>
-        public void RefreshItemsCallbackFn2()
+        public void RefreshTasksCategoriesCallbackFn()
         {
             try
             {
@@ -544,7 +544,7 @@ namespace AlviLio
         /// </summary>
         /// <param name="sender">sender object</param>
         /// <param name="e">event arguments</param>
-        private void btnRefresh_Click_1(object sender, EventArgs e)
+        private void btnRefresh_Click(object sender, EventArgs e)
         {
             try
             {
@@ -717,7 +717,7 @@ namespace AlviLio
         /// </summary>
         /// <param name="sender">sender object</param>
         /// <param name="e">event arguments</param>
-        private void lstvwTasks_SelectedIndexChanged_1(object sender, EventArgs e)
+        private void lstvwTasks_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
