@@ -35,17 +35,17 @@ namespace AlviLio
 
 				// A type other than 1, 2 or 3 leaves the file name and root node empty, so every
 				// path built later is incomplete.
-				if(	m_nType	==	1 )
+				if(	m_nType	==	(int)enCategoryType.TASKS )
 				{
 					m_sXml = m_oCommFns.TASKXML;
 					m_sRootNode = "Tasks";
 				}
-				else if(	m_nType	==	2 )
+				else if(	m_nType	==	(int)enCategoryType.NOTES )
 				{
 					m_sXml = m_oCommFns.NOTESXML;
 					m_sRootNode = "Notes";
 				}
-				else if(	m_nType	==	3 )
+				else if(	m_nType	==	(int)enCategoryType.PASSWORDS )
 				{
 					m_sXml = m_oCommFns.PWDXML;
 					m_sRootNode = "Passwords";
@@ -157,8 +157,7 @@ namespace AlviLio
 			{
 				stCategory	stObj	=	new stCategory();
 
-				XmlNode node	=	null;
-				node			=	(XmlNode)nodeIter.Current.UnderlyingObject;
+				XmlNode node	=	(XmlNode)nodeIter.Current.UnderlyingObject;
 
 				// Each attribute is required; a missing one throws, shows the error, and an empty
 				// stCategory is returned instead.
@@ -185,10 +184,9 @@ namespace AlviLio
 				m_xmldocCategories.Load( m_sXmlPath );
 				
 				//get the category details
-				stCategory oCategoryNew		=	new stCategory();
 				// GetCategoryInfo reloads the same document from disk, so it runs before any edit
 				// to it here; an edit made first would be discarded.
-				oCategoryNew				=	GetCategoryInfo( oCategory.m_sCategoryID );
+				stCategory oCategoryNew		=	GetCategoryInfo( oCategory.m_sCategoryID );
 				
 				string sPath = "";
 
@@ -197,10 +195,9 @@ namespace AlviLio
 				{
 					sPath =	"/"	+	m_sRootNode	+	"/Category[@ID="	+	ToXPathLiteral( oCategory.m_sCategoryID )	+	"]";
 
-					XmlNode oNode			=	null;
 					// Edits the first node with this ID; if several share it, the rest keep their
 					// old values.
-					oNode					=	m_xmldocCategories.SelectSingleNode( sPath );
+					XmlNode oNode			=	m_xmldocCategories.SelectSingleNode( sPath );
 					oNode.Attributes[m_sattribCategoryID].Value		=	oCategory.m_sCategoryID;
 					oNode.Attributes[m_sattribCategoryName].Value	=	oCategory.m_sCategoryName;
 					oNode.Attributes[m_sattribCategoryDesc].Value	=	oCategory.m_sCategoryDescr;
@@ -276,12 +273,12 @@ namespace AlviLio
 			{
 				m_xmldocCategories.Load( m_sXmlPath );
 				string sCategoryPath	=	"/"	+	m_sRootNode	+	"/Category[@ID="	+	ToXPathLiteral( sID )	+	"]";
-				XmlNode oSettingNode	=	m_xmldocCategories.SelectSingleNode( sCategoryPath );
-				// An unknown ID leaves oSettingNode null, so this throws, the error is shown and
+				XmlNode oCategoryNode	=	m_xmldocCategories.SelectSingleNode( sCategoryPath );
+				// An unknown ID leaves oCategoryNode null, so this throws, the error is shown and
 				// false is returned.
-				XmlNode oRootNode		=	oSettingNode.ParentNode;
+				XmlNode oRootNode		=	oCategoryNode.ParentNode;
 
-				oRootNode.RemoveChild( oSettingNode );
+				oRootNode.RemoveChild( oCategoryNode );
 				m_xmldocCategories.Save( m_sXmlPath );
 				return true;
 			}

@@ -58,7 +58,7 @@ namespace AlviLio
                 m_nMediumPriority = 7;
                 m_oErrorHdlr = new frmErrorHandler(sDataDir);
                 m_oCommFns = new clsCommonFunctions();
-                m_oCategories = new clsCategories(sDataDir, 1);
+                m_oCategories = new clsCategories(sDataDir, (int)enCategoryType.TASKS);
                 m_sXml = m_oCommFns.TASKXML;
                 // For example, data directory C:\Data with a TASKXML name of Tasks.xml gives
                 // C:\Data\Tasks.xml.
@@ -97,10 +97,7 @@ namespace AlviLio
                 tw.WriteAttributeString("LastID","1001");             
  
                 //Add the id hash
-                stUser oUser;
-                oUser = new stUser();
-                clsUsers oUserdata = new clsUsers(m_sDataDir);
-                oUser = oUserdata.GetUserInfo(); 
+                stUser oUser = new clsUsers(m_sDataDir).GetUserInfo();
                 string sHashID = "";
                 // With no user record the hash attribute is still written, but empty, so that
                 // UpdateIDHash and CheckIDHashMatch always find it.
@@ -438,9 +435,9 @@ namespace AlviLio
                     bStatus = CreateNewXml(oTask);
                 return bStatus;
             }
-            catch(Exception eSavae)
+            catch(Exception eSave)
             {
-                m_oErrorHdlr.ShowException("1075: Saving task details failed.", eSavae);
+                m_oErrorHdlr.ShowException("1075: Saving task details failed.", eSave);
                 return false;
             }   
         }
@@ -456,29 +453,29 @@ namespace AlviLio
 
                 //Select the task to update
                 string strXpath = "/Tasks/Task[@GUID= '" + oTask.m_sGUID + "']";
-                XmlNode xmlNote;
+                XmlNode xmlTask;
                 // Returns null when no task has this GUID, and the first attribute write then
                 // throws, so false is returned.
-                xmlNote = m_xmldocTasks.SelectSingleNode(strXpath);               
+                xmlTask = m_xmldocTasks.SelectSingleNode(strXpath);               
            
                 //Update the attributes of the node      
-                xmlNote.Attributes[m_sAttribTaskDueDate].Value = oTask.m_sTaskDueDate;                
-                xmlNote.Attributes[m_sAttribTaskReminder].Value = oTask.m_sTaskReminder;
-                xmlNote.Attributes[m_sAttribTaskID].Value = oTask.m_sTaskID;
-                xmlNote.Attributes[m_sAttribTaskName].Value = oTask.m_sTaskName;
-                xmlNote.Attributes[m_sAttribTaskCategoryID].Value = oTask.m_sTaskCategoryID;                
-                xmlNote.Attributes[m_sAttribTaskPriority].Value = oTask.m_sTaskPriority;
-                xmlNote.Attributes[m_sAttribTaskStatus].Value = oTask.m_sTaskStatus;
-                xmlNote.Attributes[m_sAttribTaskUpdatedOn].Value = oTask.m_sTaskUpdatedOn;               
-                xmlNote.Attributes[m_sAttribTotalHours].Value = oTask.m_sTotalTime;
-                xmlNote.Attributes[m_sAttribTimeUnit].Value = oTask.m_sUnitofTime;
-                xmlNote.Attributes[m_sAttribTaskProgress].Value = oTask.m_sTaskProgress;
-                xmlNote.Attributes[m_sAttribTaskEncrypted].Value = oTask.m_sEncrypted;
-                xmlNote.Attributes[m_sAttribTaskTicks].Value = oTask.m_sTicks;
-                xmlNote.Attributes[m_sAttribWinLogin].Value = oTask.WindowsUser;
+                xmlTask.Attributes[m_sAttribTaskDueDate].Value = oTask.m_sTaskDueDate;                
+                xmlTask.Attributes[m_sAttribTaskReminder].Value = oTask.m_sTaskReminder;
+                xmlTask.Attributes[m_sAttribTaskID].Value = oTask.m_sTaskID;
+                xmlTask.Attributes[m_sAttribTaskName].Value = oTask.m_sTaskName;
+                xmlTask.Attributes[m_sAttribTaskCategoryID].Value = oTask.m_sTaskCategoryID;                
+                xmlTask.Attributes[m_sAttribTaskPriority].Value = oTask.m_sTaskPriority;
+                xmlTask.Attributes[m_sAttribTaskStatus].Value = oTask.m_sTaskStatus;
+                xmlTask.Attributes[m_sAttribTaskUpdatedOn].Value = oTask.m_sTaskUpdatedOn;               
+                xmlTask.Attributes[m_sAttribTotalHours].Value = oTask.m_sTotalTime;
+                xmlTask.Attributes[m_sAttribTimeUnit].Value = oTask.m_sUnitofTime;
+                xmlTask.Attributes[m_sAttribTaskProgress].Value = oTask.m_sTaskProgress;
+                xmlTask.Attributes[m_sAttribTaskEncrypted].Value = oTask.m_sEncrypted;
+                xmlTask.Attributes[m_sAttribTaskTicks].Value = oTask.m_sTicks;
+                xmlTask.Attributes[m_sAttribWinLogin].Value = oTask.WindowsUser;
                 // Assumes Description is the first child node, which holds for files written by
                 // this class.
-                xmlNote.ChildNodes[0].InnerText = oTask.m_sTaskDescr;               
+                xmlTask.ChildNodes[0].InnerText = oTask.m_sTaskDescr;               
 
                 //Save the changes
                 m_xmldocTasks.Save(m_sXmlPath);
@@ -502,24 +499,24 @@ namespace AlviLio
 
                 //Select the task to remove
                 string strXpath = "/Tasks/Task[@GUID= '" + sTaskID + "']";               
-                XmlNode xmlNote;
+                XmlNode xmlTask;
                 // A GUID that does not exist gives null here, which throws below and returns
                 // false. Unlike the other methods, there is no file-existence check, so a missing
                 // file also ends up in the catch.
-                xmlNote = m_xmldocTasks.SelectSingleNode(strXpath);              
+                xmlTask = m_xmldocTasks.SelectSingleNode(strXpath);              
               
                 //Remove the task
-                XmlNode xmlParent = xmlNote.ParentNode;
-                xmlParent.RemoveChild(xmlNote);             
+                XmlNode xmlParent = xmlTask.ParentNode;
+                xmlParent.RemoveChild(xmlTask);             
                
                 //Save the changes
                 m_xmldocTasks.Save(m_sXmlPath);
 
                 return true;
             }
-            catch (Exception eUpdateNote)
+            catch (Exception eDeleteTask)
             {
-                m_oErrorHdlr.ShowException("1077: Deleting task failed.", eUpdateNote);
+                m_oErrorHdlr.ShowException("1077: Deleting task failed.", eDeleteTask);
                 return false;
             }
         }
@@ -540,7 +537,6 @@ namespace AlviLio
                 //Variable declaration
                 XPathNavigator xmlNav;
                 stTask oTask;
-                oTask = new stTask();
 
                 //Load the Task data document
                 m_xmldocTasks.Load(m_sXmlPath);

@@ -133,7 +133,7 @@ namespace AlviLio
                 XmlDocument xmlDoc = new XmlDocument();
                 XmlElement xmlRoot = xmlDoc.CreateElement(new string[] { "Tasks", "Notes", "Passwords" }[m_nType - 1]);
                 xmlDoc.AppendChild(xmlRoot);
-                if (m_nType == 1)
+                if (m_nType == (int)enCategoryType.TASKS)
                 {
                     // clsTask gives the next task LastID + 1, so the first task still gets 1001.
                     xmlRoot.SetAttribute("LastID", "1000");
@@ -146,11 +146,11 @@ namespace AlviLio
                     sHashID = m_oCommFns.Encrypt(oUser.User.Trim() + m_oCommFns.Decrypt(oUser.Password));
                 }
                 xmlRoot.SetAttribute(m_oCommFns.IDHASH, sHashID);
-                if (m_nType == 2)
+                if (m_nType == (int)enCategoryType.NOTES)
                 {
                     xmlRoot.AppendChild(xmlDoc.CreateElement("SavedSearches"));
                 }
-                else if (m_nType == 3)
+                else if (m_nType == (int)enCategoryType.PASSWORDS)
                 {
                     xmlRoot.SetAttribute("LastChecked", "");
                 }

@@ -270,8 +270,7 @@ namespace AlviLio
                 {
                     // This is the overdue filter: tasks that are not completed are fetched first,
                     // then narrowed to those whose due date has already passed.
-                    string strSP = "/Tasks/Task[@Status != 'Completed']";
-                    ArrayList arrlstTask = m_oTask.SearchByParameters(strSP);
+                    ArrayList arrlstTask = m_oTask.SearchByParameters("/Tasks/Task[@Status != 'Completed']");
                     stTask oTask = new stTask();
                     for (int i = 0; i < arrlstTask.Count; i++)
                     {
@@ -325,9 +324,9 @@ namespace AlviLio
         /// <param name="e">event arguments</param>
         private void txtTotalTimeTaken_KeyDown(object sender, KeyEventArgs e)
         {
-            // Codes 48 to 57 are the top-row digit keys. Every other key is suppressed here unless
+            // Keys D0 to D9 are the top-row digit keys. Every other key is suppressed here unless
             // the next check lets it through.
-            if (e.KeyValue < 48 || e.KeyValue > 57)
+            if (e.KeyValue < (int)Keys.D0 || e.KeyValue > (int)Keys.D9)
             {
                 e.SuppressKeyPress = true;// the key is ignored anywhere
             }
@@ -583,12 +582,10 @@ namespace AlviLio
                 if (SaveTask())
                 {
                     string strDate = dtDueDate.Value.ToShortDateString() + " " + dtDueDate.Value.ToShortTimeString();
-                    // strDate is already a string, so the {0:g} format has no effect on it.
-                    string strReminderDate = String.Format("{0:g}", strDate);
-                    frmReminder frmReminder = new frmReminder(strReminderDate, String.Format("{0:g}", dtDueDate.Value), m_sDataDir);
-                    frmReminder.AddItemCallback = new frmReminder.AddItemDelegate(AddItemCallbackFn);
-                    frmReminder.ShowDialog();
-                    frmReminder.Dispose();
+                    frmReminder oReminder = new frmReminder(strDate, String.Format("{0:g}", dtDueDate.Value), m_sDataDir);
+                    oReminder.AddItemCallback = new frmReminder.AddItemDelegate(AddItemCallbackFn);
+                    oReminder.ShowDialog();
+                    oReminder.Dispose();
                 }
                 else
                 {
@@ -786,7 +783,7 @@ namespace AlviLio
                     strFindTask = @"/Tasks/Task[contains(translate(@Name,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + XPathLiteral(sSP.Trim().ToLower()) + ")]";
                     arrlstTmpTasks = m_oTask.SearchByParameters(strFindTask);
                     // FilterDuplicates merges each word's hits into the running result.
-                    arrlstTasks = FilterDuplicates(arrlstTasks, arrlstTmpTasks,1);
+                    arrlstTasks = FilterDuplicates(arrlstTasks, arrlstTmpTasks, (int)arrayElementTypes.Task);
                     arrlstTmpTasks = null;
                 }
 
@@ -797,7 +794,7 @@ namespace AlviLio
                     // unencrypted tasks, because ciphertext would never match.
                     strFindTask = @"/Tasks/Task[contains(translate(.,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + XPathLiteral(sSP.Trim().ToLower()) + ") and @Encrypted='False']";
                     arrlstTmpTasks = m_oTask.SearchByParameters(strFindTask);
-                    arrlstTasks = FilterDuplicates(arrlstTasks, arrlstTmpTasks,1);
+                    arrlstTasks = FilterDuplicates(arrlstTasks, arrlstTmpTasks, (int)arrayElementTypes.Task);
                     arrlstTmpTasks = null;
                 }
                 {
@@ -826,7 +823,7 @@ namespace AlviLio
                                             }
                                         }
                                     }
-                                    arrlstTasks = FilterDuplicates(arrlstTasks, arrlstTasksMatch,1);
+                                    arrlstTasks = FilterDuplicates(arrlstTasks, arrlstTasksMatch, (int)arrayElementTypes.Task);
                                     arrlstTasksMatch = null;
                                     m_nCurrentPos = 0;
                                     // The list is filled only once, after all three passes.

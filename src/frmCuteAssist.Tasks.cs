@@ -273,12 +273,12 @@ namespace AlviLio
                 pgTaskProgress.Value = 0;
                 chkEncryptTask.Checked = false;
 
-                string newTaskID = m_oTask.GetNextTaskID();
+                string sNewTaskID = m_oTask.GetNextTaskID();
                 this.Cursor = Cursors.Default;
 
-                if (newTaskID != "")
+                if (sNewTaskID != "")
                 {
-                    txtTaskID.Text = newTaskID;
+                    txtTaskID.Text = sNewTaskID;
                 }
                 else
                 {
@@ -391,8 +391,7 @@ namespace AlviLio
 
                 // The "g" format gives the short date and short time without seconds, the same
                 // minute resolution CheckScheduledTasks compares against.
-                string sDueDateTime = string.Format("{0:g}", dtDueDate.Value);
-                oTask.m_sTaskDueDate = sDueDateTime;
+                oTask.m_sTaskDueDate = string.Format("{0:g}", dtDueDate.Value);
                 oTask.m_sTaskReminder = txtReminder.Text;
 
                 oTask.m_sTaskName = txtTaskName.Text;
@@ -460,8 +459,7 @@ namespace AlviLio
                     // AddTaskToList.
                     if (lstvwTasks.Items[m_nCurrentPos].SubItems[0].Text == oTask.m_sGUID)
                     {
-                        ListViewItem oItem = new ListViewItem();
-                        oItem = lstvwTasks.Items[m_nCurrentPos];
+                        ListViewItem oItem = lstvwTasks.Items[m_nCurrentPos];
                         oItem.SubItems[1].Text = oTask.m_sTaskID;
                         oItem.SubItems[2].Text = oTask.m_sTaskName;
                         oItem.SubItems[3].Text = m_oTaskCategories.GetCategoryInfo(oTask.m_sTaskCategoryID).m_sCategoryName;
@@ -751,9 +749,9 @@ namespace AlviLio
                 // For more than 300 tasks the user may limit the load to the first N, with 300 as
                 // the default. Cancelling loads everything. For 300 or fewer tasks, everything is
                 // loaded and no prompt is shown.
-                int nGUIDTopLimit = m_oTask.GetCount("//Tasks");
+                int nTopLimit = m_oTask.GetCount("//Tasks");
                 
-                if (nGUIDTopLimit > 300)
+                if (nTopLimit > 300)
                 {
                     InputBoxResult oInputBoxResult = InputBox.Show(Properties.Resources.strTopRecords, "Confirm", '\0', "300");
                     if (oInputBoxResult.ReturnCode == DialogResult.OK)
@@ -768,22 +766,22 @@ namespace AlviLio
                         }
                         // IsNumeric accepting the text does not guarantee that Int32.Parse will. A
                         // parse failure ends up in the catch below.
-                        nGUIDTopLimit = Int32.Parse(oInputBoxResult.Text);
+                        nTopLimit = Int32.Parse(oInputBoxResult.Text);
                     
                     }
                     else
                     {
-                        nGUIDTopLimit = -1;
+                        nTopLimit = -1;
                     }
                 }
                 else
                 {
-                    nGUIDTopLimit = -1;
+                    nTopLimit = -1;
                 }
 
                 
-                if (nGUIDTopLimit != -1)
-                    arrlstTasks = m_oTask.SearchByParameters("//Tasks/Task[position() <=" + nGUIDTopLimit.ToString() + "]");                    
+                if (nTopLimit != -1)
+                    arrlstTasks = m_oTask.SearchByParameters("//Tasks/Task[position() <=" + nTopLimit.ToString() + "]");                    
                 else
                     arrlstTasks = m_oTask.SearchByParameters("//Tasks/Task");
 
@@ -848,12 +846,9 @@ namespace AlviLio
         {
             try
             {
-                stTask oTask;
-                oTask = new stTask();
-                                               
                 // The argument passed here is the GUID taken from list column 0 or the GUID text
                 // box. A null GUID in the result means no task was found.
-                oTask = m_oTask.GetTaskByID(sTaskID);
+                stTask oTask = m_oTask.GetTaskByID(sTaskID);
                 if (oTask.m_sGUID == null)
                 {
                     SetTaskViewStatus();
@@ -879,12 +874,12 @@ namespace AlviLio
 
                 if (chkEncryptTask.Checked)
                 {
-                    string dummy = m_oCommFns.Decrypt(oTask.m_sTaskDescr);
+                    string sDecrypted = m_oCommFns.Decrypt(oTask.m_sTaskDescr);
 
                     // An empty decryption result is taken to mean a wrong master key. The task
                     // functions are then disabled and the details cleared, rather than showing
                     // encrypted text.
-                    if (dummy == "")
+                    if (sDecrypted == "")
                     {
                         EnableTaskFunctions(false);
                         this.Cursor = Cursors.Default;
@@ -893,7 +888,7 @@ namespace AlviLio
                         return false;
                     }
 
-                    txtTaskDescr.Rtf = dummy; 
+                    txtTaskDescr.Rtf = sDecrypted; 
                 }
                 else
                 {
@@ -904,10 +899,7 @@ namespace AlviLio
 
                 if (oTask.m_sTaskCategoryID != "")
                 {
-                    stCategory stCategory;
-                    stCategory = new stCategory();
-                    stCategory = m_oTaskCategories.GetCategoryInfo(oTask.m_sTaskCategoryID);
-                    cmbTaskCategory.Text = stCategory.m_sCategoryName;
+                    cmbTaskCategory.Text = m_oTaskCategories.GetCategoryInfo(oTask.m_sTaskCategoryID).m_sCategoryName;
                 }
                 else
                 {
@@ -920,8 +912,7 @@ namespace AlviLio
                     // Overdue text shows only the largest unit: whole days first, then hours, then
                     // minutes. For example, 1 day 5 hours shows as "Overdue by 1 day(s)". An
                     // overdue amount under a minute hides the note.
-                    int result = DateTime.Compare(dtDueDate.Value, DateTime.Now);
-                    if (result < 0)
+                    if (DateTime.Compare(dtDueDate.Value, DateTime.Now) < 0)
                     {
                         TimeSpan ts = DateTime.Now.Subtract(dtDueDate.Value);
                         String sTime = "";
@@ -1063,9 +1054,7 @@ namespace AlviLio
         {
             try
             {
-                bool bResult = false;
-
-                bResult = m_oTask.DeleteTask(sTaskID);
+                bool bResult = m_oTask.DeleteTask(sTaskID);
 
                 if (bResult)
                 {

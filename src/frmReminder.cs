@@ -24,18 +24,18 @@ namespace AlviLio
         #endregion
 
         /// <summary>
-        /// Opens the window at reminderDate; both dates are in the current culture's short date
+        /// Opens the window at sReminderDate; both dates are in the current culture's short date
         /// and time format.
         /// </summary>
-        public frmReminder(string reminderDate, string dueDate, string sDataDir)
+        public frmReminder(string sReminderDate, string sDueDate, string sDataDir)
         {
             try
             {
                 InitializeComponent();
 
                 m_oErrorHdlr = new frmErrorHandler(sDataDir);
-                m_oDueDate = DateTime.Parse(dueDate);
-                dtReminderDate.Value = dtReminderTime.Value = DateTime.Parse(reminderDate);
+                m_oDueDate = DateTime.Parse(sDueDate);
+                dtReminderDate.Value = dtReminderTime.Value = DateTime.Parse(sReminderDate);
             }
             catch (Exception ex)
             {
