@@ -275,10 +275,10 @@ namespace AlviLio
                     for (int i = 0; i < arrlstTask.Count; i++)
                     {
                         oTask = (stTask)arrlstTask[i];
-                        DateTime dtDueDate = DateTime.Parse(oTask.m_sTaskDueDate);
+                        DateTime dtTaskDueDate = DateTime.Parse(oTask.m_sTaskDueDate);
                         // The due date is compared with the full current time, so a task due
                         // earlier today counts as overdue.
-                        if (dtDueDate < DateTime.Now)
+                        if (dtTaskDueDate < DateTime.Now)
                         {
                             arrlstTasks.Add(oTask);
                         }
@@ -637,8 +637,8 @@ namespace AlviLio
             {
                 // Each tick starts a new worker thread, so checks run off the UI thread. A check
                 // that runs longer than one tick interval will overlap with the next one.
-                m_ScheduleThread = new Thread(new ThreadStart(CheckScheduledTasks));
-                m_ScheduleThread.Start();
+                m_oScheduleThread = new Thread(new ThreadStart(CheckScheduledTasks));
+                m_oScheduleThread.Start();
             }
             catch (System.Exception Ex)
             {
@@ -778,7 +778,6 @@ namespace AlviLio
                 ArrayList arrlstTmpTasks = new ArrayList();
                 foreach (string sSP in spSearch)
                 {
-                    arrlstTmpTasks = new ArrayList();
                     // First pass: a case-insensitive match on the task name, for each word.
                     strFindTask = @"/Tasks/Task[contains(translate(@Name,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + XPathLiteral(sSP.Trim().ToLower()) + ")]";
                     arrlstTmpTasks = m_oTask.SearchByParameters(strFindTask);
@@ -789,7 +788,6 @@ namespace AlviLio
 
                 foreach (string sSP in spSearch)
                 {
-                    arrlstTmpTasks = new ArrayList();
                     // Second pass: matches against the text of the whole element, limited to
                     // unencrypted tasks, because ciphertext would never match.
                     strFindTask = @"/Tasks/Task[contains(translate(.,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + XPathLiteral(sSP.Trim().ToLower()) + ") and @Encrypted='False']";
@@ -798,7 +796,6 @@ namespace AlviLio
                     arrlstTmpTasks = null;
                 }
                 {
-                    arrlstTmpTasks = new ArrayList();
                     // Third pass: encrypted tasks are decrypted in memory and searched one by one,
                     // which costs one decrypt per task for each word until a match.
                     strFindTask = @"/Tasks/Task[@Encrypted='True']";

@@ -323,16 +323,16 @@ namespace AlviLio
             // would drop a task being saved.
             m_arrlstScheduledTasks = new clsTask(m_sDataDir).SearchByParameters(strQuery);
             m_sCurrentDate = sCurrentDate;
-            stTask stTask;
-            stTask = new stTask();
+            stTask oTask;
+            oTask = new stTask();
             string sTasks = "";
             for (int i = 0; i < m_arrlstScheduledTasks.Count; i++)
             {
-                stTask = (stTask)m_arrlstScheduledTasks[i];
+                oTask = (stTask)m_arrlstScheduledTasks[i];
                 // Completed tasks are found by the query but left out of the alert.
-                if (stTask.m_sTaskStatus != "Completed")
+                if (oTask.m_sTaskStatus != "Completed")
                 {
-                    sTasks += stTask.m_sTaskID + "-" + stTask.m_sTaskName + "\r\n";
+                    sTasks += oTask.m_sTaskID + "-" + oTask.m_sTaskName + "\r\n";
                 }
             }
 
@@ -347,10 +347,10 @@ namespace AlviLio
             }
 
             // This method ends by aborting the schedule thread and clearing the field, so it
-            // expects to be run on m_ScheduleThread. The abort is raised on the running thread
+            // expects to be run on m_oScheduleThread. The abort is raised on the running thread
             // itself, so nothing after this point in the method runs when it is called that way.
-            m_ScheduleThread.Abort();
-            m_ScheduleThread = null;
+            m_oScheduleThread.Abort();
+            m_oScheduleThread = null;
         }
 
         private bool SaveTask()
@@ -616,8 +616,8 @@ namespace AlviLio
         {
             try 
             {
-                stTask stTask;
-                stTask = new stTask();
+                stTask oTask;
+                oTask = new stTask();
                 bool bResult = false;
 
                 // The print list is cleared here and replaced by the full source list at the end,
@@ -628,12 +628,12 @@ namespace AlviLio
                 this.Cursor = Cursors.WaitCursor;
                 for (int i = 0; i < arrlstTasks.Count; i++)
                 {
-                    stTask = (stTask)arrlstTasks[i];
-                    bResult = AddTaskToList(stTask);
+                    oTask = (stTask)arrlstTasks[i];
+                    bResult = AddTaskToList(oTask);
                     if (!bResult)
                     {
                         this.Cursor = Cursors.Default;
-                        m_oMsgHdlr.ShowMessage("Adding task " + stTask.m_sTaskID + " failed.", (int)enMessageType.Information);
+                        m_oMsgHdlr.ShowMessage("Adding task " + oTask.m_sTaskID + " failed.", (int)enMessageType.Information);
                         break; 
                     }
                 }
@@ -1147,8 +1147,8 @@ namespace AlviLio
                 // Printing one task replaces the shared print list, which PopulateTasksList
                 // otherwise fills with the whole list.
                 m_arrlstPrintTasks.Clear();
-                stTask stTask;
-                stTask = new stTask();
+                stTask oTask;
+                oTask = new stTask();
 
                 this.Cursor = Cursors.WaitCursor;
 
@@ -1156,7 +1156,7 @@ namespace AlviLio
                     {
                         // The argument is the GUID text, which is the key GetTaskByID is also
                         // called with elsewhere.
-                        stTask = m_oTask.GetTaskByID(txtTaskGUID.Text);
+                        oTask = m_oTask.GetTaskByID(txtTaskGUID.Text);
                     }
                     else
                     {
@@ -1164,7 +1164,7 @@ namespace AlviLio
                         m_oMsgHdlr.ShowMessage("1114: Task details not found! Select a task to be printed.", (int)enMessageType.Warning);
                         return;
                     }
-                    m_arrlstPrintTasks.Add(stTask);
+                    m_arrlstPrintTasks.Add(oTask);
                 
 
                 this.Cursor = Cursors.Default;

@@ -24,7 +24,7 @@ namespace AlviLio
         private bool m_bNewTask;
         private ArrayList m_arrlstScheduledTasks = new ArrayList();
         private ArrayList m_arrlstPrintTasks = new ArrayList();
-        private System.Threading.Thread m_ScheduleThread;
+        private System.Threading.Thread m_oScheduleThread;
         // The following variable always holds the current date. It is used on tmrCheckTime_Tick to override the date. On this event 'Current date' is checked in order to reset the 'Schedule' flag to 'true'.
         private string m_sCurrentDate = System.DateTime.Now.ToShortDateString();
         #endregion
