@@ -16,7 +16,7 @@ namespace AlviLio
         public string m_sNodeTask = "Task";
         public string m_sAttribGUID = "GUID";
         public string m_sAttribTaskID = "ID";
-        public string m_sAttribTotalHours = "TotalTime";
+        public string m_sAttribTotalTime = "TotalTime";
         public string m_sAttribTimeUnit = "Unit";
         public string m_sAttribTaskName = "Name";
         public string m_sNodeTaskDescr = "Description";
@@ -121,7 +121,7 @@ namespace AlviLio
                 tw.WriteAttributeString(m_sAttribTaskStatus, oTask.m_sTaskStatus);
                 tw.WriteAttributeString(m_sAttribTaskDueDate, oTask.m_sTaskDueDate);
                 tw.WriteAttributeString(m_sAttribTaskReminder, oTask.m_sTaskReminder);  
-                tw.WriteAttributeString(m_sAttribTotalHours, oTask.m_sTotalTime);   
+                tw.WriteAttributeString(m_sAttribTotalTime, oTask.m_sTotalTime);   
                 tw.WriteAttributeString(m_sAttribTimeUnit, oTask.m_sUnitofTime);
                 tw.WriteAttributeString(m_sAttribTaskProgress, oTask.m_sTaskProgress);
                 tw.WriteAttributeString(m_sAttribTaskEncrypted, oTask.m_sEncrypted);
@@ -277,7 +277,7 @@ namespace AlviLio
                 xmlTask.SetAttribute(m_sAttribTaskStatus, oTask.m_sTaskStatus);
                 xmlTask.SetAttribute(m_sAttribTaskDueDate, oTask.m_sTaskDueDate);
                 xmlTask.SetAttribute(m_sAttribTaskReminder, oTask.m_sTaskReminder);
-                xmlTask.SetAttribute(m_sAttribTotalHours, oTask.m_sTotalTime);               
+                xmlTask.SetAttribute(m_sAttribTotalTime, oTask.m_sTotalTime);               
                 xmlTask.SetAttribute(m_sAttribTimeUnit, oTask.m_sUnitofTime);
                 xmlTask.SetAttribute(m_sAttribTaskProgress, oTask.m_sTaskProgress);
                 xmlTask.SetAttribute(m_sAttribTaskEncrypted, oTask.m_sEncrypted);
@@ -396,7 +396,7 @@ namespace AlviLio
                 oTask.m_sTaskPriority = xmlNodeObject.Attributes[m_sAttribTaskPriority].Value;
                 oTask.m_sTaskStatus = xmlNodeObject.Attributes[m_sAttribTaskStatus].Value;
                 oTask.m_sTaskUpdatedOn = xmlNodeObject.Attributes[m_sAttribTaskUpdatedOn].Value;
-                oTask.m_sTotalTime = xmlNodeObject.Attributes[m_sAttribTotalHours].Value;
+                oTask.m_sTotalTime = xmlNodeObject.Attributes[m_sAttribTotalTime].Value;
                 oTask.m_sUnitofTime = xmlNodeObject.Attributes[m_sAttribTimeUnit].Value;
                 oTask.m_sTaskProgress = xmlNodeObject.Attributes[m_sAttribTaskProgress].Value;
                 oTask.m_sEncrypted = xmlNodeObject.Attributes[m_sAttribTaskEncrypted].Value;
@@ -467,7 +467,7 @@ namespace AlviLio
                 xmlTask.Attributes[m_sAttribTaskPriority].Value = oTask.m_sTaskPriority;
                 xmlTask.Attributes[m_sAttribTaskStatus].Value = oTask.m_sTaskStatus;
                 xmlTask.Attributes[m_sAttribTaskUpdatedOn].Value = oTask.m_sTaskUpdatedOn;               
-                xmlTask.Attributes[m_sAttribTotalHours].Value = oTask.m_sTotalTime;
+                xmlTask.Attributes[m_sAttribTotalTime].Value = oTask.m_sTotalTime;
                 xmlTask.Attributes[m_sAttribTimeUnit].Value = oTask.m_sUnitofTime;
                 xmlTask.Attributes[m_sAttribTaskProgress].Value = oTask.m_sTaskProgress;
                 xmlTask.Attributes[m_sAttribTaskEncrypted].Value = oTask.m_sEncrypted;
