@@ -129,11 +129,11 @@ namespace AlviLio
         }
 
         /// <summary>
-        /// Handles the click event of advanced task options menu
+        /// Handles the click event of the task filter button
         /// </summary>
         /// <param name="sender">sender object</param>
         /// <param name="e">event arguments</param>
-        private void btnAdvancedTaskOptions_Click(object sender, EventArgs e)
+        private void btnFilter_Click(object sender, EventArgs e)
         {
             try
             {
@@ -270,16 +270,15 @@ namespace AlviLio
                 {
                     // This is the overdue filter: tasks that are not completed are fetched first,
                     // then narrowed to those whose due date has already passed.
-                    string strSP = "/Tasks/Task[@Status != 'Completed']";
-                    ArrayList arrlstTask = m_oTask.SearchByParameters(strSP);
+                    ArrayList arrlstTask = m_oTask.SearchByParameters("/Tasks/Task[@Status != 'Completed']");
                     stTask oTask = new stTask();
                     for (int i = 0; i < arrlstTask.Count; i++)
                     {
                         oTask = (stTask)arrlstTask[i];
-                        DateTime dtDueDate = DateTime.Parse(oTask.m_sTaskDueDate);
+                        DateTime dtTaskDueDate = DateTime.Parse(oTask.m_sTaskDueDate);
                         // The due date is compared with the full current time, so a task due
                         // earlier today counts as overdue.
-                        if (dtDueDate < DateTime.Now)
+                        if (dtTaskDueDate < DateTime.Now)
                         {
                             arrlstTasks.Add(oTask);
                         }
@@ -325,9 +324,9 @@ namespace AlviLio
         /// <param name="e">event arguments</param>
         private void txtTotalTimeTaken_KeyDown(object sender, KeyEventArgs e)
         {
-            // Codes 48 to 57 are the top-row digit keys. Every other key is suppressed here unless
+            // Keys D0 to D9 are the top-row digit keys. Every other key is suppressed here unless
             // the next check lets it through.
-            if (e.KeyValue < 48 || e.KeyValue > 57)
+            if (e.KeyValue < (int)Keys.D0 || e.KeyValue > (int)Keys.D9)
             {
                 e.SuppressKeyPress = true;// the key is ignored anywhere
             }
@@ -428,7 +427,7 @@ namespace AlviLio
             try
             {
                 frmCategories oCategories = new frmCategories(m_sDataDir, (int)enCategoryType.TASKS);
-                oCategories.RefreshItemsCallback2 = new frmCategories.RefreshItemsDelegate(RefreshItemsCallbackFn2);
+                oCategories.RefreshItemsCallback2 = new frmCategories.RefreshItemsDelegate(RefreshTasksCategoriesCallbackFn);
                 oCategories.ShowDialog();
                 oCategories.Dispose();
             }
@@ -441,7 +440,7 @@ namespace AlviLio
         /// <summary>
         /// Refreshes the task category list in the task form
         /// </summary>
-        public void RefreshItemsCallbackFn2()
+        public void RefreshTasksCategoriesCallbackFn()
         {
             try
             {
@@ -544,7 +543,7 @@ namespace AlviLio
         /// </summary>
         /// <param name="sender">sender object</param>
         /// <param name="e">event arguments</param>
-        private void btnRefresh_Click_1(object sender, EventArgs e)
+        private void btnRefresh_Click(object sender, EventArgs e)
         {
             try
             {
@@ -583,12 +582,10 @@ namespace AlviLio
                 if (SaveTask())
                 {
                     string strDate = dtDueDate.Value.ToShortDateString() + " " + dtDueDate.Value.ToShortTimeString();
-                    // strDate is already a string, so the {0:g} format has no effect on it.
-                    string strReminderDate = String.Format("{0:g}", strDate);
-                    frmReminder frmReminder = new frmReminder(strReminderDate, String.Format("{0:g}", dtDueDate.Value), m_sDataDir);
-                    frmReminder.AddItemCallback = new frmReminder.AddItemDelegate(AddItemCallbackFn);
-                    frmReminder.ShowDialog();
-                    frmReminder.Dispose();
+                    frmReminder oReminder = new frmReminder(strDate, String.Format("{0:g}", dtDueDate.Value), m_sDataDir);
+                    oReminder.AddItemCallback = new frmReminder.AddItemDelegate(AddItemCallbackFn);
+                    oReminder.ShowDialog();
+                    oReminder.Dispose();
                 }
                 else
                 {
@@ -640,8 +637,8 @@ namespace AlviLio
             {
                 // Each tick starts a new worker thread, so checks run off the UI thread. A check
                 // that runs longer than one tick interval will overlap with the next one.
-                m_ScheduleThread = new Thread(new ThreadStart(CheckScheduledTasks));
-                m_ScheduleThread.Start();
+                m_oScheduleThread = new Thread(new ThreadStart(CheckScheduledTasks));
+                m_oScheduleThread.Start();
             }
             catch (System.Exception Ex)
             {
@@ -717,7 +714,7 @@ namespace AlviLio
         /// </summary>
         /// <param name="sender">sender object</param>
         /// <param name="e">event arguments</param>
-        private void lstvwTasks_SelectedIndexChanged_1(object sender, EventArgs e)
+        private void lstvwTasks_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
@@ -781,27 +778,24 @@ namespace AlviLio
                 ArrayList arrlstTmpTasks = new ArrayList();
                 foreach (string sSP in spSearch)
                 {
-                    arrlstTmpTasks = new ArrayList();
                     // First pass: a case-insensitive match on the task name, for each word.
                     strFindTask = @"/Tasks/Task[contains(translate(@Name,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + XPathLiteral(sSP.Trim().ToLower()) + ")]";
                     arrlstTmpTasks = m_oTask.SearchByParameters(strFindTask);
                     // FilterDuplicates merges each word's hits into the running result.
-                    arrlstTasks = FilterDuplicates(arrlstTasks, arrlstTmpTasks,1);
+                    arrlstTasks = FilterDuplicates(arrlstTasks, arrlstTmpTasks, (int)arrayElementTypes.Task);
                     arrlstTmpTasks = null;
                 }
 
                 foreach (string sSP in spSearch)
                 {
-                    arrlstTmpTasks = new ArrayList();
                     // Second pass: matches against the text of the whole element, limited to
                     // unencrypted tasks, because ciphertext would never match.
                     strFindTask = @"/Tasks/Task[contains(translate(.,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + XPathLiteral(sSP.Trim().ToLower()) + ") and @Encrypted='False']";
                     arrlstTmpTasks = m_oTask.SearchByParameters(strFindTask);
-                    arrlstTasks = FilterDuplicates(arrlstTasks, arrlstTmpTasks,1);
+                    arrlstTasks = FilterDuplicates(arrlstTasks, arrlstTmpTasks, (int)arrayElementTypes.Task);
                     arrlstTmpTasks = null;
                 }
                 {
-                    arrlstTmpTasks = new ArrayList();
                     // Third pass: encrypted tasks are decrypted in memory and searched one by one,
                     // which costs one decrypt per task for each word until a match.
                     strFindTask = @"/Tasks/Task[@Encrypted='True']";
@@ -826,7 +820,7 @@ namespace AlviLio
                                             }
                                         }
                                     }
-                                    arrlstTasks = FilterDuplicates(arrlstTasks, arrlstTasksMatch,1);
+                                    arrlstTasks = FilterDuplicates(arrlstTasks, arrlstTasksMatch, (int)arrayElementTypes.Task);
                                     arrlstTasksMatch = null;
                                     m_nCurrentPos = 0;
                                     // The list is filled only once, after all three passes.

@@ -269,12 +269,12 @@ namespace AlviLio
                 pgTaskProgress.Value = 0;
                 chkEncryptTask.Checked = false;
 
-                string newTaskID = m_oTask.GetNextTaskID();
+                string sNewTaskID = m_oTask.GetNextTaskID();
                 this.Cursor = Cursors.Default;
 
-                if (newTaskID != "")
+                if (sNewTaskID != "")
                 {
-                    txtTaskID.Text = newTaskID;
+                    txtTaskID.Text = sNewTaskID;
                 }
                 else
                 {
@@ -319,16 +319,16 @@ namespace AlviLio
             // would drop a task being saved.
             m_arrlstScheduledTasks = new clsTask(m_sDataDir).SearchByParameters(strQuery);
             m_sCurrentDate = sCurrentDate;
-            stTask stTask;
-            stTask = new stTask();
+            stTask oTask;
+            oTask = new stTask();
             string sTasks = "";
             for (int i = 0; i < m_arrlstScheduledTasks.Count; i++)
             {
-                stTask = (stTask)m_arrlstScheduledTasks[i];
+                oTask = (stTask)m_arrlstScheduledTasks[i];
                 // Completed tasks are found by the query but left out of the alert.
-                if (stTask.m_sTaskStatus != "Completed")
+                if (oTask.m_sTaskStatus != "Completed")
                 {
-                    sTasks += stTask.m_sTaskID + "-" + stTask.m_sTaskName + "\r\n";
+                    sTasks += oTask.m_sTaskID + "-" + oTask.m_sTaskName + "\r\n";
                 }
             }
 
@@ -343,10 +343,10 @@ namespace AlviLio
             }
 
             // This method ends by aborting the schedule thread and clearing the field, so it
-            // expects to be run on m_ScheduleThread. The abort is raised on the running thread
+            // expects to be run on m_oScheduleThread. The abort is raised on the running thread
             // itself, so nothing after this point in the method runs when it is called that way.
-            m_ScheduleThread.Abort();
-            m_ScheduleThread = null;
+            m_oScheduleThread.Abort();
+            m_oScheduleThread = null;
         }
 
         private bool SaveTask()
@@ -387,8 +387,7 @@ namespace AlviLio
 
                 // The "g" format gives the short date and short time without seconds, the same
                 // minute resolution CheckScheduledTasks compares against.
-                string sDueDateTime = string.Format("{0:g}", dtDueDate.Value);
-                oTask.m_sTaskDueDate = sDueDateTime;
+                oTask.m_sTaskDueDate = string.Format("{0:g}", dtDueDate.Value);
                 oTask.m_sTaskReminder = txtReminder.Text;
 
                 oTask.m_sTaskName = txtTaskName.Text;
@@ -456,8 +455,7 @@ namespace AlviLio
                     // AddTaskToList.
                     if (lstvwTasks.Items[m_nCurrentPos].SubItems[0].Text == oTask.m_sGUID)
                     {
-                        ListViewItem oItem = new ListViewItem();
-                        oItem = lstvwTasks.Items[m_nCurrentPos];
+                        ListViewItem oItem = lstvwTasks.Items[m_nCurrentPos];
                         oItem.SubItems[1].Text = oTask.m_sTaskID;
                         oItem.SubItems[2].Text = oTask.m_sTaskName;
                         oItem.SubItems[3].Text = m_oTaskCategories.GetCategoryInfo(oTask.m_sTaskCategoryID).m_sCategoryName;
@@ -614,8 +612,8 @@ namespace AlviLio
         {
             try 
             {
-                stTask stTask;
-                stTask = new stTask();
+                stTask oTask;
+                oTask = new stTask();
                 bool bResult = false;
 
                 // The print list is cleared here and replaced by the full source list at the end,
@@ -626,12 +624,12 @@ namespace AlviLio
                 this.Cursor = Cursors.WaitCursor;
                 for (int i = 0; i < arrlstTasks.Count; i++)
                 {
-                    stTask = (stTask)arrlstTasks[i];
-                    bResult = AddTaskToList(stTask);
+                    oTask = (stTask)arrlstTasks[i];
+                    bResult = AddTaskToList(oTask);
                     if (!bResult)
                     {
                         this.Cursor = Cursors.Default;
-                        m_oMsgHdlr.ShowMessage("Adding task " + stTask.m_sTaskID + " failed.", (int)enMessageType.Information);
+                        m_oMsgHdlr.ShowMessage("Adding task " + oTask.m_sTaskID + " failed.", (int)enMessageType.Information);
                         break; 
                     }
                 }
@@ -747,9 +745,9 @@ namespace AlviLio
                 // For more than 300 tasks the user may limit the load to the first N, with 300 as
                 // the default. Cancelling loads everything. For 300 or fewer tasks, everything is
                 // loaded and no prompt is shown.
-                int nGUIDTopLimit = m_oTask.GetCount("//Tasks");
+                int nTopLimit = m_oTask.GetCount("//Tasks");
                 
-                if (nGUIDTopLimit > 300)
+                if (nTopLimit > 300)
                 {
                     InputBoxResult oInputBoxResult = InputBox.Show(Properties.Resources.strTopRecords, "Confirm", '\0', "300");
                     if (oInputBoxResult.ReturnCode == DialogResult.OK)
@@ -764,22 +762,22 @@ namespace AlviLio
                         }
                         // IsNumeric accepting the text does not guarantee that Int32.Parse will. A
                         // parse failure ends up in the catch below.
-                        nGUIDTopLimit = Int32.Parse(oInputBoxResult.Text);
+                        nTopLimit = Int32.Parse(oInputBoxResult.Text);
                     
                     }
                     else
                     {
-                        nGUIDTopLimit = -1;
+                        nTopLimit = -1;
                     }
                 }
                 else
                 {
-                    nGUIDTopLimit = -1;
+                    nTopLimit = -1;
                 }
 
                 
-                if (nGUIDTopLimit != -1)
-                    arrlstTasks = m_oTask.SearchByParameters("//Tasks/Task[position() <=" + nGUIDTopLimit.ToString() + "]");                    
+                if (nTopLimit != -1)
+                    arrlstTasks = m_oTask.SearchByParameters("//Tasks/Task[position() <=" + nTopLimit.ToString() + "]");                    
                 else
                     arrlstTasks = m_oTask.SearchByParameters("//Tasks/Task");
 
@@ -844,12 +842,9 @@ namespace AlviLio
         {
             try
             {
-                stTask oTask;
-                oTask = new stTask();
-                                               
                 // The argument passed here is the GUID taken from list column 0 or the GUID text
                 // box. A null GUID in the result means no task was found.
-                oTask = m_oTask.GetTaskByID(sTaskID);
+                stTask oTask = m_oTask.GetTaskByID(sTaskID);
                 if (oTask.m_sGUID == null)
                 {
                     SetTaskViewStatus();
@@ -875,12 +870,12 @@ namespace AlviLio
 
                 if (chkEncryptTask.Checked)
                 {
-                    string dummy = m_oCommFns.Decrypt(oTask.m_sTaskDescr);
+                    string sDecrypted = m_oCommFns.Decrypt(oTask.m_sTaskDescr);
 
                     // An empty decryption result is taken to mean a wrong master key. The task
                     // functions are then disabled and the details cleared, rather than showing
                     // encrypted text.
-                    if (dummy == "")
+                    if (sDecrypted == "")
                     {
                         EnableTaskFunctions(false);
                         this.Cursor = Cursors.Default;
@@ -889,7 +884,7 @@ namespace AlviLio
                         return false;
                     }
 
-                    txtTaskDescr.Rtf = dummy; 
+                    txtTaskDescr.Rtf = sDecrypted; 
                 }
                 else
                 {
@@ -900,10 +895,7 @@ namespace AlviLio
 
                 if (oTask.m_sTaskCategoryID != "")
                 {
-                    stCategory stCategory;
-                    stCategory = new stCategory();
-                    stCategory = m_oTaskCategories.GetCategoryInfo(oTask.m_sTaskCategoryID);
-                    cmbTaskCategory.Text = stCategory.m_sCategoryName;
+                    cmbTaskCategory.Text = m_oTaskCategories.GetCategoryInfo(oTask.m_sTaskCategoryID).m_sCategoryName;
                 }
                 else
                 {
@@ -916,8 +908,7 @@ namespace AlviLio
                     // Overdue text shows only the largest unit: whole days first, then hours, then
                     // minutes. For example, 1 day 5 hours shows as "Overdue by 1 day(s)". An
                     // overdue amount under a minute hides the note.
-                    int result = DateTime.Compare(dtDueDate.Value, DateTime.Now);
-                    if (result < 0)
+                    if (DateTime.Compare(dtDueDate.Value, DateTime.Now) < 0)
                     {
                         TimeSpan ts = DateTime.Now.Subtract(dtDueDate.Value);
                         String sTime = "";
@@ -1059,9 +1050,7 @@ namespace AlviLio
         {
             try
             {
-                bool bResult = false;
-
-                bResult = m_oTask.DeleteTask(sTaskID);
+                bool bResult = m_oTask.DeleteTask(sTaskID);
 
                 if (bResult)
                 {
@@ -1154,8 +1143,8 @@ namespace AlviLio
                 // Printing one task replaces the shared print list, which PopulateTasksList
                 // otherwise fills with the whole list.
                 m_arrlstPrintTasks.Clear();
-                stTask stTask;
-                stTask = new stTask();
+                stTask oTask;
+                oTask = new stTask();
 
                 this.Cursor = Cursors.WaitCursor;
 
@@ -1163,7 +1152,7 @@ namespace AlviLio
                     {
                         // The argument is the GUID text, which is the key GetTaskByID is also
                         // called with elsewhere.
-                        stTask = m_oTask.GetTaskByID(txtTaskGUID.Text);
+                        oTask = m_oTask.GetTaskByID(txtTaskGUID.Text);
                     }
                     else
                     {
@@ -1171,7 +1160,7 @@ namespace AlviLio
                         m_oMsgHdlr.ShowMessage("1114: Task details not found! Select a task to be printed.", (int)enMessageType.Warning);
                         return;
                     }
-                    m_arrlstPrintTasks.Add(stTask);
+                    m_arrlstPrintTasks.Add(oTask);
                 
 
                 this.Cursor = Cursors.Default;
