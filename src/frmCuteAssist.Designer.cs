@@ -125,8 +125,8 @@ namespace AlviLio
             this.btnNewTask = new System.Windows.Forms.Button();
             this.btnSaveTask = new System.Windows.Forms.Button();
             this.tbPgNotes = new System.Windows.Forms.TabPage();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.chkSearchTags = new System.Windows.Forms.RadioButton();
+            this.grpSearchNotes = new System.Windows.Forms.GroupBox();
+            this.rdoSearchTags = new System.Windows.Forms.RadioButton();
             this.rdoSavedSearches = new System.Windows.Forms.RadioButton();
             this.rdoSearchAllNotes = new System.Windows.Forms.RadioButton();
             this.btnSaveSearch = new System.Windows.Forms.Button();
@@ -160,7 +160,7 @@ namespace AlviLio
             this.btnDeleteAllNotes = new System.Windows.Forms.Button();
             this.btnFindNotes = new System.Windows.Forms.Button();
             this.btnPrintAllNotes = new System.Windows.Forms.Button();
-            this.btnRefeshNotes = new System.Windows.Forms.Button();
+            this.btnRefreshNotes = new System.Windows.Forms.Button();
             this.lstvwNotes = new System.Windows.Forms.ListView();
             this.columnHeader13 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader14 = new System.Windows.Forms.ColumnHeader();
@@ -917,12 +917,12 @@ namespace AlviLio
             this.tbPgNotes.Controls.Add(this.btnSaveNote);
             this.tbPgNotes.Controls.Add(this.btnDelNote);
             this.tbPgNotes.Controls.Add(this.btnPrintNote);
-            this.tbPgNotes.Controls.Add(this.btnRefeshNotes);
+            this.tbPgNotes.Controls.Add(this.btnRefreshNotes);
             this.tbPgNotes.Controls.Add(this.btnPrintAllNotes);
             this.tbPgNotes.Controls.Add(this.btnDeleteAllNotes);
             this.tbPgNotes.Controls.Add(this.btnNotesHint);
             this.tbPgNotes.Controls.Add(this.lblNotesCount);
-            this.tbPgNotes.Controls.Add(this.groupBox1);
+            this.tbPgNotes.Controls.Add(this.grpSearchNotes);
             this.tbPgNotes.Controls.Add(this.lstvwNotes);
             this.tbPgNotes.Controls.Add(this.grpNoteDetails);
             this.tbPgNotes.AutoScroll = true;
@@ -957,13 +957,13 @@ namespace AlviLio
             this.btnPrintNote.TabIndex = 3;
             this.btnPrintNote.Text = "Print";
             this.btnPrintNote.Click += new System.EventHandler(this.btnPrintNote_Click);
-            // btnRefeshNotes
-            this.btnRefeshNotes.Location = new System.Drawing.Point(332, 8);
-            this.btnRefeshNotes.Name = "btnRefeshNotes";
-            this.btnRefeshNotes.Size = new System.Drawing.Size(75, 23);
-            this.btnRefeshNotes.TabIndex = 4;
-            this.btnRefeshNotes.Text = "Refresh";
-            this.btnRefeshNotes.Click += new System.EventHandler(this.btnRefeshNotes_Click);
+            // btnRefreshNotes
+            this.btnRefreshNotes.Location = new System.Drawing.Point(332, 8);
+            this.btnRefreshNotes.Name = "btnRefreshNotes";
+            this.btnRefreshNotes.Size = new System.Drawing.Size(75, 23);
+            this.btnRefreshNotes.TabIndex = 4;
+            this.btnRefreshNotes.Text = "Refresh";
+            this.btnRefreshNotes.Click += new System.EventHandler(this.btnRefreshNotes_Click);
             // btnPrintAllNotes
             this.btnPrintAllNotes.Location = new System.Drawing.Point(413, 8);
             this.btnPrintAllNotes.Name = "btnPrintAllNotes";
@@ -991,21 +991,21 @@ namespace AlviLio
             this.lblNotesCount.Name = "lblNotesCount";
             this.lblNotesCount.TabIndex = 8;
             this.lblNotesCount.Text = "No records found";
-            // groupBox1
-            this.groupBox1.Controls.Add(this.label25);
-            this.groupBox1.Controls.Add(this.txtSearchNotes);
-            this.groupBox1.Controls.Add(this.btnFindNotes);
-            this.groupBox1.Controls.Add(this.btnSaveSearch);
-            this.groupBox1.Controls.Add(this.btnAdvancedNoteSearch);
-            this.groupBox1.Controls.Add(this.rdoSearchAllNotes);
-            this.groupBox1.Controls.Add(this.chkSearchTags);
-            this.groupBox1.Controls.Add(this.rdoSavedSearches);
-            this.groupBox1.Location = new System.Drawing.Point(8, 37);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(909, 55);
-            this.groupBox1.TabIndex = 9;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Search notes";
+            // grpSearchNotes
+            this.grpSearchNotes.Controls.Add(this.label25);
+            this.grpSearchNotes.Controls.Add(this.txtSearchNotes);
+            this.grpSearchNotes.Controls.Add(this.btnFindNotes);
+            this.grpSearchNotes.Controls.Add(this.btnSaveSearch);
+            this.grpSearchNotes.Controls.Add(this.btnAdvancedNoteSearch);
+            this.grpSearchNotes.Controls.Add(this.rdoSearchAllNotes);
+            this.grpSearchNotes.Controls.Add(this.rdoSearchTags);
+            this.grpSearchNotes.Controls.Add(this.rdoSavedSearches);
+            this.grpSearchNotes.Location = new System.Drawing.Point(8, 37);
+            this.grpSearchNotes.Name = "grpSearchNotes";
+            this.grpSearchNotes.Size = new System.Drawing.Size(909, 55);
+            this.grpSearchNotes.TabIndex = 9;
+            this.grpSearchNotes.TabStop = false;
+            this.grpSearchNotes.Text = "Search notes";
             // label25
             this.label25.AutoSize = true;
             this.label25.Location = new System.Drawing.Point(10, 24);
@@ -1046,12 +1046,12 @@ namespace AlviLio
             this.rdoSearchAllNotes.Size = new System.Drawing.Size(91, 17);
             this.rdoSearchAllNotes.TabIndex = 5;
             this.rdoSearchAllNotes.Text = "All notes";
-            // chkSearchTags
-            this.chkSearchTags.Location = new System.Drawing.Point(667, 23);
-            this.chkSearchTags.Name = "chkSearchTags";
-            this.chkSearchTags.Size = new System.Drawing.Size(91, 17);
-            this.chkSearchTags.TabIndex = 6;
-            this.chkSearchTags.Text = "Tags only";
+            // rdoSearchTags
+            this.rdoSearchTags.Location = new System.Drawing.Point(667, 23);
+            this.rdoSearchTags.Name = "rdoSearchTags";
+            this.rdoSearchTags.Size = new System.Drawing.Size(91, 17);
+            this.rdoSearchTags.TabIndex = 6;
+            this.rdoSearchTags.Text = "Tags only";
             // rdoSavedSearches
             this.rdoSavedSearches.Location = new System.Drawing.Point(764, 23);
             this.rdoSavedSearches.Name = "rdoSavedSearches";

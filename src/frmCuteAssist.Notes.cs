@@ -925,7 +925,7 @@ namespace AlviLio
 			}
 		}
 
-		private void btnRefeshNotes_Click(object sender, System.EventArgs e)
+		private void btnRefreshNotes_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -1099,7 +1099,7 @@ namespace AlviLio
 				//
                 // Search titles and description
                 //
-                if (this.chkSearchTags.Checked)
+                if (this.rdoSearchTags.Checked)
                 {
                     foreach (string strKeyword in m_strNotesSearchTerms)
                     {

@@ -202,8 +202,8 @@ namespace AlviLio
         private Button btnNewTask;
         private Button btnSaveTask;
         private TabPage tbPgNotes;
-        private GroupBox groupBox1;
-        private RadioButton chkSearchTags;
+        private GroupBox grpSearchNotes;
+        private RadioButton rdoSearchTags;
         private RadioButton rdoSavedSearches;
         private RadioButton rdoSearchAllNotes;
         private Button btnSaveSearch;
@@ -237,7 +237,7 @@ namespace AlviLio
         private Button btnDeleteAllNotes;
         private Button btnFindNotes;
         private Button btnPrintAllNotes;
-        private Button btnRefeshNotes;
+        private Button btnRefreshNotes;
         private ListView lstvwNotes;
         private ColumnHeader columnHeader13;
         private ColumnHeader columnHeader14;

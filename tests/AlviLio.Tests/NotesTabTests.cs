@@ -202,7 +202,7 @@ namespace AlviLio.Tests
 
                 Find("rdoSearchAllNotes", "one");
                 Assert.Equal("a;", Captions());
-                Click("btnRefeshNotes");
+                Click("btnRefreshNotes");
                 Assert.Equal(3, List.Items.Count);
 
                 using (TestEnv.Answer("Confirm", "Yes"))
@@ -232,9 +232,9 @@ namespace AlviLio.Tests
                 Rtb.Select(Rtb.Text.IndexOf("milk"), 4);
                 Assert.Equal(Color.Blue.ToArgb(), Rtb.SelectionColor.ToArgb());
 
-                Find("chkSearchTags", "errand");
+                Find("rdoSearchTags", "errand");
                 Assert.Equal("Shop;", Captions());
-                Find("chkSearchTags", "milk");
+                Find("rdoSearchTags", "milk");
                 Assert.Empty(List.Items);
 
                 TestEnv.Find<RadioButton>("rdoSearchAllNotes").Checked = true;
