@@ -346,7 +346,7 @@ namespace AlviLio
                 
                 // The list position is reset before repopulating so paging starts at the first
                 // result of the new search.
-                m_nCurrentPos3 = 0;                
+                m_nCurrentNotePos = 0;                
                 PopulateNotesList(arrlstNotes);
             }
             catch (Exception theException)
@@ -642,7 +642,7 @@ namespace AlviLio
                 {                    
                     arrlstNotes = m_oNote.SearchByParameters(sSearchXPath);
                 }
-                m_nCurrentPos3 = 0;                
+                m_nCurrentNotePos = 0;                
                 PopulateNotesList(arrlstNotes);                
             }
             catch (Exception theException)

@@ -412,15 +412,15 @@ namespace AlviLio
 				{
 					// Add a new entry in the list view
 					this.AddNoteToList(oNote);
-					m_nCurrentPos3 = lstvwNotes.FindItemWithText(oNote.m_sNoteID).Index;
+					m_nCurrentNotePos = lstvwNotes.FindItemWithText(oNote.m_sNoteID).Index;
 				}
 				else
 				{               
 					// Modify existing entry
-					if (lstvwNotes.Items[m_nCurrentPos3].Text == oNote.m_sNoteID)
+					if (lstvwNotes.Items[m_nCurrentNotePos].Text == oNote.m_sNoteID)
 					{
 						ListViewItem item = new ListViewItem();
-						item = lstvwNotes.Items[m_nCurrentPos3];
+						item = lstvwNotes.Items[m_nCurrentNotePos];
 						item.SubItems[1].Text = oNote.m_sNoteName;
 						item.SubItems[2].Text = m_oNotesCategories.GetCategoryInfo(oNote.m_sNoteCategoryID).m_sCategoryName;
 						item.SubItems[3].Text = oNote.m_sNoteUpdatedOn;
@@ -622,7 +622,7 @@ namespace AlviLio
 							if (bRet)
 							{
 								// Update current position 
-                                m_nCurrentPos3 = lstvwNotes.SelectedIndices[0];  
+                                m_nCurrentNotePos = lstvwNotes.SelectedIndices[0];  
 							}
 						}
 					}
@@ -839,14 +839,14 @@ namespace AlviLio
 				else
 				{
 					// Reset position if the database has been refreshed
-					if (m_nCurrentPos3 >= lstvwNotes.Items.Count)
+					if (m_nCurrentNotePos >= lstvwNotes.Items.Count)
 					{
-						m_nCurrentPos3 = 0;
+						m_nCurrentNotePos = 0;
 					}
 
 					// Selecting the row and then loading it makes the editor show the note at the
 					// current position.
-					lstvwNotes.Items[m_nCurrentPos3].Selected = true;                    
+					lstvwNotes.Items[m_nCurrentNotePos].Selected = true;                    
 					bRet = EnableNoteFunctions(true);
 					bRet = GetCurrentNoteInfo();
 				}
@@ -929,7 +929,7 @@ namespace AlviLio
 		{
 			try
 			{
-				this.m_nCurrentPos3 = 0;
+				this.m_nCurrentNotePos = 0;
 				this.RefreshNotesList();
 			}
 			catch (Exception oExp)
@@ -983,9 +983,9 @@ namespace AlviLio
 					}
 					// Update the list view
 					// Delete item from list view only if it was deleted and is the currently selected entry
-					else if (lstvwNotes.Items[m_nCurrentPos3].Text == txtNoteID.Text)
+					else if (lstvwNotes.Items[m_nCurrentNotePos].Text == txtNoteID.Text)
 					{
-						lstvwNotes.Items.RemoveAt(m_nCurrentPos3);
+						lstvwNotes.Items.RemoveAt(m_nCurrentNotePos);
 					}
 					
 					// Update list view status
@@ -1211,7 +1211,7 @@ namespace AlviLio
 
                 // The position is reset because the old index refers to the previous list
                 // contents.
-                this.m_nCurrentPos3 = 0;
+                this.m_nCurrentNotePos = 0;
 				this.PopulateNotesList(arrlstNotes);
 			}
 

@@ -122,7 +122,7 @@ namespace AlviLio
                 // The shown note's row has moved, and save and delete find it by its position.
                 if (lstvwNotes.SelectedIndices.Count > 0)
                 {
-                    m_nCurrentPos3 = lstvwNotes.SelectedIndices[0];
+                    m_nCurrentNotePos = lstvwNotes.SelectedIndices[0];
                 }
             }
             catch (Exception ex)

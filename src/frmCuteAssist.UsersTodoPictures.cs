@@ -1009,7 +1009,7 @@ namespace AlviLio
                 // so the list built in memory is kept.
                 if (sXpath != "")
                     arrlstSrc = m_oExplorer.SearchByParameters(sXpath);
-                m_nCurrentPos3 = 0;
+                m_nCurrentNotePos = 0;
                 m_arrlstImages = arrlstSrc;
                 SetBrowsingStatus();
             }

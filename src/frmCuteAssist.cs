@@ -39,7 +39,7 @@ namespace AlviLio
 
         #region Notes Specific Members
         clsNotes m_oNote;
-        int m_nCurrentPos3;
+        int m_nCurrentNotePos;
 
         // The following array holds the individual search terms.
         String[] m_strNotesSearchTerms;
