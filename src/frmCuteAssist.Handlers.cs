@@ -94,13 +94,13 @@ namespace AlviLio
         {
             try
             {
-                stNote sNote = new stNote();
+                stNote oNote = new stNote();
                 ArrayList arrlstPrintWhat = new ArrayList();
                 // Only a note with an ID in the box can be printed. It is reloaded from storage
                 // rather than taken from the editor.
                 if (txtNoteID.Text != "")
                 {
-                    sNote = m_oNote.GetNoteByID(txtNoteID.Text);
+                    oNote = m_oNote.GetNoteByID(txtNoteID.Text);
                 }
                 else
                 {
@@ -108,8 +108,8 @@ namespace AlviLio
                     return;
                 }
 
-                arrlstPrintWhat.Add(sNote);
-                PrintNote2(arrlstPrintWhat);
+                arrlstPrintWhat.Add(oNote);
+                PrintNotes(arrlstPrintWhat);
             }
             catch (Exception theException)
             {
@@ -117,7 +117,7 @@ namespace AlviLio
             }
         }
 
-        private void PrintNote2(ArrayList arrlstPrintWhat)
+        private void PrintNotes(ArrayList arrlstPrintWhat)
         {
             try
             {
@@ -127,7 +127,7 @@ namespace AlviLio
 
                 stNote theNote = new stNote();
                 RichTextBoxPrintCtrl.RichTextBoxPrintCtrl rtfNoteContent = new RichTextBoxPrintCtrl.RichTextBoxPrintCtrl();
-                RichTextBoxPrintCtrl.RichTextBoxPrintCtrl rtfRTF = new RichTextBoxPrintCtrl.RichTextBoxPrintCtrl();
+                RichTextBoxPrintCtrl.RichTextBoxPrintCtrl rtfNoteDescr = new RichTextBoxPrintCtrl.RichTextBoxPrintCtrl();
                 string sCategory = "";
                 for (int nI = 0; nI < arrlstPrintWhat.Count; nI++)
                 {
@@ -185,9 +185,9 @@ namespace AlviLio
                     // The description is parsed into a scratch control only to read its font.
                     // SelectedRtf then inserts the formatted text at the caret of the print
                     // document, after the header text appended above.
-                    rtfRTF.Rtf = theNote.m_sNoteDescr;
+                    rtfNoteDescr.Rtf = theNote.m_sNoteDescr;
                     rtfNoteContent.SelectedRtf = theNote.m_sNoteDescr;
-                    rtfNoteContent.SelectionFont = rtfRTF.Font;
+                    rtfNoteContent.SelectionFont = rtfNoteDescr.Font;
                     sResult = "\r\n";
                     if (theNote.m_sNoteTags.Trim() != "")
                     {
@@ -242,21 +242,21 @@ namespace AlviLio
                 {
                     return;
                 }
-                stNote sNote = new stNote();
+                stNote oNote = new stNote();
                 ArrayList arrlstPrintWhat = new ArrayList();                
                 for (int nCtr = 0; nCtr < lstvwNotes.Items.Count; nCtr++)
                 {
                     // Notes are looked up by the ID shown in each list item's text. A null ID
                     // means the note was not found, and that row is skipped instead of printing an
                     // empty entry.
-                    sNote = m_oNote.GetNoteByID(lstvwNotes.Items[nCtr].Text);
-                    if (sNote.m_sNoteID != null)
+                    oNote = m_oNote.GetNoteByID(lstvwNotes.Items[nCtr].Text);
+                    if (oNote.m_sNoteID != null)
                     {
-                        arrlstPrintWhat.Add(sNote);
+                        arrlstPrintWhat.Add(oNote);
                     }
                     
                 }
-                PrintNote2(arrlstPrintWhat);
+                PrintNotes(arrlstPrintWhat);
             }
             catch (Exception theException)
             {
@@ -381,11 +381,11 @@ namespace AlviLio
 
                 // The note is re-read after the modal dialog closes, because the dialog may have
                 // changed its tags.
-                stNote sNote = m_oNote.GetNoteByID(txtNoteID.Text);
-                if (sNote.m_sNoteID != null)
+                stNote oNote = m_oNote.GetNoteByID(txtNoteID.Text);
+                if (oNote.m_sNoteID != null)
                 {
                     //update the text box
-                    SetNotesTags(sNote.m_sNoteTags);
+                    SetNotesTags(oNote.m_sNoteTags);
                 }
 
             }
@@ -549,10 +549,10 @@ namespace AlviLio
         #region filter notes
         private void btnAdvancedNoteSearch_Click(object sender, EventArgs e)
         {
-             frmFilterImages frmT = new frmFilterImages(m_sDataDir);             
-             frmT.FilterNotesItemCallback +=new frmFilterImages.FilterNotesItemDelegate(FilterNotesItemCallbackFn);             
-             frmT.ShowDialog();
-             frmT.Dispose();
+             frmFilterImages frmFilter = new frmFilterImages(m_sDataDir);             
+             frmFilter.FilterNotesItemCallback +=new frmFilterImages.FilterNotesItemDelegate(FilterNotesItemCallbackFn);             
+             frmFilter.ShowDialog();
+             frmFilter.Dispose();
         }
 
        
@@ -586,11 +586,11 @@ namespace AlviLio
                         // not parse throws, and the whole filter ends with an error and no list
                         // update.
                         DateTime dtMyDate = DateTime.Parse(sValue).Date;
-                        ArrayList arrlstImages = m_oNote.GetNotesList();
+                        ArrayList arrlstAllNotes = m_oNote.GetNotesList();
                         stNote theNote = new stNote();
-                        for (int nCtr = 0; nCtr < arrlstImages.Count; nCtr++)
+                        for (int nCtr = 0; nCtr < arrlstAllNotes.Count; nCtr++)
                         {
-                            theNote = (stNote)arrlstImages[nCtr];
+                            theNote = (stNote)arrlstAllNotes[nCtr];
                             DateTime dtDBDate = DateTime.Parse(theNote.m_sNoteUpdatedOn);
                            
                             // The comparison is on dates only, so any note updated on or after the
@@ -610,11 +610,11 @@ namespace AlviLio
                         string[] ssDates = sValue.Split(cDateRange);
                         DateTime dtMyDateFrom = DateTime.Parse(ssDates[0]).Date;
                         DateTime dtMyDateTo = DateTime.Parse(ssDates[1]).Date;
-                        ArrayList arrlstImages = m_oNote.GetNotesList();
+                        ArrayList arrlstAllNotes = m_oNote.GetNotesList();
                         stNote theNote = new stNote();
-                        for (int nCtr = 0; nCtr < arrlstImages.Count; nCtr++)
+                        for (int nCtr = 0; nCtr < arrlstAllNotes.Count; nCtr++)
                         {
-                            theNote = (stNote)arrlstImages[nCtr];
+                            theNote = (stNote)arrlstAllNotes[nCtr];
                             DateTime dtDBDate = DateTime.Parse(theNote.m_sNoteUpdatedOn);
                             
 
