@@ -420,7 +420,7 @@ namespace AlviLio
                 stNote Note = new stNote();
                 XmlNode node = null;
 
-                Note.m_sNoteDescr = (string)nodeIter.Current.Value;
+                Note.m_sNoteDescr = nodeIter.Current.Value;
 
                 node = (XmlNode)nodeIter.Current.UnderlyingObject;
 
@@ -445,12 +445,12 @@ namespace AlviLio
 
         public ArrayList SearchByParameters(string strSearchCondition)
         {
-            ArrayList oArraList = new ArrayList();
+            ArrayList arrlstNotes = new ArrayList();
             try
             {
                 if (!m_oCommFns.DoesFileExist(m_sXmlPath))
                 {
-                    return oArraList;
+                    return arrlstNotes;
                 }
 
                 XPathNavigator nav;
@@ -464,10 +464,10 @@ namespace AlviLio
                 while (nodeIter.MoveNext())
                 {
                     Note = PopulateNoteObject(nodeIter);
-                    oArraList.Add(Note);
+                    arrlstNotes.Add(Note);
                 }
 
-                return oArraList;
+                return arrlstNotes;
             }
             catch (Exception Ex)
             {
@@ -476,7 +476,7 @@ namespace AlviLio
             return new ArrayList();
         }
 
-        public string DoesSearchTermExist(string strSearchTerm)
+        public string GetSavedSearch(string strSearchTerm)
         {
             try
             {
@@ -521,17 +521,17 @@ namespace AlviLio
         {
             try
             {
-                ArrayList oArraList = new ArrayList();
+                ArrayList arrlstNotes = new ArrayList();
                 if (!m_oCommFns.DoesFileExist(m_sXmlPath))
                 {
-                    return oArraList;
+                    return arrlstNotes;
                 }
 
                 String strSearchCondition = "//Notes/Note";
 
-                oArraList = SearchByParameters(strSearchCondition);
+                arrlstNotes = SearchByParameters(strSearchCondition);
 
-                return oArraList;
+                return arrlstNotes;
             }
             catch (Exception Ex)
             {
@@ -544,8 +544,6 @@ namespace AlviLio
         {
             try
             {
-                int iCount = 0;
-
                 //No data file yet so no need to go further
                 if (!m_oCommFns.DoesFileExist(m_sXmlPath))
                 {
@@ -553,9 +551,8 @@ namespace AlviLio
                 }
 
                 m_xmldocNotes.Load(m_sXmlPath);
-                XmlNode nHead = m_xmldocNotes.SelectSingleNode(xpath);
-                iCount = nHead.ChildNodes.Count;
-                return iCount;
+                XmlNode headNode = m_xmldocNotes.SelectSingleNode(xpath);
+                return headNode.ChildNodes.Count;
             }
             catch (Exception Ex)
             {
@@ -629,7 +626,7 @@ namespace AlviLio
                 if (m_oCommFns.DoesFileExist(m_sXmlPath))
                 {
                     //Means no node with this name exists so we have to create one
-                    if (DoesSearchTermExist(key) == "")
+                    if (GetSavedSearch(key) == "")
                     {
                         bRes = AddSearchTerm(key, value);
                     }

@@ -1178,24 +1178,24 @@ namespace AlviLio
                 else if(this.rdoSavedSearches.Checked)
                 {
                     char[] chDelims = new char[1] {' '};
-                    char[] chTagDelims = new char[1] {','};
+                    char[] chIDDelims = new char[1] {','};
                     // This branch splits the raw text with RemoveEmptyEntries and keeps the
                     // original case, unlike the lowered terms above.
                     string[] arrSplitWords = txtSearchNotes.Text.Split(chDelims, StringSplitOptions.RemoveEmptyEntries);
-                    string[] arrTagWords = null;
-                    string sTagIDs = "";
+                    string[] arrNoteIDs = null;
+                    string sNoteIDs = "";
 
                     foreach (string strWord in arrSplitWords)
                     {
-                        sTagIDs = m_oNote.DoesSearchTermExist(strWord);
+                        sNoteIDs = m_oNote.GetSavedSearch(strWord);
                         // An empty string means no saved search matched. Otherwise the result is a
                         // comma-separated list of note IDs.
-                        if (sTagIDs != "")
+                        if (sNoteIDs != "")
                         {
-                            arrTagWords = sTagIDs.Split(chTagDelims, StringSplitOptions.RemoveEmptyEntries);
-                            foreach (string strTagID in arrTagWords)
+                            arrNoteIDs = sNoteIDs.Split(chIDDelims, StringSplitOptions.RemoveEmptyEntries);
+                            foreach (string sNoteID in arrNoteIDs)
                             {
-                                oNote = this.m_oNote.GetNoteByID(strTagID);
+                                oNote = this.m_oNote.GetNoteByID(sNoteID);
                                 // Contains compares stNote values through their Equals method, so
                                 // each note is kept once even when several words give the same ID. An ID
                                 // whose note was deleted finds no note and is left out.
