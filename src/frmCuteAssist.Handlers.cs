@@ -26,9 +26,9 @@ namespace AlviLio
 
             try
             {
-                frmCategories frmX = new frmCategories(m_sDataDir, 2);
-                frmX.RefreshItemsCallback = new frmCategories.RefreshItemsDelegate(RefreshItemsCallbackFn);
-                frmX.Show();
+                frmCategories frmNoteCategories = new frmCategories(m_sDataDir, (int)enCategoryType.NOTES);
+                frmNoteCategories.RefreshItemsCallback = new frmCategories.RefreshItemsDelegate(RefreshItemsCallbackFn);
+                frmNoteCategories.Show();
 
             }
             catch (Exception theException)
@@ -104,7 +104,7 @@ namespace AlviLio
                 }
                 else
                 {
-                    m_oMsgHdlr.ShowMessage("Select a note to be printed!", 1);
+                    m_oMsgHdlr.ShowMessage("Select a note to be printed!", (int)enMessageType.Warning);
                     return;
                 }
 
@@ -369,7 +369,7 @@ namespace AlviLio
                 {
                     // Tags are stored against the note's ID, so the note has to be saved first.
                     // This also gives a new note an ID.
-                    m_oMsgHdlr.ShowMessage("Saving note failed. Note must be saved successfully to add or edit tags.", 1);
+                    m_oMsgHdlr.ShowMessage("Saving note failed. Note must be saved successfully to add or edit tags.", (int)enMessageType.Warning);
                     return;
                 }
 

@@ -334,12 +334,12 @@ namespace AlviLio
 			{  
 				if (txtNoteCaption.Text.Trim() == "")
 				{
-                    m_oMsgHdlr.ShowMessage("Note caption is a required field.", 2);
+                    m_oMsgHdlr.ShowMessage("Note caption is a required field.", (int)enMessageType.Error);
 					return false;
 				}
 				if (rtbNotes.Text.Trim() == "")
 				{
-					m_oMsgHdlr.ShowMessage("Note cannot be empty.", 2);
+					m_oMsgHdlr.ShowMessage("Note cannot be empty.", (int)enMessageType.Error);
 					return false;
 				}
 				return true;
@@ -743,7 +743,7 @@ namespace AlviLio
 						if (!m_oCommFns.IsNumeric(InputDlgResult.Text))
 						{
 							Cursor=Cursors.Default;
-							m_oMsgHdlr.ShowMessage("Invalid number.",2);
+							m_oMsgHdlr.ShowMessage("Invalid number.",(int)enMessageType.Error);
 							SetNotesViewStatus();
 							return false;
 						}
@@ -950,7 +950,7 @@ namespace AlviLio
 				// A failed store delete shows a message and returns false.
 				if (!m_oNote.DeleteNote(sNoteID))
 				{
-					m_oMsgHdlr.ShowMessage("1174: Failed to delete note.",2);
+					m_oMsgHdlr.ShowMessage("1174: Failed to delete note.",(int)enMessageType.Error);
 					return false;
 				}
 				return true;
@@ -968,7 +968,7 @@ namespace AlviLio
 			{
 				if (txtNoteID.Text.Trim() == "")
 				{
-					m_oMsgHdlr.ShowMessage("1176: Select a note to be deleted!",1);
+					m_oMsgHdlr.ShowMessage("1176: Select a note to be deleted!",(int)enMessageType.Warning);
 					return;
 				}
 
@@ -979,7 +979,7 @@ namespace AlviLio
 					Cursor=Cursors.WaitCursor;
 					if (!DeleteNote(txtNoteID.Text))
 					{
-						m_oMsgHdlr.ShowMessage("1177: Deleting note failed.",2);
+						m_oMsgHdlr.ShowMessage("1177: Deleting note failed.",(int)enMessageType.Error);
 					}
 					// Update the list view
 					// Delete item from list view only if it was deleted and is the currently selected entry
@@ -1008,7 +1008,7 @@ namespace AlviLio
 				// Save before opening the adv editor
 				if (!this.SaveNote())
 				{
-					m_oMsgHdlr.ShowMessage("Saving note failed. Please correct the errors and try again.", 0);
+					m_oMsgHdlr.ShowMessage("Saving note failed. Please correct the errors and try again.", (int)enMessageType.Information);
 					return;
 				}
 				RichTextEditor.frmAdvEdit frmAdvEdit = new RichTextEditor.frmAdvEdit(txtNoteID.Text, this.m_sDataDir, this.m_sMasterKey);
@@ -1058,7 +1058,7 @@ namespace AlviLio
 					{
 						if (!DeleteNote(lstvwNotes.Items[i].Text))
 						{
-							m_oMsgHdlr.ShowMessage("1184: Deleting note failed.",2);
+							m_oMsgHdlr.ShowMessage("1184: Deleting note failed.",(int)enMessageType.Error);
 							break;
 						}
 					}
@@ -1111,7 +1111,7 @@ namespace AlviLio
                         arrlstTempNotes = m_oNote.SearchByParameters(sQuery);
                         // Each keyword's hits are merged into the running result, so several
                         // keywords give an OR, not an AND.
-                        arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, 2);
+                        arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, (int)arrayElementTypes.Note);
                         arrlstTempNotes = null;
                     }
                 }
@@ -1122,7 +1122,7 @@ namespace AlviLio
 						arrlstTempNotes = new ArrayList();
 						sQuery = "/Notes/Note[contains(translate(@Tags,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + ToXPathLiteral(strKeyword.Trim().ToLower()) + ")]";
 						arrlstTempNotes = m_oNote.SearchByParameters(sQuery);
-						arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, 2);
+						arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, (int)arrayElementTypes.Note);
 						arrlstTempNotes = null;
 					}
 
@@ -1131,7 +1131,7 @@ namespace AlviLio
 						arrlstTempNotes = new ArrayList();
 						sQuery = "/Notes/Note[contains(translate(@Name,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + ToXPathLiteral(strKeyword.Trim().ToLower()) + ")]";
 						arrlstTempNotes = m_oNote.SearchByParameters(sQuery);
-						arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, 2);
+						arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, (int)arrayElementTypes.Note);
 						arrlstTempNotes = null;
 					}
 
@@ -1143,7 +1143,7 @@ namespace AlviLio
 						// decryption.
 						sQuery = "/Notes/Note[contains(translate(.,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + ToXPathLiteral(strKeyword.Trim().ToLower()) + ") and @Encrypted='0']";
 						arrlstTempNotes = m_oNote.SearchByParameters(sQuery);
-						arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, 2);
+						arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, (int)arrayElementTypes.Note);
 						arrlstTempNotes = null;
 					}
 
@@ -1172,7 +1172,7 @@ namespace AlviLio
 							}
 						}
 					}
-					arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstFiltered, 2);
+					arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstFiltered, (int)arrayElementTypes.Note);
 					arrlstFiltered = null;
 				}
                 else if(this.rdoSavedSearches.Checked)
@@ -1206,7 +1206,7 @@ namespace AlviLio
                             }
                         }
                     }
-                    arrlstNotes =  this.FilterDuplicates(arrlstNotes, arrlstTempNotes, 2);
+                    arrlstNotes =  this.FilterDuplicates(arrlstNotes, arrlstTempNotes, (int)arrayElementTypes.Note);
                 }
 
                 // The position is reset because the old index refers to the previous list

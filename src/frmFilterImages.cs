@@ -41,7 +41,7 @@ namespace AlviLio
             {
                 InitializeComponent();
                 m_oErrorHdlr = new frmErrorHandler(sDataDir);
-                m_objCat = new clsCategories(sDataDir, 2);
+                m_objCat = new clsCategories(sDataDir, (int)enCategoryType.NOTES);
             }
             catch (Exception ex)
             {
@@ -114,7 +114,7 @@ namespace AlviLio
                         // Equal dates pass, so a one-day range such as from 5/1 to 5/1 is allowed.
                         if (dtToDate.Value < dtUpdatedOnAfter.Value)
                         {
-                            m_oErrorHdlr.ShowMessage("Invalid date range selected. The 'To' date is earlier than the 'From' date.", 0);
+                            m_oErrorHdlr.ShowMessage("Invalid date range selected. The 'To' date is earlier than the 'From' date.", (int)enMessageType.Information);
                             return;
                         }
                         // Both dates go as short date strings joined by a comma, in from,to order.
@@ -145,7 +145,7 @@ namespace AlviLio
                     // Whitespace alone is rejected, yet the text is passed untrimmed.
                     if (txtWinUser.Text.Trim().Length == 0)
                     {
-                        m_oErrorHdlr.ShowMessage("Enter the user name to be filtered on.", 0);
+                        m_oErrorHdlr.ShowMessage("Enter the user name to be filtered on.", (int)enMessageType.Information);
                         return;
                     }
                     FilterNotesItemCallback(6, txtWinUser.Text);
