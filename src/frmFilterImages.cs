@@ -13,7 +13,7 @@ namespace AlviLio
         /// Option codes sent to the caller: 1 on date, 2 after date, 3 date range as "from,to", 4
         /// category ID, 5 encrypted with value "1", 6 user name.
         /// </summary>
-        public delegate void FilterNotesItemDelegate(int nFIlterOption, string sValue);
+        public delegate void FilterNotesItemDelegate(int nFilterOption, string sValue);
 
         public FilterNotesItemDelegate FilterNotesItemCallback;
         frmErrorHandler m_oErrorHdlr;
@@ -23,7 +23,7 @@ namespace AlviLio
         private IContainer components = null;
         private Button btnCancel;
         private Button btnFIlter;
-        private GroupBox grpFilterTasks;
+        private GroupBox grpFilterNotes;
         private ComboBox cmbCategory;
         private RadioButton rdoByCategory;
         private Label lblToDate;
@@ -227,7 +227,7 @@ namespace AlviLio
             ComponentResourceManager resources = new ComponentResourceManager(typeof(frmFilterImages));
             this.btnCancel = new Button();
             this.btnFIlter = new Button();
-            this.grpFilterTasks = new GroupBox();
+            this.grpFilterNotes = new GroupBox();
             this.txtWinUser = new TextBox();
             this.rdoUpdatedBy = new RadioButton();
             this.rdoEncrypted = new RadioButton();
@@ -238,7 +238,7 @@ namespace AlviLio
             this.cmbUpdatedOnAfter = new ComboBox();
             this.rdoUpdatedOnAfter = new RadioButton();
             this.dtUpdatedOnAfter = new DateTimePicker();
-            this.grpFilterTasks.SuspendLayout();
+            this.grpFilterNotes.SuspendLayout();
             this.SuspendLayout();
             // 
             // btnCancel
@@ -269,25 +269,25 @@ namespace AlviLio
             this.btnFIlter.UseVisualStyleBackColor = true;
             this.btnFIlter.Click += new EventHandler(this.btnFIlter_Click);
             // 
-            // grpFilterTasks
+            // grpFilterNotes
             // 
-            this.grpFilterTasks.AccessibleRole = AccessibleRole.None;
-            this.grpFilterTasks.Controls.Add(this.txtWinUser);
-            this.grpFilterTasks.Controls.Add(this.rdoUpdatedBy);
-            this.grpFilterTasks.Controls.Add(this.rdoEncrypted);
-            this.grpFilterTasks.Controls.Add(this.cmbCategory);
-            this.grpFilterTasks.Controls.Add(this.rdoByCategory);
-            this.grpFilterTasks.Controls.Add(this.lblToDate);
-            this.grpFilterTasks.Controls.Add(this.dtToDate);
-            this.grpFilterTasks.Controls.Add(this.cmbUpdatedOnAfter);
-            this.grpFilterTasks.Controls.Add(this.rdoUpdatedOnAfter);
-            this.grpFilterTasks.Controls.Add(this.dtUpdatedOnAfter);
-            this.grpFilterTasks.Location = new Point(9, 12);
-            this.grpFilterTasks.Name = "grpFilterTasks";
-            this.grpFilterTasks.Size = new Size(391, 145);
-            this.grpFilterTasks.TabIndex = 14;
-            this.grpFilterTasks.TabStop = false;
-            this.grpFilterTasks.Text = "Filter Notes";
+            this.grpFilterNotes.AccessibleRole = AccessibleRole.None;
+            this.grpFilterNotes.Controls.Add(this.txtWinUser);
+            this.grpFilterNotes.Controls.Add(this.rdoUpdatedBy);
+            this.grpFilterNotes.Controls.Add(this.rdoEncrypted);
+            this.grpFilterNotes.Controls.Add(this.cmbCategory);
+            this.grpFilterNotes.Controls.Add(this.rdoByCategory);
+            this.grpFilterNotes.Controls.Add(this.lblToDate);
+            this.grpFilterNotes.Controls.Add(this.dtToDate);
+            this.grpFilterNotes.Controls.Add(this.cmbUpdatedOnAfter);
+            this.grpFilterNotes.Controls.Add(this.rdoUpdatedOnAfter);
+            this.grpFilterNotes.Controls.Add(this.dtUpdatedOnAfter);
+            this.grpFilterNotes.Location = new Point(9, 12);
+            this.grpFilterNotes.Name = "grpFilterNotes";
+            this.grpFilterNotes.Size = new Size(391, 145);
+            this.grpFilterNotes.TabIndex = 14;
+            this.grpFilterNotes.TabStop = false;
+            this.grpFilterNotes.Text = "Filter Notes";
             // 
             // txtWinUser
             // 
@@ -405,7 +405,7 @@ namespace AlviLio
             this.ClientSize = new Size(413, 229);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnFIlter);
-            this.Controls.Add(this.grpFilterTasks);
+            this.Controls.Add(this.grpFilterNotes);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
@@ -413,8 +413,8 @@ namespace AlviLio
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Filter";
             this.Load += new EventHandler(this.frmFilterNotes_Load);
-            this.grpFilterTasks.ResumeLayout(false);
-            this.grpFilterTasks.PerformLayout();
+            this.grpFilterNotes.ResumeLayout(false);
+            this.grpFilterNotes.PerformLayout();
             this.ResumeLayout(false);
         }
     }
