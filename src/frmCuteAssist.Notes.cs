@@ -419,8 +419,7 @@ namespace AlviLio
 					// Modify existing entry
 					if (lstvwNotes.Items[m_nCurrentNotePos].Text == oNote.m_sNoteID)
 					{
-						ListViewItem item = new ListViewItem();
-						item = lstvwNotes.Items[m_nCurrentNotePos];
+						ListViewItem item = lstvwNotes.Items[m_nCurrentNotePos];
 						item.SubItems[1].Text = oNote.m_sNoteName;
 						item.SubItems[2].Text = m_oNotesCategories.GetCategoryInfo(oNote.m_sNoteCategoryID).m_sCategoryName;
 						item.SubItems[3].Text = oNote.m_sNoteUpdatedOn;
@@ -693,8 +692,7 @@ namespace AlviLio
 				// Categories                                                
 				if (oNote.m_sNoteCategoryID != "")
 				{
-					stCategory oCategory = new stCategory();
-					oCategory = m_oNotesCategories.GetCategoryInfo(oNote.m_sNoteCategoryID);
+					stCategory oCategory = m_oNotesCategories.GetCategoryInfo(oNote.m_sNoteCategoryID);
 					cmbNoteCategories.Text = oCategory.m_sCategoryName;
 				}
 				else
@@ -1103,7 +1101,6 @@ namespace AlviLio
                 {
                     foreach (string strKeyword in m_strNotesSearchTerms)
                     {
-                        arrlstTempNotes = new ArrayList();
                         // XPath 1.0 has no lower-case function. translate maps A-Z to a-z on the
                         // attribute, and the keyword is lowered too, so matching ignores ASCII
                         // case only.
@@ -1119,7 +1116,6 @@ namespace AlviLio
 				{
 					foreach (string strKeyword in m_strNotesSearchTerms)
 					{
-						arrlstTempNotes = new ArrayList();
 						sQuery = "/Notes/Note[contains(translate(@Tags,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + ToXPathLiteral(strKeyword.Trim().ToLower()) + ")]";
 						arrlstTempNotes = m_oNote.SearchByParameters(sQuery);
 						arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, (int)arrayElementTypes.Note);
@@ -1128,7 +1124,6 @@ namespace AlviLio
 
 					foreach (string strKeyword in m_strNotesSearchTerms)
 					{
-						arrlstTempNotes = new ArrayList();
 						sQuery = "/Notes/Note[contains(translate(@Name,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + ToXPathLiteral(strKeyword.Trim().ToLower()) + ")]";
 						arrlstTempNotes = m_oNote.SearchByParameters(sQuery);
 						arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, (int)arrayElementTypes.Note);
@@ -1137,7 +1132,6 @@ namespace AlviLio
 
 					foreach (string strKeyword in m_strNotesSearchTerms)
 					{
-						arrlstTempNotes = new ArrayList();
 						// Only unencrypted notes are matched on their stored body here. Encrypted
 						// bodies are ciphertext, so they are searched separately below after
 						// decryption.
@@ -1147,7 +1141,6 @@ namespace AlviLio
 						arrlstTempNotes = null;
 					}
 
-					arrlstTempNotes = new ArrayList();
 					// Encrypted notes are decrypted one by one and matched in memory. The cost
 					// grows with the number of encrypted notes.
 					sQuery = "/Notes/Note[@Encrypted='1']";
