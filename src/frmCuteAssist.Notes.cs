@@ -445,12 +445,12 @@ namespace AlviLio
 		/// <summary>
 		/// Set notes tags
 		/// </summary>
-		/// <param name="sFileTags">Associated tags with the note</param>
-		private bool SetNotesTags(string sFileTags)
+		/// <param name="sNoteTags">Associated tags with the note</param>
+		private bool SetNotesTags(string sNoteTags)
 		{
 			try
 			{
-				if (sFileTags.Trim() != "")
+				if (sNoteTags.Trim() != "")
 				{
 					fltpnlNoteTags.Controls.Clear();
 
@@ -459,7 +459,7 @@ namespace AlviLio
 					char[] delimiters = new char[] {','};
 					// Splitting on commas leaves no commas in the pieces. Replace has nothing to
 					// remove, and Trim removes the spaces. Empty pieces still become blank labels.
-					string[] arrKeywords = sFileTags.Split(delimiters);
+					string[] arrKeywords = sNoteTags.Split(delimiters);
                     string sTag = "";
                     foreach(string strKey in arrKeywords)
                     {
