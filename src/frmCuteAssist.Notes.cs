@@ -334,12 +334,12 @@ namespace AlviLio
 			{  
 				if (txtNoteCaption.Text.Trim() == "")
 				{
-                    m_oMsgHdlr.ShowMessage("Note caption is a required field.", 2);
+                    m_oMsgHdlr.ShowMessage("Note caption is a required field.", (int)enMessageType.Error);
 					return false;
 				}
 				if (rtbNotes.Text.Trim() == "")
 				{
-					m_oMsgHdlr.ShowMessage("Note cannot be empty.", 2);
+					m_oMsgHdlr.ShowMessage("Note cannot be empty.", (int)enMessageType.Error);
 					return false;
 				}
 				return true;
@@ -412,15 +412,14 @@ namespace AlviLio
 				{
 					// Add a new entry in the list view
 					this.AddNoteToList(oNote);
-					m_nCurrentPos3 = lstvwNotes.FindItemWithText(oNote.m_sNoteID).Index;
+					m_nCurrentNotePos = lstvwNotes.FindItemWithText(oNote.m_sNoteID).Index;
 				}
 				else
 				{               
 					// Modify existing entry
-					if (lstvwNotes.Items[m_nCurrentPos3].Text == oNote.m_sNoteID)
+					if (lstvwNotes.Items[m_nCurrentNotePos].Text == oNote.m_sNoteID)
 					{
-						ListViewItem item = new ListViewItem();
-						item = lstvwNotes.Items[m_nCurrentPos3];
+						ListViewItem item = lstvwNotes.Items[m_nCurrentNotePos];
 						item.SubItems[1].Text = oNote.m_sNoteName;
 						item.SubItems[2].Text = m_oNotesCategories.GetCategoryInfo(oNote.m_sNoteCategoryID).m_sCategoryName;
 						item.SubItems[3].Text = oNote.m_sNoteUpdatedOn;
@@ -446,12 +445,12 @@ namespace AlviLio
 		/// <summary>
 		/// Set notes tags
 		/// </summary>
-		/// <param name="sFileTags">Associated tags with the note</param>
-		private bool SetNotesTags(string sFileTags)
+		/// <param name="sNoteTags">Associated tags with the note</param>
+		private bool SetNotesTags(string sNoteTags)
 		{
 			try
 			{
-				if (sFileTags.Trim() != "")
+				if (sNoteTags.Trim() != "")
 				{
 					fltpnlNoteTags.Controls.Clear();
 
@@ -460,7 +459,7 @@ namespace AlviLio
 					char[] delimiters = new char[] {','};
 					// Splitting on commas leaves no commas in the pieces. Replace has nothing to
 					// remove, and Trim removes the spaces. Empty pieces still become blank labels.
-					string[] arrKeywords = sFileTags.Split(delimiters);
+					string[] arrKeywords = sNoteTags.Split(delimiters);
                     string sTag = "";
                     foreach(string strKey in arrKeywords)
                     {
@@ -622,7 +621,7 @@ namespace AlviLio
 							if (bRet)
 							{
 								// Update current position 
-                                m_nCurrentPos3 = lstvwNotes.SelectedIndices[0];  
+                                m_nCurrentNotePos = lstvwNotes.SelectedIndices[0];  
 							}
 						}
 					}
@@ -693,8 +692,7 @@ namespace AlviLio
 				// Categories                                                
 				if (oNote.m_sNoteCategoryID != "")
 				{
-					stCategory oCategory = new stCategory();
-					oCategory = m_oNotesCategories.GetCategoryInfo(oNote.m_sNoteCategoryID);
+					stCategory oCategory = m_oNotesCategories.GetCategoryInfo(oNote.m_sNoteCategoryID);
 					cmbNoteCategories.Text = oCategory.m_sCategoryName;
 				}
 				else
@@ -743,7 +741,7 @@ namespace AlviLio
 						if (!m_oCommFns.IsNumeric(InputDlgResult.Text))
 						{
 							Cursor=Cursors.Default;
-							m_oMsgHdlr.ShowMessage("Invalid number.",2);
+							m_oMsgHdlr.ShowMessage("Invalid number.",(int)enMessageType.Error);
 							SetNotesViewStatus();
 							return false;
 						}
@@ -839,14 +837,14 @@ namespace AlviLio
 				else
 				{
 					// Reset position if the database has been refreshed
-					if (m_nCurrentPos3 >= lstvwNotes.Items.Count)
+					if (m_nCurrentNotePos >= lstvwNotes.Items.Count)
 					{
-						m_nCurrentPos3 = 0;
+						m_nCurrentNotePos = 0;
 					}
 
 					// Selecting the row and then loading it makes the editor show the note at the
 					// current position.
-					lstvwNotes.Items[m_nCurrentPos3].Selected = true;                    
+					lstvwNotes.Items[m_nCurrentNotePos].Selected = true;                    
 					bRet = EnableNoteFunctions(true);
 					bRet = GetCurrentNoteInfo();
 				}
@@ -925,11 +923,11 @@ namespace AlviLio
 			}
 		}
 
-		private void btnRefeshNotes_Click(object sender, System.EventArgs e)
+		private void btnRefreshNotes_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
-				this.m_nCurrentPos3 = 0;
+				this.m_nCurrentNotePos = 0;
 				this.RefreshNotesList();
 			}
 			catch (Exception oExp)
@@ -950,7 +948,7 @@ namespace AlviLio
 				// A failed store delete shows a message and returns false.
 				if (!m_oNote.DeleteNote(sNoteID))
 				{
-					m_oMsgHdlr.ShowMessage("1174: Failed to delete note.",2);
+					m_oMsgHdlr.ShowMessage("1174: Failed to delete note.",(int)enMessageType.Error);
 					return false;
 				}
 				return true;
@@ -968,7 +966,7 @@ namespace AlviLio
 			{
 				if (txtNoteID.Text.Trim() == "")
 				{
-					m_oMsgHdlr.ShowMessage("1176: Select a note to be deleted!",1);
+					m_oMsgHdlr.ShowMessage("1176: Select a note to be deleted!",(int)enMessageType.Warning);
 					return;
 				}
 
@@ -979,13 +977,13 @@ namespace AlviLio
 					Cursor=Cursors.WaitCursor;
 					if (!DeleteNote(txtNoteID.Text))
 					{
-						m_oMsgHdlr.ShowMessage("1177: Deleting note failed.",2);
+						m_oMsgHdlr.ShowMessage("1177: Deleting note failed.",(int)enMessageType.Error);
 					}
 					// Update the list view
 					// Delete item from list view only if it was deleted and is the currently selected entry
-					else if (lstvwNotes.Items[m_nCurrentPos3].Text == txtNoteID.Text)
+					else if (lstvwNotes.Items[m_nCurrentNotePos].Text == txtNoteID.Text)
 					{
-						lstvwNotes.Items.RemoveAt(m_nCurrentPos3);
+						lstvwNotes.Items.RemoveAt(m_nCurrentNotePos);
 					}
 					
 					// Update list view status
@@ -1008,7 +1006,7 @@ namespace AlviLio
 				// Save before opening the adv editor
 				if (!this.SaveNote())
 				{
-					m_oMsgHdlr.ShowMessage("Saving note failed. Please correct the errors and try again.", 0);
+					m_oMsgHdlr.ShowMessage("Saving note failed. Please correct the errors and try again.", (int)enMessageType.Information);
 					return;
 				}
 				RichTextEditor.frmAdvEdit frmAdvEdit = new RichTextEditor.frmAdvEdit(txtNoteID.Text, this.m_sDataDir, this.m_sMasterKey);
@@ -1058,7 +1056,7 @@ namespace AlviLio
 					{
 						if (!DeleteNote(lstvwNotes.Items[i].Text))
 						{
-							m_oMsgHdlr.ShowMessage("1184: Deleting note failed.",2);
+							m_oMsgHdlr.ShowMessage("1184: Deleting note failed.",(int)enMessageType.Error);
 							break;
 						}
 					}
@@ -1099,11 +1097,10 @@ namespace AlviLio
 				//
                 // Search titles and description
                 //
-                if (this.chkSearchTags.Checked)
+                if (this.rdoSearchTags.Checked)
                 {
                     foreach (string strKeyword in m_strNotesSearchTerms)
                     {
-                        arrlstTempNotes = new ArrayList();
                         // XPath 1.0 has no lower-case function. translate maps A-Z to a-z on the
                         // attribute, and the keyword is lowered too, so matching ignores ASCII
                         // case only.
@@ -1111,7 +1108,7 @@ namespace AlviLio
                         arrlstTempNotes = m_oNote.SearchByParameters(sQuery);
                         // Each keyword's hits are merged into the running result, so several
                         // keywords give an OR, not an AND.
-                        arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, 2);
+                        arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, (int)arrayElementTypes.Note);
                         arrlstTempNotes = null;
                     }
                 }
@@ -1119,35 +1116,31 @@ namespace AlviLio
 				{
 					foreach (string strKeyword in m_strNotesSearchTerms)
 					{
-						arrlstTempNotes = new ArrayList();
 						sQuery = "/Notes/Note[contains(translate(@Tags,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + ToXPathLiteral(strKeyword.Trim().ToLower()) + ")]";
 						arrlstTempNotes = m_oNote.SearchByParameters(sQuery);
-						arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, 2);
+						arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, (int)arrayElementTypes.Note);
 						arrlstTempNotes = null;
 					}
 
 					foreach (string strKeyword in m_strNotesSearchTerms)
 					{
-						arrlstTempNotes = new ArrayList();
 						sQuery = "/Notes/Note[contains(translate(@Name,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + ToXPathLiteral(strKeyword.Trim().ToLower()) + ")]";
 						arrlstTempNotes = m_oNote.SearchByParameters(sQuery);
-						arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, 2);
+						arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, (int)arrayElementTypes.Note);
 						arrlstTempNotes = null;
 					}
 
 					foreach (string strKeyword in m_strNotesSearchTerms)
 					{
-						arrlstTempNotes = new ArrayList();
 						// Only unencrypted notes are matched on their stored body here. Encrypted
 						// bodies are ciphertext, so they are searched separately below after
 						// decryption.
 						sQuery = "/Notes/Note[contains(translate(.,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + ToXPathLiteral(strKeyword.Trim().ToLower()) + ") and @Encrypted='0']";
 						arrlstTempNotes = m_oNote.SearchByParameters(sQuery);
-						arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, 2);
+						arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstTempNotes, (int)arrayElementTypes.Note);
 						arrlstTempNotes = null;
 					}
 
-					arrlstTempNotes = new ArrayList();
 					// Encrypted notes are decrypted one by one and matched in memory. The cost
 					// grows with the number of encrypted notes.
 					sQuery = "/Notes/Note[@Encrypted='1']";
@@ -1172,30 +1165,30 @@ namespace AlviLio
 							}
 						}
 					}
-					arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstFiltered, 2);
+					arrlstNotes =  FilterDuplicates(arrlstNotes, arrlstFiltered, (int)arrayElementTypes.Note);
 					arrlstFiltered = null;
 				}
                 else if(this.rdoSavedSearches.Checked)
                 {
                     char[] chDelims = new char[1] {' '};
-                    char[] chTagDelims = new char[1] {','};
+                    char[] chIDDelims = new char[1] {','};
                     // This branch splits the raw text with RemoveEmptyEntries and keeps the
                     // original case, unlike the lowered terms above.
                     string[] arrSplitWords = txtSearchNotes.Text.Split(chDelims, StringSplitOptions.RemoveEmptyEntries);
-                    string[] arrTagWords = null;
-                    string sTagIDs = "";
+                    string[] arrNoteIDs = null;
+                    string sNoteIDs = "";
 
                     foreach (string strWord in arrSplitWords)
                     {
-                        sTagIDs = m_oNote.DoesSearchTermExist(strWord);
+                        sNoteIDs = m_oNote.GetSavedSearch(strWord);
                         // An empty string means no saved search matched. Otherwise the result is a
                         // comma-separated list of note IDs.
-                        if (sTagIDs != "")
+                        if (sNoteIDs != "")
                         {
-                            arrTagWords = sTagIDs.Split(chTagDelims, StringSplitOptions.RemoveEmptyEntries);
-                            foreach (string strTagID in arrTagWords)
+                            arrNoteIDs = sNoteIDs.Split(chIDDelims, StringSplitOptions.RemoveEmptyEntries);
+                            foreach (string sNoteID in arrNoteIDs)
                             {
-                                oNote = this.m_oNote.GetNoteByID(strTagID);
+                                oNote = this.m_oNote.GetNoteByID(sNoteID);
                                 // Contains compares stNote values through their Equals method, so
                                 // each note is kept once even when several words give the same ID. An ID
                                 // whose note was deleted finds no note and is left out.
@@ -1206,12 +1199,12 @@ namespace AlviLio
                             }
                         }
                     }
-                    arrlstNotes =  this.FilterDuplicates(arrlstNotes, arrlstTempNotes, 2);
+                    arrlstNotes =  this.FilterDuplicates(arrlstNotes, arrlstTempNotes, (int)arrayElementTypes.Note);
                 }
 
                 // The position is reset because the old index refers to the previous list
                 // contents.
-                this.m_nCurrentPos3 = 0;
+                this.m_nCurrentNotePos = 0;
 				this.PopulateNotesList(arrlstNotes);
 			}
 

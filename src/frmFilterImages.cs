@@ -13,7 +13,7 @@ namespace AlviLio
         /// Option codes sent to the caller: 1 on date, 2 after date, 3 date range as "from,to", 4
         /// category ID, 5 encrypted with value "1", 6 user name.
         /// </summary>
-        public delegate void FilterNotesItemDelegate(int nFIlterOption, string sValue);
+        public delegate void FilterNotesItemDelegate(int nFilterOption, string sValue);
 
         public FilterNotesItemDelegate FilterNotesItemCallback;
         frmErrorHandler m_oErrorHdlr;
@@ -23,7 +23,7 @@ namespace AlviLio
         private IContainer components = null;
         private Button btnCancel;
         private Button btnFIlter;
-        private GroupBox grpFilterTasks;
+        private GroupBox grpFilterNotes;
         private ComboBox cmbCategory;
         private RadioButton rdoByCategory;
         private Label lblToDate;
@@ -41,7 +41,7 @@ namespace AlviLio
             {
                 InitializeComponent();
                 m_oErrorHdlr = new frmErrorHandler(sDataDir);
-                m_objCat = new clsCategories(sDataDir, 2);
+                m_objCat = new clsCategories(sDataDir, (int)enCategoryType.NOTES);
             }
             catch (Exception ex)
             {
@@ -114,7 +114,7 @@ namespace AlviLio
                         // Equal dates pass, so a one-day range such as from 5/1 to 5/1 is allowed.
                         if (dtToDate.Value < dtUpdatedOnAfter.Value)
                         {
-                            m_oErrorHdlr.ShowMessage("Invalid date range selected. The 'To' date is earlier than the 'From' date.", 0);
+                            m_oErrorHdlr.ShowMessage("Invalid date range selected. The 'To' date is earlier than the 'From' date.", (int)enMessageType.Information);
                             return;
                         }
                         // Both dates go as short date strings joined by a comma, in from,to order.
@@ -145,7 +145,7 @@ namespace AlviLio
                     // Whitespace alone is rejected, yet the text is passed untrimmed.
                     if (txtWinUser.Text.Trim().Length == 0)
                     {
-                        m_oErrorHdlr.ShowMessage("Enter the user name to be filtered on.", 0);
+                        m_oErrorHdlr.ShowMessage("Enter the user name to be filtered on.", (int)enMessageType.Information);
                         return;
                     }
                     FilterNotesItemCallback(6, txtWinUser.Text);
@@ -227,7 +227,7 @@ namespace AlviLio
             ComponentResourceManager resources = new ComponentResourceManager(typeof(frmFilterImages));
             this.btnCancel = new Button();
             this.btnFIlter = new Button();
-            this.grpFilterTasks = new GroupBox();
+            this.grpFilterNotes = new GroupBox();
             this.txtWinUser = new TextBox();
             this.rdoUpdatedBy = new RadioButton();
             this.rdoEncrypted = new RadioButton();
@@ -238,7 +238,7 @@ namespace AlviLio
             this.cmbUpdatedOnAfter = new ComboBox();
             this.rdoUpdatedOnAfter = new RadioButton();
             this.dtUpdatedOnAfter = new DateTimePicker();
-            this.grpFilterTasks.SuspendLayout();
+            this.grpFilterNotes.SuspendLayout();
             this.SuspendLayout();
             // 
             // btnCancel
@@ -269,25 +269,25 @@ namespace AlviLio
             this.btnFIlter.UseVisualStyleBackColor = true;
             this.btnFIlter.Click += new EventHandler(this.btnFIlter_Click);
             // 
-            // grpFilterTasks
+            // grpFilterNotes
             // 
-            this.grpFilterTasks.AccessibleRole = AccessibleRole.None;
-            this.grpFilterTasks.Controls.Add(this.txtWinUser);
-            this.grpFilterTasks.Controls.Add(this.rdoUpdatedBy);
-            this.grpFilterTasks.Controls.Add(this.rdoEncrypted);
-            this.grpFilterTasks.Controls.Add(this.cmbCategory);
-            this.grpFilterTasks.Controls.Add(this.rdoByCategory);
-            this.grpFilterTasks.Controls.Add(this.lblToDate);
-            this.grpFilterTasks.Controls.Add(this.dtToDate);
-            this.grpFilterTasks.Controls.Add(this.cmbUpdatedOnAfter);
-            this.grpFilterTasks.Controls.Add(this.rdoUpdatedOnAfter);
-            this.grpFilterTasks.Controls.Add(this.dtUpdatedOnAfter);
-            this.grpFilterTasks.Location = new Point(9, 12);
-            this.grpFilterTasks.Name = "grpFilterTasks";
-            this.grpFilterTasks.Size = new Size(391, 145);
-            this.grpFilterTasks.TabIndex = 14;
-            this.grpFilterTasks.TabStop = false;
-            this.grpFilterTasks.Text = "Filter Notes";
+            this.grpFilterNotes.AccessibleRole = AccessibleRole.None;
+            this.grpFilterNotes.Controls.Add(this.txtWinUser);
+            this.grpFilterNotes.Controls.Add(this.rdoUpdatedBy);
+            this.grpFilterNotes.Controls.Add(this.rdoEncrypted);
+            this.grpFilterNotes.Controls.Add(this.cmbCategory);
+            this.grpFilterNotes.Controls.Add(this.rdoByCategory);
+            this.grpFilterNotes.Controls.Add(this.lblToDate);
+            this.grpFilterNotes.Controls.Add(this.dtToDate);
+            this.grpFilterNotes.Controls.Add(this.cmbUpdatedOnAfter);
+            this.grpFilterNotes.Controls.Add(this.rdoUpdatedOnAfter);
+            this.grpFilterNotes.Controls.Add(this.dtUpdatedOnAfter);
+            this.grpFilterNotes.Location = new Point(9, 12);
+            this.grpFilterNotes.Name = "grpFilterNotes";
+            this.grpFilterNotes.Size = new Size(391, 145);
+            this.grpFilterNotes.TabIndex = 14;
+            this.grpFilterNotes.TabStop = false;
+            this.grpFilterNotes.Text = "Filter Notes";
             // 
             // txtWinUser
             // 
@@ -405,7 +405,7 @@ namespace AlviLio
             this.ClientSize = new Size(413, 229);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnFIlter);
-            this.Controls.Add(this.grpFilterTasks);
+            this.Controls.Add(this.grpFilterNotes);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
@@ -413,8 +413,8 @@ namespace AlviLio
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Filter";
             this.Load += new EventHandler(this.frmFilterNotes_Load);
-            this.grpFilterTasks.ResumeLayout(false);
-            this.grpFilterTasks.PerformLayout();
+            this.grpFilterNotes.ResumeLayout(false);
+            this.grpFilterNotes.PerformLayout();
             this.ResumeLayout(false);
         }
     }
