@@ -267,9 +267,8 @@ namespace AlviLio
                 objWriter.Namespaces = false;
                 objWriter.WriteStartDocument();
                 objWriter.WriteStartElement("Passwords");
-                stUser objUser = new stUser();
                 clsUsers objUserDets = new clsUsers(m_sDataDir);
-                objUser = objUserDets.GetUserInfo();
+                stUser objUser = objUserDets.GetUserInfo();
                 // Stays empty when no user record exists, so the file is written with an empty
                 // ownership hash.
                 string sKey = "";
@@ -428,9 +427,8 @@ namespace AlviLio
         {
             try
             {
-                int nTemp = 0;
+                int nKind = 0;
                 int nRandom = 0;
-                string sPassword = "";
                 Char cRand = ' ';
                 Char cPrev = ' ';
 
@@ -440,22 +438,22 @@ namespace AlviLio
                 for (int k = 0; k <= nLength; k++)
                 {
                     cPrev = cRand;
-                    nTemp = GetSecureRandom(0, 100);
+                    nKind = GetSecureRandom(0, 100);
                     // Order of the tests sets the mix: multiples of 3 pick lowercase, remaining
                     // evens uppercase, remaining multiples of 5 digits, everything else '!'. For
                     // example 30 is lowercase, 4 uppercase, 25 a digit, 7 gives '!'.
-                    if (nTemp % 3 == 0)
+                    if (nKind % 3 == 0)
                     {
                         // Upper bounds are exclusive, so 'z', 'Z' and '9' are never produced.
                         nRandom = GetSecureRandom(97, 122);
                         cRand = Convert.ToChar(nRandom);
                     }
-                    else if (nTemp % 2 == 0)
+                    else if (nKind % 2 == 0)
                     {
                         nRandom = GetSecureRandom(65, 90);
                         cRand = Convert.ToChar(nRandom);
                     }
-                    else if(nTemp % 5 == 0)
+                    else if(nKind % 5 == 0)
                     {
                         nRandom = GetSecureRandom(48, 57);
                         cRand = Convert.ToChar(nRandom);
@@ -472,8 +470,7 @@ namespace AlviLio
                     else
                         sb.Append(cRand);
                 }
-                sPassword = sb.ToString();
-                return sPassword;
+                return sb.ToString();
             }
             catch (Exception er)
             {
@@ -487,7 +484,6 @@ namespace AlviLio
             try
             {
 
-                int nRecords = 0;
                 if (!m_oCommFns.DoesFileExist(m_sXmlPath))
                     return -1;
 
@@ -497,9 +493,7 @@ namespace AlviLio
                 // Counts every child node of the selected element, including whitespace or comment
                 // nodes if present. Returns -1 when no file exists, but 0 on failure, including a
                 // query with no match.
-                nRecords = root.ChildNodes.Count;
-
-                return nRecords;
+                return root.ChildNodes.Count;
             }
             catch (Exception er)
             {
