@@ -14,7 +14,7 @@ namespace AlviLio
             this.dlgDataDir = new System.Windows.Forms.FolderBrowserDialog();
             this.tipInfo = new System.Windows.Forms.ToolTip(this.components);
             this.notifySysTray = new System.Windows.Forms.NotifyIcon(this.components);
-            this.printPreviewDialog1 = new System.Windows.Forms.PrintPreviewDialog();
+            this.dlgPrintPreviewPwds = new System.Windows.Forms.PrintPreviewDialog();
             this.tmrScheduleTasks = new System.Windows.Forms.Timer(this.components);
             this.tmrCheckTime = new System.Windows.Forms.Timer(this.components);
             this.tipTaskStatus = new System.Windows.Forms.ToolTip(this.components);
@@ -28,11 +28,11 @@ namespace AlviLio
             this.bndSrcTodoList = new System.Windows.Forms.BindingSource(this.components);
             this.dsTodo = new System.Data.DataSet();
             this.dtTodo = new System.Data.DataTable();
-            this.col1 = new System.Data.DataColumn();
-            this.col2 = new System.Data.DataColumn();
-            this.col3 = new System.Data.DataColumn();
-            this.dataColumn1 = new System.Data.DataColumn();
-            this.dataColumn2 = new System.Data.DataColumn();
+            this.colTodoID = new System.Data.DataColumn();
+            this.colTodoCategory = new System.Data.DataColumn();
+            this.colTodoDesc = new System.Data.DataColumn();
+            this.colTodoCompleted = new System.Data.DataColumn();
+            this.colTodoDate = new System.Data.DataColumn();
             this.tsLblWorkFolder = new System.Windows.Forms.ToolStripStatusLabel();
             this.todoDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.completedDataGridViewCheckBoxColumn1 = new System.Windows.Forms.DataGridViewCheckBoxColumn();
@@ -55,8 +55,8 @@ namespace AlviLio
             this.colorDialog1 = new System.Windows.Forms.ColorDialog();
             this.errorProvider2 = new System.Windows.Forms.ErrorProvider(this.components);
             this.imglstMarkers = new System.Windows.Forms.ImageList(this.components);
-            this.printDocument1 = new System.Drawing.Printing.PrintDocument();
-            this.printPreviewDialog2 = new System.Windows.Forms.PrintPreviewDialog();
+            this.printDocTodoList = new System.Drawing.Printing.PrintDocument();
+            this.dlgPrintPreviewTodoList = new System.Windows.Forms.PrintPreviewDialog();
             this.tsHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.tsAboutAlviLio = new System.Windows.Forms.ToolStripMenuItem();
             this.tsHowDoI = new System.Windows.Forms.ToolStripMenuItem();
@@ -184,7 +184,7 @@ namespace AlviLio
             this.rdoFilterByPwdStrength = new System.Windows.Forms.RadioButton();
             this.btnFilterPwd = new System.Windows.Forms.Button();
             this.dtFilterPwdFrom = new System.Windows.Forms.DateTimePicker();
-            this.rdoFIlterPwdByDate = new System.Windows.Forms.RadioButton();
+            this.rdoFilterPwdByDate = new System.Windows.Forms.RadioButton();
             this.grpEditPwd = new System.Windows.Forms.GroupBox();
             this.lblPwdUpdatedBy = new System.Windows.Forms.Label();
             this.label13 = new System.Windows.Forms.Label();
@@ -454,28 +454,28 @@ namespace AlviLio
             // tmrPwdExpiryChecker
             this.tmrPwdExpiryChecker.Interval = 60000;
             this.tmrPwdExpiryChecker.Tick += new System.EventHandler(this.tmrPwdExpiryChecker_Tick);
-            // printPreviewDialog2
-            this.printPreviewDialog2.Document = this.printDocument1;
+            // dlgPrintPreviewTodoList
+            this.dlgPrintPreviewTodoList.Document = this.printDocTodoList;
             // dsTodo
             this.dsTodo.Tables.AddRange(new System.Data.DataTable[] {this.dtTodo});
             // dtTodo
-            this.dtTodo.Columns.AddRange(new System.Data.DataColumn[] {this.col1, this.col2, this.col3, this.dataColumn1, this.dataColumn2});
+            this.dtTodo.Columns.AddRange(new System.Data.DataColumn[] {this.colTodoID, this.colTodoCategory, this.colTodoDesc, this.colTodoCompleted, this.colTodoDate});
             this.dtTodo.TableName = "dtTodo";
-            // col1
-            this.col1.AutoIncrement = true;
-            this.col1.AutoIncrementSeed = 1;
-            this.col1.ColumnName = "ID";
-            this.col1.DataType = typeof(int);
-            // col2
-            this.col2.ColumnName = "Category";
-            // col3
-            this.col3.ColumnName = "Desc";
-            // dataColumn1
-            this.dataColumn1.ColumnName = "Completed";
-            this.dataColumn1.DataType = typeof(bool);
-            this.dataColumn1.DefaultValue = false;
-            // dataColumn2
-            this.dataColumn2.ColumnName = "Date";
+            // colTodoID
+            this.colTodoID.AutoIncrement = true;
+            this.colTodoID.AutoIncrementSeed = 1;
+            this.colTodoID.ColumnName = "ID";
+            this.colTodoID.DataType = typeof(int);
+            // colTodoCategory
+            this.colTodoCategory.ColumnName = "Category";
+            // colTodoDesc
+            this.colTodoDesc.ColumnName = "Desc";
+            // colTodoCompleted
+            this.colTodoCompleted.ColumnName = "Completed";
+            this.colTodoCompleted.DataType = typeof(bool);
+            this.colTodoCompleted.DefaultValue = false;
+            // colTodoDate
+            this.colTodoDate.ColumnName = "Date";
             // bndSrcTodoList
             this.bndSrcTodoList.DataSource = this.dsTodo;
             this.bndSrcTodoList.DataMember = "dtTodo";
@@ -1378,7 +1378,7 @@ namespace AlviLio
             this.rdoFindByPwdDescr.TabIndex = 5;
             this.rdoFindByPwdDescr.Text = "Description";
             // grpFilterPwds
-            this.grpFilterPwds.Controls.Add(this.rdoFIlterPwdByDate);
+            this.grpFilterPwds.Controls.Add(this.rdoFilterPwdByDate);
             this.grpFilterPwds.Controls.Add(this.dtFilterPwdFrom);
             this.grpFilterPwds.Controls.Add(this.rdoFilterByPwdStrength);
             this.grpFilterPwds.Controls.Add(this.cmbPwdStrengths);
@@ -1392,13 +1392,13 @@ namespace AlviLio
             this.grpFilterPwds.TabIndex = 10;
             this.grpFilterPwds.TabStop = false;
             this.grpFilterPwds.Text = "Filter";
-            // rdoFIlterPwdByDate
-            this.rdoFIlterPwdByDate.Checked = true;
-            this.rdoFIlterPwdByDate.Location = new System.Drawing.Point(10, 23);
-            this.rdoFIlterPwdByDate.Name = "rdoFIlterPwdByDate";
-            this.rdoFIlterPwdByDate.Size = new System.Drawing.Size(99, 17);
-            this.rdoFIlterPwdByDate.TabIndex = 0;
-            this.rdoFIlterPwdByDate.Text = "Updated on";
+            // rdoFilterPwdByDate
+            this.rdoFilterPwdByDate.Checked = true;
+            this.rdoFilterPwdByDate.Location = new System.Drawing.Point(10, 23);
+            this.rdoFilterPwdByDate.Name = "rdoFilterPwdByDate";
+            this.rdoFilterPwdByDate.Size = new System.Drawing.Size(99, 17);
+            this.rdoFilterPwdByDate.TabIndex = 0;
+            this.rdoFilterPwdByDate.Text = "Updated on";
             // dtFilterPwdFrom
             this.dtFilterPwdFrom.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dtFilterPwdFrom.Location = new System.Drawing.Point(115, 20);
@@ -1793,7 +1793,7 @@ namespace AlviLio
             // tsRefreshTodoList
             this.tsRefreshTodoList.Name = "tsRefreshTodoList";
             this.tsRefreshTodoList.Text = "Refresh";
-            this.tsRefreshTodoList.Click += new System.EventHandler(this.tsRefreshTodoList_Click_1);
+            this.tsRefreshTodoList.Click += new System.EventHandler(this.tsRefreshTodoList_Click);
             // tsShowPendingItems
             this.tsShowPendingItems.Name = "tsShowPendingItems";
             this.tsShowPendingItems.Text = "Show pending";

@@ -812,9 +812,6 @@ namespace AlviLio
                 e.SuppressKeyPress = false;
             }
         }      
-        private void tsRefreshTodoList_Click(object sender, EventArgs e)
-        {
-        }
 
         private void tsAboutAlviLio_Click(object sender, EventArgs e)
         {
@@ -971,7 +968,7 @@ namespace AlviLio
             ShowPendingItems();
         }
 
-        private void tsRefreshTodoList_Click_1(object sender, EventArgs e)
+        private void tsRefreshTodoList_Click(object sender, EventArgs e)
         {
             RefreshTodoList();
         }

@@ -161,8 +161,8 @@ namespace AlviLio
 				// partial output.
 				CTextPrint oTxtPrt = new CTextPrint(sPrintData);
 
-				printPreviewDialog1.Document = oTxtPrt;
-				printPreviewDialog1.ShowDialog();
+				dlgPrintPreviewPwds.Document = oTxtPrt;
+				dlgPrintPreviewPwds.ShowDialog();
 			}
 			catch(Exception oExp)
 			{
@@ -269,7 +269,7 @@ namespace AlviLio
 				// The shown entry's row has moved, and save and delete find it by its position.
 				if (lstVwPasswords.SelectedIndices.Count > 0)
 				{
-					m_nCurrentPos2 = lstVwPasswords.SelectedIndices[0];
+					m_nCurrentPwdPos = lstVwPasswords.SelectedIndices[0];
 				}
 			}
 			catch (Exception oExp)

@@ -214,7 +214,7 @@ namespace AlviLio
             if (bShow)
             {
                 dgvwTodoList.Columns["completedDataGridViewCheckBoxColumn"].Visible = false;
-                printPreviewDialog2.ShowDialog(this);
+                dlgPrintPreviewTodoList.ShowDialog(this);
 
                 RefreshTodoList();
             }
@@ -526,16 +526,16 @@ namespace AlviLio
                         // A sorted list puts the new row in its sorted place, so the position is
                         // looked up by the ID in column 0 and SetPasswordViewStatus selects that row.
                         AddPwdToList(oPwdDtls);
-                        m_nCurrentPos2 = lstVwPasswords.FindItemWithText(oPwdDtls.ID).Index;
+                        m_nCurrentPwdPos = lstVwPasswords.FindItemWithText(oPwdDtls.ID).Index;
                     }
                     else
                     {
                         // The row at the current position is updated only when its hidden ID
                         // column still matches. Otherwise the list is left unchanged.
-                        if (lstVwPasswords.Items[m_nCurrentPos2].Text == oPwdDtls.ID)
+                        if (lstVwPasswords.Items[m_nCurrentPwdPos].Text == oPwdDtls.ID)
                         {
                             System.Windows.Forms.ListViewItem oItem = new System.Windows.Forms.ListViewItem();
-                            oItem = lstVwPasswords.Items[m_nCurrentPos2];
+                            oItem = lstVwPasswords.Items[m_nCurrentPwdPos];
                             oItem.SubItems[1].Text = oPwdDtls.Name;
                             oItem.SubItems[2].Text = oPwdDtls.User;
                             if (oPwdDtls.CategoryID.Trim() != "")
@@ -684,10 +684,10 @@ namespace AlviLio
                 {
                     // The position is reset to 0 when it is past the end, for example after a
                     // delete or a smaller filter result.
-                    if (m_nCurrentPos2 >= lstVwPasswords.Items.Count)
-                    { m_nCurrentPos2 = 0; }
+                    if (m_nCurrentPwdPos >= lstVwPasswords.Items.Count)
+                    { m_nCurrentPwdPos = 0; }
 
-                    lstVwPasswords.Items[m_nCurrentPos2].Selected = true;
+                    lstVwPasswords.Items[m_nCurrentPwdPos].Selected = true;
                     EnablePasswordEdit(true);
                     ShowSelectedPasswordDetails();
                     txtWebsite.Modified = false;
@@ -842,7 +842,7 @@ namespace AlviLio
                     {
                         // The position is only updated when the load succeeds, so a failed decrypt
                         // keeps the old position.
-                        m_nCurrentPos2 = lstVwPasswords.SelectedIndices[0];
+                        m_nCurrentPwdPos = lstVwPasswords.SelectedIndices[0];
                     }
                 }
                 // A password left unmasked from the previous record is masked again whenever a
@@ -872,9 +872,9 @@ namespace AlviLio
                         if (bReturn)
                         {
                             //remove the row from the list
-                            if (lstVwPasswords.Items[m_nCurrentPos2].Text == txtPwdID.Text)
+                            if (lstVwPasswords.Items[m_nCurrentPwdPos].Text == txtPwdID.Text)
                             {
-                                lstVwPasswords.Items.RemoveAt(m_nCurrentPos2);
+                                lstVwPasswords.Items.RemoveAt(m_nCurrentPwdPos);
                             }
                             bReturn = SetPasswordViewStatus();
                         }
@@ -963,12 +963,12 @@ namespace AlviLio
 
         private void dtFilterPwdFrom_ValueChanged(object sender, EventArgs e)
         {
-            rdoFIlterPwdByDate.Checked = true;
+            rdoFilterPwdByDate.Checked = true;
         }
 
         private void dtFilterPwdTo_ValueChanged(object sender, EventArgs e)
         {
-            rdoFIlterPwdByDate.Select();
+            rdoFilterPwdByDate.Select();
         }
         
         private void cmbPwdStrengths_SelectedIndexChanged(Object sender, EventArgs e)
@@ -992,7 +992,7 @@ namespace AlviLio
 
                 this.Cursor = Cursors.WaitCursor;
 
-                if (rdoFIlterPwdByDate.Checked)
+                if (rdoFilterPwdByDate.Checked)
                 {
                     // The stored date text must start with the From date's short-date string and
                     // the space before the time, so that only that day matches. The culture

@@ -31,7 +31,7 @@ namespace AlviLio
 
         #region Password Specific Members
         private clsPwd m_oPwd;
-        private int m_nCurrentPos2;
+        private int m_nCurrentPwdPos;
         private bool m_bNewPwd;
         // The following collection holds the passwords which will be printed.
         ArrayList m_arrlstPrintPwds = new System.Collections.ArrayList();
@@ -91,7 +91,7 @@ namespace AlviLio
         private FolderBrowserDialog dlgDataDir;
         private ToolTip tipInfo;
         private NotifyIcon notifySysTray;
-        private PrintPreviewDialog printPreviewDialog1;
+        private PrintPreviewDialog dlgPrintPreviewPwds;
         private System.Windows.Forms.Timer tmrScheduleTasks;
         private System.Windows.Forms.Timer tmrCheckTime;
         private ToolTip tipTaskStatus;
@@ -105,11 +105,11 @@ namespace AlviLio
         private BindingSource bndSrcTodoList;
         private System.Data.DataSet dsTodo;
         private System.Data.DataTable dtTodo;
-        private System.Data.DataColumn col1;
-        private System.Data.DataColumn col2;
-        private System.Data.DataColumn col3;
-        private System.Data.DataColumn dataColumn1;
-        private System.Data.DataColumn dataColumn2;
+        private System.Data.DataColumn colTodoID;
+        private System.Data.DataColumn colTodoCategory;
+        private System.Data.DataColumn colTodoDesc;
+        private System.Data.DataColumn colTodoCompleted;
+        private System.Data.DataColumn colTodoDate;
         private ToolStripStatusLabel tsLblWorkFolder;
         private DataGridViewTextBoxColumn todoDataGridViewTextBoxColumn;
         private DataGridViewCheckBoxColumn completedDataGridViewCheckBoxColumn1;
@@ -132,8 +132,8 @@ namespace AlviLio
         private ColorDialog colorDialog1;
         private ErrorProvider errorProvider2;
         private ImageList imglstMarkers;
-        private System.Drawing.Printing.PrintDocument printDocument1;
-        private PrintPreviewDialog printPreviewDialog2;
+        private System.Drawing.Printing.PrintDocument printDocTodoList;
+        private PrintPreviewDialog dlgPrintPreviewTodoList;
         private ToolStripMenuItem tsHelp;
         private ToolStripMenuItem tsAboutAlviLio;
         private ToolStripMenuItem tsHowDoI;
@@ -261,7 +261,7 @@ namespace AlviLio
         private RadioButton rdoFilterByPwdStrength;
         private Button btnFilterPwd;
         private DateTimePicker dtFilterPwdFrom;
-        private RadioButton rdoFIlterPwdByDate;
+        private RadioButton rdoFilterPwdByDate;
         private GroupBox grpEditPwd;
         private Label lblPwdUpdatedBy;
         private Label label13;
@@ -442,11 +442,11 @@ namespace AlviLio
                 InitializeComponent();
 
                 // Setting Print Sepcific Information
-                this.printDocument1.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(40, 40, 40,40);
+                this.printDocTodoList.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(40, 40, 40,40);
 
                 printProvider =
                 Printing.DataGridViewPrint.Tools.PrintingDataGridViewProvider.Create(
-                this.printDocument1,
+                this.printDocTodoList,
                 this.dgvwTodoList,
                 true,
                 true,
