@@ -798,15 +798,15 @@ namespace AlviLio
         // only allow numbers
         private void txtExpiresAfter_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyValue 48 to 57 are the top-row digit keys. Every other key, including numeric
+            // Keys.D0 to Keys.D9 are the top-row digit keys. Every other key, including numeric
             // keypad digits, is suppressed unless it is one of the editing or caret keys let
             // through below.
-            if (e.KeyValue < 48 || e.KeyValue > 57)
+            if (e.KeyValue < (int)Keys.D0 || e.KeyValue > (int)Keys.D9)
             {
                 e.SuppressKeyPress = true;
             }
             // This runs after the digit check, so these keys are re-allowed even though they fall
-            // outside 48 to 57.
+            // outside the digit keys.
             if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete || e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode == Keys.Home || e.KeyCode == Keys.End)
             {
                 e.SuppressKeyPress = false;
@@ -937,7 +937,7 @@ namespace AlviLio
                     // The check date is recorded only when something expired. On a day with no
                     // expired passwords, each timer tick checks again.
                     m_oPwd.UpdatePwdCheckerDate();
-                    m_oMsgHdlr.ShowMessage(sResult, 0);
+                    m_oMsgHdlr.ShowMessage(sResult, (int)enMessageType.Information);
                 }
             }
             catch (Exception theException)
@@ -979,7 +979,7 @@ namespace AlviLio
         {
             // Context names which grid operation failed, such as Commit or Parsing. The edit is
             // reported but not applied.
-            m_oMsgHdlr.ShowMessage(anError.Context.ToString() + " error. Data could not be committed.", 0);
+            m_oMsgHdlr.ShowMessage(anError.Context.ToString() + " error. Data could not be committed.", (int)enMessageType.Information);
         }
 
         private void btnHideOverDueNote_Click(object sender, EventArgs e)

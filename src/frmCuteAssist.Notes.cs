@@ -298,7 +298,7 @@ namespace AlviLio
 						if (!DeletePassword(lstVwPasswords.Items[i].Text))
 						{
 							Cursor=Cursors.Default;
-                            m_oMsgHdlr.ShowMessage("1182: Deleting password failed.", 2);
+                            m_oMsgHdlr.ShowMessage("1182: Deleting password failed.", (int)enMessageType.Error);
 							break;
 						}
 					}

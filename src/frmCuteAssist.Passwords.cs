@@ -235,7 +235,7 @@ namespace AlviLio
                 if (m_bEditingInProgress)
                 {
                     this.Cursor = Cursors.Default;
-                    m_oMsgHdlr.ShowMessage("Editing in progress. Click or press Enter to save the current record.", 0);
+                    m_oMsgHdlr.ShowMessage("Editing in progress. Click or press Enter to save the current record.", (int)enMessageType.Information);
                     return false;
                 }
 
@@ -330,7 +330,7 @@ namespace AlviLio
                     // many the list shows.
                     if (m_oPwd.SearchByParameters("/Passwords/Data").Count >= 10)
                     {
-                        m_oMsgHdlr.ShowMessage(Properties.Resources.strTrialAccessRestricted,0);
+                        m_oMsgHdlr.ShowMessage(Properties.Resources.strTrialAccessRestricted,(int)enMessageType.Information);
                         return;
                     }
                 }
@@ -436,14 +436,14 @@ namespace AlviLio
                 stPwd oPwdDtls = new stPwd();
                 if (txtWebsite.Text.Trim().Length <= 0)
                 {
-                    m_oMsgHdlr.ShowMessage("Website or domain name is  a required field.",2);
+                    m_oMsgHdlr.ShowMessage("Website or domain name is  a required field.",(int)enMessageType.Error);
                     txtWebsite.Focus();
                     return false;
                 }
 
                 if (txtPassword.Text.Trim().Length <= 0)
                 {
-                    m_oMsgHdlr.ShowMessage("Password cannot be empty.", 2);
+                    m_oMsgHdlr.ShowMessage("Password cannot be empty.", (int)enMessageType.Error);
                     txtPassword.Focus();
                     return false;
                 }
@@ -452,7 +452,7 @@ namespace AlviLio
                 // a mismatch even though the trimmed password is what gets saved.
                 if (txtPassword.Text != txtConfirmPassword.Text)
                 {
-                    m_oMsgHdlr.ShowMessage("Passwords do not match.",2);
+                    m_oMsgHdlr.ShowMessage("Passwords do not match.",(int)enMessageType.Error);
                     txtConfirmPassword.SelectAll();
                     txtConfirmPassword.Focus();
                     return false;
@@ -460,7 +460,7 @@ namespace AlviLio
 
                 if (txtUser.Text.Trim().Length <= 0)
                 {
-                    m_oMsgHdlr.ShowMessage("User name is a required field.",2);
+                    m_oMsgHdlr.ShowMessage("User name is a required field.",(int)enMessageType.Error);
                     txtUser.Focus();
                     return false;
                 }
@@ -473,7 +473,7 @@ namespace AlviLio
                     int nExpiryDays;
                     if(!int.TryParse(txtExpiresAfter.Text.Trim(), out nExpiryDays) || nExpiryDays <= 0)
                     {
-                        m_oMsgHdlr.ShowMessage("Days field can only take numeric values and must be greater than 0.",0);
+                        m_oMsgHdlr.ShowMessage("Days field can only take numeric values and must be greater than 0.",(int)enMessageType.Information);
                     txtExpiresAfter.Focus();
                     return false;
                     }
@@ -589,7 +589,7 @@ namespace AlviLio
                     {
                         if (!m_oCommFns.IsNumeric(oInputBoxResult.Text))
                         {
-                            m_oMsgHdlr.ShowMessage("Invalid number!", 2);
+                            m_oMsgHdlr.ShowMessage("Invalid number!", (int)enMessageType.Error);
                             SetPasswordViewStatus();
                             return false;
                         }
@@ -882,7 +882,7 @@ namespace AlviLio
                 }
                 else
                 {
-                    m_oMsgHdlr.ShowMessage("Select a record to be deleted!", 1);
+                    m_oMsgHdlr.ShowMessage("Select a record to be deleted!", (int)enMessageType.Warning);
                 }
             }
             catch (Exception ex)
@@ -986,7 +986,7 @@ namespace AlviLio
 
                 if (cmbFilterPwdCategories.Text == "" && rdoPwdCategory.Checked)
                 {
-                    m_oMsgHdlr.ShowMessage("Select a category to be filtered on.", 0);
+                    m_oMsgHdlr.ShowMessage("Select a category to be filtered on.", (int)enMessageType.Information);
                     return;
                 }
 
@@ -1006,7 +1006,7 @@ namespace AlviLio
                     if (cmbPwdStrengths.Text == "")
                     {
                         this.Cursor = Cursors.Default;
-                        m_oMsgHdlr.ShowMessage("Select a password strength to filter by.", 0);
+                        m_oMsgHdlr.ShowMessage("Select a password strength to filter by.", (int)enMessageType.Information);
                         cmbPwdStrengths.Focus();
                         return;
                     }
