@@ -914,8 +914,7 @@ namespace AlviLio
         {
             try
             {
-                ArrayList arrlstExpired = new ArrayList();
-                stPwd theExpiredPwd = new stPwd();
+                stPwd oExpiredPwd = new stPwd();
 
                 //check expiry only once per day.
                 string sCurrentPwdCheckerDate = m_oPwd.GetCurrentPwdCheckerDate();
@@ -926,13 +925,13 @@ namespace AlviLio
                     return;
                 }
                 string sResult = "Passwords of the following domains have expired: \r\n";                
-                arrlstExpired = GetExpiredPasswordsList();
+                ArrayList arrlstExpired = GetExpiredPasswordsList();
                 if (arrlstExpired.Count > 0)
                 {
                     for (int nI = 0; nI < arrlstExpired.Count; nI++)
                     {
-                        theExpiredPwd = (stPwd)arrlstExpired[nI];
-                        sResult += theExpiredPwd.Name + "\r\n";
+                        oExpiredPwd = (stPwd)arrlstExpired[nI];
+                        sResult += oExpiredPwd.Name + "\r\n";
                     }
                     // The check date is recorded only when something expired. On a day with no
                     // expired passwords, each timer tick checks again.
@@ -1184,12 +1183,11 @@ namespace AlviLio
         {
             try
             {
-                frmCategories frmX = new frmCategories(m_sDataDir,3);
-                // Type 3 is passed for password categories, with a separate callback from the
-                // notes one.
-                frmX.RefreshItemsCallback3 = new frmCategories.RefreshItemsDelegate(RefreshItemsCallbackFn3);
+                frmCategories oCategories = new frmCategories(m_sDataDir, (int)enCategoryType.PASSWORDS);
+                // The password categories get a separate callback from the notes one.
+                oCategories.RefreshItemsCallback3 = new frmCategories.RefreshItemsDelegate(RefreshPwdCategoriesCallbackFn);
              
-                frmX.Show();
+                oCategories.Show();
 
             }
             catch (Exception theException)

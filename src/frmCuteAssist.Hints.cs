@@ -15,7 +15,7 @@ namespace AlviLio
 		/// Reloads the password category lists and keeps the category that was chosen before; any
 		/// failure is reported with code 1366 rather than thrown.
 		/// </summary>
-		public void RefreshItemsCallbackFn3()
+		public void RefreshPwdCategoriesCallbackFn()
 		{
 			try
 			{
@@ -46,25 +46,24 @@ namespace AlviLio
 			{
 				m_oMsgHdlr.ShowException("1366: Refreshing category list failed. Reason:- ",er);
 			}
-		}//RefreshItemsCallbackFn3()
+		}//RefreshPwdCategoriesCallbackFn()
 		
 		private void PopulatePwdCategoriesList()
 		{
 			try
 			{
-				ArrayList arrayConditions=m_oPwdCategories.GetCategoriesList();
+				ArrayList arrlstCategories=m_oPwdCategories.GetCategoriesList();
 				// Both boxes are cleared before filling so repeated calls never duplicate entries;
 				// the two stay in the same order.
 				this.cmbPwdCategories.Items.Clear();
 				this.cmbFilterPwdCategories.Items.Clear();
-				stCategory stCategoryConditions;
-				stCategoryConditions=new stCategory();
+				stCategory oCategory=new stCategory();
 				// An empty category list leaves both boxes empty.
-				for(int i=0;i<arrayConditions.Count;i++)
+				for(int i=0;i<arrlstCategories.Count;i++)
 				{
-					stCategoryConditions=(stCategory)arrayConditions[i];
-					this.cmbPwdCategories.Items.Add(stCategoryConditions.m_sCategoryName);
-					this.cmbFilterPwdCategories.Items.Add(stCategoryConditions.m_sCategoryName);
+					oCategory=(stCategory)arrlstCategories[i];
+					this.cmbPwdCategories.Items.Add(oCategory.m_sCategoryName);
+					this.cmbFilterPwdCategories.Items.Add(oCategory.m_sCategoryName);
 				}
 			}
 			catch(Exception er)

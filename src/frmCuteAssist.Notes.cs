@@ -34,23 +34,22 @@ namespace AlviLio
 				stPwd oPwd = new stPwd();
 				string sPwd = "";
 				string sCategory = "";
-				InputBoxResult InputDlgResult = new InputBoxResult();
 				string sPassPhrase = "";
 
-				InputDlgResult = InputBox.Show("Enter master key for verification:", "Confirm");
-				if (InputDlgResult.ReturnCode != DialogResult.OK)
+				InputBoxResult oInputBoxResult = InputBox.Show("Enter master key for verification:", "Confirm");
+				if (oInputBoxResult.ReturnCode != DialogResult.OK)
 				{
 					return;
 				}
 				else
 				{
-					sPassPhrase = InputDlgResult.Text;
+					sPassPhrase = oInputBoxResult.Text;
 				}
 
 				Cursor=Cursors.WaitCursor;
 				RichTextBoxPrintCtrl.RichTextBoxPrintCtrl oRtfCtrl = new RichTextBoxPrintCtrl.RichTextBoxPrintCtrl();
-				clsCommonFunctions CommFns = new clsCommonFunctions();
-				CommFns.m_sPassPhrase = sPassPhrase;
+				clsCommonFunctions oCommFns = new clsCommonFunctions();
+				oCommFns.m_sPassPhrase = sPassPhrase;
 
 				if (!bPrintAll)
 				{
@@ -58,7 +57,7 @@ namespace AlviLio
 					if (txtPwdID.Text != "")
 					{
 						oPwd = m_oPwd.GetPasswordByID(txtPwdID.Text);
-						sPwd = CommFns.Decrypt(oPwd.Password);
+						sPwd = oCommFns.Decrypt(oPwd.Password);
 						// An empty result from Decrypt is taken to mean a wrong key, and the whole
 						// print is abandoned. An entry whose real password is empty would be
 						// treated the same way.
@@ -115,7 +114,7 @@ namespace AlviLio
 						// The list is filled by btnPrintPwdList_Click just before this call. The
 						// print-all path depends on that order.
 						oPwd = (stPwd)this.m_arrlstPrintPwds[i];
-						sPwd = CommFns.Decrypt(oPwd.Password);
+						sPwd = oCommFns.Decrypt(oPwd.Password);
 						if (sPwd == "")
 						{
 							Cursor=Cursors.Default;
@@ -215,7 +214,6 @@ namespace AlviLio
 
 
 				stPwd oPwd = new stPwd();
-				ArrayList arrlstPwds = new ArrayList();
 				// The shared print list is cleared before refilling, so entries from an earlier
 				// print do not carry over.
 				m_arrlstPrintPwds.Clear();

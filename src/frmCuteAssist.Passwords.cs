@@ -279,7 +279,6 @@ namespace AlviLio
                     return;
                 }
 
-                clsPwd oPwd = new clsPwd(m_sDataDir);
                 // Strength is measured on the trimmed text, which matches the trimmed value that
                 // SavePassword encrypts.
                 pgBarPwdStrength.Value = m_oCommFns.GetPasswordStrength(txtPassword.Text.Trim());
@@ -534,8 +533,7 @@ namespace AlviLio
                         // column still matches. Otherwise the list is left unchanged.
                         if (lstVwPasswords.Items[m_nCurrentPwdPos].Text == oPwdDtls.ID)
                         {
-                            System.Windows.Forms.ListViewItem oItem = new System.Windows.Forms.ListViewItem();
-                            oItem = lstVwPasswords.Items[m_nCurrentPwdPos];
+                            System.Windows.Forms.ListViewItem oItem = lstVwPasswords.Items[m_nCurrentPwdPos];
                             oItem.SubItems[1].Text = oPwdDtls.Name;
                             oItem.SubItems[2].Text = oPwdDtls.User;
                             if (oPwdDtls.CategoryID.Trim() != "")
@@ -613,7 +611,7 @@ namespace AlviLio
 
                 this.Cursor = Cursors.WaitCursor;
 
-                ArrayList arrlstPwds = new ArrayList();
+                ArrayList arrlstPwds;
                 if (nTopNRecords != -1)
                 {
                     // XPath position() is 1-based, so <=N returns the first N Data nodes in
@@ -715,21 +713,21 @@ namespace AlviLio
         {
             try
             {
-                System.Windows.Forms.ListViewItem sub1 = new System.Windows.Forms.ListViewItem(oPwd.ID);
-                sub1.SubItems.Add(oPwd.Name);
-                sub1.SubItems.Add(oPwd.User);
+                System.Windows.Forms.ListViewItem oItem = new System.Windows.Forms.ListViewItem(oPwd.ID);
+                oItem.SubItems.Add(oPwd.Name);
+                oItem.SubItems.Add(oPwd.User);
 
-                sub1.SubItems.Add(m_oPwdCategories.GetCategoryInfo(oPwd.CategoryID).m_sCategoryName);
+                oItem.SubItems.Add(m_oPwdCategories.GetCategoryInfo(oPwd.CategoryID).m_sCategoryName);
 
                 // int.Parse throws on a missing or non-numeric strength. The row is then skipped
                 // and the error is shown.
                 string sPwdStrength = GetPasswordStrengthCaption(int.Parse(oPwd.PasswordStrength));
-                sub1.SubItems.Add(sPwdStrength);
+                oItem.SubItems.Add(sPwdStrength);
 
-                sub1.SubItems.Add(oPwd.UpdatedOn);
-                sub1.SubItems.Add(oPwd.WindowsUser);
+                oItem.SubItems.Add(oPwd.UpdatedOn);
+                oItem.SubItems.Add(oPwd.WindowsUser);
 
-                lstVwPasswords.Items.Add(sub1);
+                lstVwPasswords.Items.Add(oItem);
 
                 return true;
             }
@@ -745,7 +743,7 @@ namespace AlviLio
             RefreshPasswordsList();
         }
 
-        private bool GetPasswordByID(string sPwdID)
+        private bool ShowPasswordByID(string sPwdID)
         {
             try
             {
@@ -771,8 +769,7 @@ namespace AlviLio
 
                     if (oPwd.CategoryID != "")
                     {
-                        stCategory oCategory = new stCategory();
-                        oCategory = m_oPwdCategories.GetCategoryInfo(oPwd.CategoryID);
+                        stCategory oCategory = m_oPwdCategories.GetCategoryInfo(oPwd.CategoryID);
                         cmbPwdCategories.Text = oCategory.m_sCategoryName;
                     }
                     else
@@ -791,7 +788,7 @@ namespace AlviLio
                     lblPwdUpdatedBy.Text = oPwd.WindowsUser;
 
                     int nDays = 0;
-                    DateTime oDtUpdatedOn;
+                    DateTime oDtExpiresOn;
                     // A record expires when today's date is past UpdatedOn plus ExpiryDays.
                     // Example: UpdatedOn 1 March and 30 days gives 31 March, which shows as
                     // expired from 1 April. DateTime.Parse uses the current culture, as the save
@@ -799,11 +796,11 @@ namespace AlviLio
                     if (oPwd.ExpiryDays != "")
                     {
                         nDays = int.Parse(oPwd.ExpiryDays);
-                        oDtUpdatedOn = DateTime.Parse(oPwd.UpdatedOn).AddDays(nDays);
+                        oDtExpiresOn = DateTime.Parse(oPwd.UpdatedOn).AddDays(nDays);
 
-                        if (DateTime.Now.Date > oDtUpdatedOn )
+                        if (DateTime.Now.Date > oDtExpiresOn )
                         {
-                            lblPwdExpiredInfo.Text = "Password expired on " + oDtUpdatedOn.Date.ToShortDateString();
+                            lblPwdExpiredInfo.Text = "Password expired on " + oDtExpiresOn.Date.ToShortDateString();
                             lblPwdExpiredInfo.Visible = true;
                         }
                         else
@@ -838,7 +835,7 @@ namespace AlviLio
                 if (lstVwPasswords.SelectedItems.Count > 0)
                 {
                     string sPwdID = lstVwPasswords.SelectedItems[0].Text.Trim();
-                    if (GetPasswordByID(sPwdID))
+                    if (ShowPasswordByID(sPwdID))
                     {
                         // The position is only updated when the load succeeds, so a failed decrypt
                         // keeps the old position.
@@ -876,7 +873,7 @@ namespace AlviLio
                             {
                                 lstVwPasswords.Items.RemoveAt(m_nCurrentPwdPos);
                             }
-                            bReturn = SetPasswordViewStatus();
+                            SetPasswordViewStatus();
                         }
                     }
                 }
@@ -895,8 +892,7 @@ namespace AlviLio
         {
             try
             {
-                bool bReturn = m_oPwd.DeletePassword(sPwdID);
-                return bReturn;
+                return m_oPwd.DeletePassword(sPwdID);
             }
             catch (Exception ex)
             {
@@ -1077,20 +1073,19 @@ namespace AlviLio
                 ArrayList arrlstExpiredPasswords = new ArrayList();
 
                 int nDays = 0;
-                DateTime oDtUpdatedOn;
+                DateTime oDtExpiresOn;
                 stPwd oPwd = new stPwd();
 
-                ArrayList arrlstTemp = new ArrayList();
-                arrlstTemp = m_oPwd.SearchByParameters(sQuery);
+                ArrayList arrlstPwdsWithExpiry = m_oPwd.SearchByParameters(sQuery);
 
-                for (int i = 0; i < arrlstTemp.Count; i++)
+                for (int i = 0; i < arrlstPwdsWithExpiry.Count; i++)
                 {
-                    oPwd = (stPwd)arrlstTemp[i];
+                    oPwd = (stPwd)arrlstPwdsWithExpiry[i];
 
                     nDays = int.Parse(oPwd.ExpiryDays);
-                    oDtUpdatedOn = DateTime.Parse(oPwd.UpdatedOn).AddDays(nDays);
+                    oDtExpiresOn = DateTime.Parse(oPwd.UpdatedOn).AddDays(nDays);
 
-                    if (DateTime.Now.Date > oDtUpdatedOn)
+                    if (DateTime.Now.Date > oDtExpiresOn)
                     {
                         arrlstExpiredPasswords.Add(oPwd);
                     }
@@ -1132,8 +1127,7 @@ namespace AlviLio
                     sQuery = "/Passwords/Data[contains(translate(@Descr,'ABCDEFGHIJKLMNOPQRSTUVWXYZ'," +
                         "'abcdefghijklmnopqrstuvwxyz')," + ToXPathLiteral(txtFindByText.Text.Trim().ToLower()) + ")]";
                 }
-                ArrayList arrlstFilteredList = new ArrayList();
-                arrlstFilteredList = m_oPwd.SearchByParameters(sQuery);
+                ArrayList arrlstFilteredList = m_oPwd.SearchByParameters(sQuery);
 
                 PopulatePasswordsList(arrlstFilteredList);
             }

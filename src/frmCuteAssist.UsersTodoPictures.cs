@@ -197,8 +197,7 @@ namespace AlviLio
                 bndSrcTodoList.MoveLast();
                 bndSrcTodoList.EndEdit();
                 bndSrcTodoList.ResetBindings(false);
-                int nRows = dgvwTodoList.RowCount - 1;
-                dgvwTodoList.Rows[nRows].Cells["dateDataGridViewTextBoxColumn"].Value = System.DateTime.Now.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString();
+                dgvwTodoList.Rows[dgvwTodoList.RowCount - 1].Cells["dateDataGridViewTextBoxColumn"].Value = System.DateTime.Now.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString();
             }
             catch (Exception ex)
             {
@@ -229,10 +228,10 @@ namespace AlviLio
         {
             try
             {
-                System.Windows.Forms.DataGridViewCellStyle ss = new DataGridViewCellStyle();
-                ss.Font = new System.Drawing.Font(dgvwTodoList.Font, System.Drawing.FontStyle.Strikeout);
-                DataGridViewCellStyle r = new DataGridViewCellStyle();
-                r.Font = new Font(dgvwTodoList.Font, FontStyle.Regular);
+                System.Windows.Forms.DataGridViewCellStyle oDoneStyle = new DataGridViewCellStyle();
+                oDoneStyle.Font = new System.Drawing.Font(dgvwTodoList.Font, System.Drawing.FontStyle.Strikeout);
+                DataGridViewCellStyle oPendingStyle = new DataGridViewCellStyle();
+                oPendingStyle.Font = new Font(dgvwTodoList.Font, FontStyle.Regular);
 
                 // Stops on a negative index or an empty Completed cell, which is column 3.
                 // RefreshTodoList stops styling at the first row that returns false, so later rows
@@ -241,11 +240,11 @@ namespace AlviLio
                     return false;
                 if ((bool)dgvwTodoList.Rows[iRowIndex].Cells[3].Value == true)
                 {
-                    dgvwTodoList.Rows[iRowIndex].DefaultCellStyle = ss;
+                    dgvwTodoList.Rows[iRowIndex].DefaultCellStyle = oDoneStyle;
                 }
                 else
                 {
-                    dgvwTodoList.Rows[iRowIndex].DefaultCellStyle = r;
+                    dgvwTodoList.Rows[iRowIndex].DefaultCellStyle = oPendingStyle;
                 }
                 return true;
             }
