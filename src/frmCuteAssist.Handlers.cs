@@ -796,23 +796,20 @@ namespace AlviLio
         // only allow numbers
         private void txtExpiresAfter_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyValue 48 to 57 are the top-row digit keys. Every other key, including numeric
+            // Keys.D0 to Keys.D9 are the top-row digit keys. Every other key, including numeric
             // keypad digits, is suppressed unless it is one of the editing or caret keys let
             // through below.
-            if (e.KeyValue < 48 || e.KeyValue > 57)
+            if (e.KeyValue < (int)Keys.D0 || e.KeyValue > (int)Keys.D9)
             {
                 e.SuppressKeyPress = true;
             }
             // This runs after the digit check, so these keys are re-allowed even though they fall
-            // outside 48 to 57.
+            // outside the digit keys.
             if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete || e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode == Keys.Home || e.KeyCode == Keys.End)
             {
                 e.SuppressKeyPress = false;
             }
         }      
-        private void tsRefreshTodoList_Click(object sender, EventArgs e)
-        {
-        }
 
         private void tsAboutAlviLio_Click(object sender, EventArgs e)
         {
@@ -915,8 +912,7 @@ namespace AlviLio
         {
             try
             {
-                ArrayList arrlstExpired = new ArrayList();
-                stPwd theExpiredPwd = new stPwd();
+                stPwd oExpiredPwd = new stPwd();
 
                 //check expiry only once per day.
                 string sCurrentPwdCheckerDate = m_oPwd.GetCurrentPwdCheckerDate();
@@ -927,18 +923,18 @@ namespace AlviLio
                     return;
                 }
                 string sResult = "Passwords of the following domains have expired: \r\n";                
-                arrlstExpired = GetExpiredPasswordsList();
+                ArrayList arrlstExpired = GetExpiredPasswordsList();
                 if (arrlstExpired.Count > 0)
                 {
                     for (int nI = 0; nI < arrlstExpired.Count; nI++)
                     {
-                        theExpiredPwd = (stPwd)arrlstExpired[nI];
-                        sResult += theExpiredPwd.Name + "\r\n";
+                        oExpiredPwd = (stPwd)arrlstExpired[nI];
+                        sResult += oExpiredPwd.Name + "\r\n";
                     }
                     // The check date is recorded only when something expired. On a day with no
                     // expired passwords, each timer tick checks again.
                     m_oPwd.UpdatePwdCheckerDate();
-                    m_oMsgHdlr.ShowMessage(sResult, 0);
+                    m_oMsgHdlr.ShowMessage(sResult, (int)enMessageType.Information);
                 }
             }
             catch (Exception theException)
@@ -969,7 +965,7 @@ namespace AlviLio
             ShowPendingItems();
         }
 
-        private void tsRefreshTodoList_Click_1(object sender, EventArgs e)
+        private void tsRefreshTodoList_Click(object sender, EventArgs e)
         {
             RefreshTodoList();
         }
@@ -980,7 +976,7 @@ namespace AlviLio
         {
             // Context names which grid operation failed, such as Commit or Parsing. The edit is
             // reported but not applied.
-            m_oMsgHdlr.ShowMessage(anError.Context.ToString() + " error. Data could not be committed.", 0);
+            m_oMsgHdlr.ShowMessage(anError.Context.ToString() + " error. Data could not be committed.", (int)enMessageType.Information);
         }
 
         private void btnHideOverDueNote_Click(object sender, EventArgs e)
@@ -1184,12 +1180,11 @@ namespace AlviLio
         {
             try
             {
-                frmCategories frmX = new frmCategories(m_sDataDir,3);
-                // Type 3 is passed for password categories, with a separate callback from the
-                // notes one.
-                frmX.RefreshItemsCallback3 = new frmCategories.RefreshItemsDelegate(RefreshItemsCallbackFn3);
+                frmCategories oCategories = new frmCategories(m_sDataDir, (int)enCategoryType.PASSWORDS);
+                // The password categories get a separate callback from the notes one.
+                oCategories.RefreshItemsCallback3 = new frmCategories.RefreshItemsDelegate(RefreshPwdCategoriesCallbackFn);
              
-                frmX.Show();
+                oCategories.Show();
 
             }
             catch (Exception theException)

@@ -34,23 +34,22 @@ namespace AlviLio
 				stPwd oPwd = new stPwd();
 				string sPwd = "";
 				string sCategory = "";
-				InputBoxResult InputDlgResult = new InputBoxResult();
 				string sPassPhrase = "";
 
-				InputDlgResult = InputBox.Show("Enter master key for verification:", "Confirm");
-				if (InputDlgResult.ReturnCode != DialogResult.OK)
+				InputBoxResult oInputBoxResult = InputBox.Show("Enter master key for verification:", "Confirm");
+				if (oInputBoxResult.ReturnCode != DialogResult.OK)
 				{
 					return;
 				}
 				else
 				{
-					sPassPhrase = InputDlgResult.Text;
+					sPassPhrase = oInputBoxResult.Text;
 				}
 
 				Cursor=Cursors.WaitCursor;
 				RichTextBoxPrintCtrl.RichTextBoxPrintCtrl oRtfCtrl = new RichTextBoxPrintCtrl.RichTextBoxPrintCtrl();
-				clsCommonFunctions CommFns = new clsCommonFunctions();
-				CommFns.m_sPassPhrase = sPassPhrase;
+				clsCommonFunctions oCommFns = new clsCommonFunctions();
+				oCommFns.m_sPassPhrase = sPassPhrase;
 
 				if (!bPrintAll)
 				{
@@ -58,7 +57,7 @@ namespace AlviLio
 					if (txtPwdID.Text != "")
 					{
 						oPwd = m_oPwd.GetPasswordByID(txtPwdID.Text);
-						sPwd = CommFns.Decrypt(oPwd.Password);
+						sPwd = oCommFns.Decrypt(oPwd.Password);
 						// An empty result from Decrypt is taken to mean a wrong key, and the whole
 						// print is abandoned. An entry whose real password is empty would be
 						// treated the same way.
@@ -115,7 +114,7 @@ namespace AlviLio
 						// The list is filled by btnPrintPwdList_Click just before this call. The
 						// print-all path depends on that order.
 						oPwd = (stPwd)this.m_arrlstPrintPwds[i];
-						sPwd = CommFns.Decrypt(oPwd.Password);
+						sPwd = oCommFns.Decrypt(oPwd.Password);
 						if (sPwd == "")
 						{
 							Cursor=Cursors.Default;
@@ -161,8 +160,8 @@ namespace AlviLio
 				// partial output.
 				CTextPrint oTxtPrt = new CTextPrint(sPrintData);
 
-				printPreviewDialog1.Document = oTxtPrt;
-				printPreviewDialog1.ShowDialog();
+				dlgPrintPreviewPwds.Document = oTxtPrt;
+				dlgPrintPreviewPwds.ShowDialog();
 			}
 			catch(Exception oExp)
 			{
@@ -215,7 +214,6 @@ namespace AlviLio
 
 
 				stPwd oPwd = new stPwd();
-				ArrayList arrlstPwds = new ArrayList();
 				// The shared print list is cleared before refilling, so entries from an earlier
 				// print do not carry over.
 				m_arrlstPrintPwds.Clear();
@@ -269,7 +267,7 @@ namespace AlviLio
 				// The shown entry's row has moved, and save and delete find it by its position.
 				if (lstVwPasswords.SelectedIndices.Count > 0)
 				{
-					m_nCurrentPos2 = lstVwPasswords.SelectedIndices[0];
+					m_nCurrentPwdPos = lstVwPasswords.SelectedIndices[0];
 				}
 			}
 			catch (Exception oExp)
@@ -298,7 +296,7 @@ namespace AlviLio
 						if (!DeletePassword(lstVwPasswords.Items[i].Text))
 						{
 							Cursor=Cursors.Default;
-                            m_oMsgHdlr.ShowMessage("1182: Deleting password failed.", 2);
+                            m_oMsgHdlr.ShowMessage("1182: Deleting password failed.", (int)enMessageType.Error);
 							break;
 						}
 					}

@@ -208,7 +208,7 @@ namespace AlviLio
             if (bShow)
             {
                 dgvwTodoList.Columns["completedDataGridViewCheckBoxColumn"].Visible = false;
-                printPreviewDialog2.ShowDialog(this);
+                dlgPrintPreviewTodoList.ShowDialog(this);
 
                 RefreshTodoList();
             }
@@ -229,7 +229,7 @@ namespace AlviLio
                 if (m_bEditingInProgress)
                 {
                     this.Cursor = Cursors.Default;
-                    m_oMsgHdlr.ShowMessage("Editing in progress. Click or press Enter to save the current record.", 0);
+                    m_oMsgHdlr.ShowMessage("Editing in progress. Click or press Enter to save the current record.", (int)enMessageType.Information);
                     return false;
                 }
 
@@ -273,7 +273,6 @@ namespace AlviLio
                     return;
                 }
 
-                clsPwd oPwd = new clsPwd(m_sDataDir);
                 // Strength is measured on the trimmed text, which matches the trimmed value that
                 // SavePassword encrypts.
                 pgBarPwdStrength.Value = m_oCommFns.GetPasswordStrength(txtPassword.Text.Trim());
@@ -324,7 +323,7 @@ namespace AlviLio
                     // many the list shows.
                     if (m_oPwd.SearchByParameters("/Passwords/Data").Count >= 10)
                     {
-                        m_oMsgHdlr.ShowMessage(Properties.Resources.strTrialAccessRestricted,0);
+                        m_oMsgHdlr.ShowMessage(Properties.Resources.strTrialAccessRestricted,(int)enMessageType.Information);
                         return;
                     }
                 }
@@ -430,14 +429,14 @@ namespace AlviLio
                 stPwd oPwdDtls = new stPwd();
                 if (txtWebsite.Text.Trim().Length <= 0)
                 {
-                    m_oMsgHdlr.ShowMessage("Website or domain name is  a required field.",2);
+                    m_oMsgHdlr.ShowMessage("Website or domain name is  a required field.",(int)enMessageType.Error);
                     txtWebsite.Focus();
                     return false;
                 }
 
                 if (txtPassword.Text.Trim().Length <= 0)
                 {
-                    m_oMsgHdlr.ShowMessage("Password cannot be empty.", 2);
+                    m_oMsgHdlr.ShowMessage("Password cannot be empty.", (int)enMessageType.Error);
                     txtPassword.Focus();
                     return false;
                 }
@@ -446,7 +445,7 @@ namespace AlviLio
                 // a mismatch even though the trimmed password is what gets saved.
                 if (txtPassword.Text != txtConfirmPassword.Text)
                 {
-                    m_oMsgHdlr.ShowMessage("Passwords do not match.",2);
+                    m_oMsgHdlr.ShowMessage("Passwords do not match.",(int)enMessageType.Error);
                     txtConfirmPassword.SelectAll();
                     txtConfirmPassword.Focus();
                     return false;
@@ -454,7 +453,7 @@ namespace AlviLio
 
                 if (txtUser.Text.Trim().Length <= 0)
                 {
-                    m_oMsgHdlr.ShowMessage("User name is a required field.",2);
+                    m_oMsgHdlr.ShowMessage("User name is a required field.",(int)enMessageType.Error);
                     txtUser.Focus();
                     return false;
                 }
@@ -467,7 +466,7 @@ namespace AlviLio
                     int nExpiryDays;
                     if(!int.TryParse(txtExpiresAfter.Text.Trim(), out nExpiryDays) || nExpiryDays <= 0)
                     {
-                        m_oMsgHdlr.ShowMessage("Days field can only take numeric values and must be greater than 0.",0);
+                        m_oMsgHdlr.ShowMessage("Days field can only take numeric values and must be greater than 0.",(int)enMessageType.Information);
                     txtExpiresAfter.Focus();
                     return false;
                     }
@@ -520,16 +519,15 @@ namespace AlviLio
                         // A sorted list puts the new row in its sorted place, so the position is
                         // looked up by the ID in column 0 and SetPasswordViewStatus selects that row.
                         AddPwdToList(oPwdDtls);
-                        m_nCurrentPos2 = lstVwPasswords.FindItemWithText(oPwdDtls.ID).Index;
+                        m_nCurrentPwdPos = lstVwPasswords.FindItemWithText(oPwdDtls.ID).Index;
                     }
                     else
                     {
                         // The row at the current position is updated only when its hidden ID
                         // column still matches. Otherwise the list is left unchanged.
-                        if (lstVwPasswords.Items[m_nCurrentPos2].Text == oPwdDtls.ID)
+                        if (lstVwPasswords.Items[m_nCurrentPwdPos].Text == oPwdDtls.ID)
                         {
-                            System.Windows.Forms.ListViewItem oItem = new System.Windows.Forms.ListViewItem();
-                            oItem = lstVwPasswords.Items[m_nCurrentPos2];
+                            System.Windows.Forms.ListViewItem oItem = lstVwPasswords.Items[m_nCurrentPwdPos];
                             oItem.SubItems[1].Text = oPwdDtls.Name;
                             oItem.SubItems[2].Text = oPwdDtls.User;
                             if (oPwdDtls.CategoryID.Trim() != "")
@@ -583,7 +581,7 @@ namespace AlviLio
                     {
                         if (!m_oCommFns.IsNumeric(oInputBoxResult.Text))
                         {
-                            m_oMsgHdlr.ShowMessage("Invalid number!", 2);
+                            m_oMsgHdlr.ShowMessage("Invalid number!", (int)enMessageType.Error);
                             SetPasswordViewStatus();
                             return false;
                         }
@@ -607,7 +605,7 @@ namespace AlviLio
 
                 this.Cursor = Cursors.WaitCursor;
 
-                ArrayList arrlstPwds = new ArrayList();
+                ArrayList arrlstPwds;
                 if (nTopNRecords != -1)
                 {
                     // XPath position() is 1-based, so <=N returns the first N Data nodes in
@@ -678,10 +676,10 @@ namespace AlviLio
                 {
                     // The position is reset to 0 when it is past the end, for example after a
                     // delete or a smaller filter result.
-                    if (m_nCurrentPos2 >= lstVwPasswords.Items.Count)
-                    { m_nCurrentPos2 = 0; }
+                    if (m_nCurrentPwdPos >= lstVwPasswords.Items.Count)
+                    { m_nCurrentPwdPos = 0; }
 
-                    lstVwPasswords.Items[m_nCurrentPos2].Selected = true;
+                    lstVwPasswords.Items[m_nCurrentPwdPos].Selected = true;
                     EnablePasswordEdit(true);
                     ShowSelectedPasswordDetails();
                     txtWebsite.Modified = false;
@@ -709,21 +707,21 @@ namespace AlviLio
         {
             try
             {
-                System.Windows.Forms.ListViewItem sub1 = new System.Windows.Forms.ListViewItem(oPwd.ID);
-                sub1.SubItems.Add(oPwd.Name);
-                sub1.SubItems.Add(oPwd.User);
+                System.Windows.Forms.ListViewItem oItem = new System.Windows.Forms.ListViewItem(oPwd.ID);
+                oItem.SubItems.Add(oPwd.Name);
+                oItem.SubItems.Add(oPwd.User);
 
-                sub1.SubItems.Add(m_oPwdCategories.GetCategoryInfo(oPwd.CategoryID).m_sCategoryName);
+                oItem.SubItems.Add(m_oPwdCategories.GetCategoryInfo(oPwd.CategoryID).m_sCategoryName);
 
                 // int.Parse throws on a missing or non-numeric strength. The row is then skipped
                 // and the error is shown.
                 string sPwdStrength = GetPasswordStrengthCaption(int.Parse(oPwd.PasswordStrength));
-                sub1.SubItems.Add(sPwdStrength);
+                oItem.SubItems.Add(sPwdStrength);
 
-                sub1.SubItems.Add(oPwd.UpdatedOn);
-                sub1.SubItems.Add(oPwd.WindowsUser);
+                oItem.SubItems.Add(oPwd.UpdatedOn);
+                oItem.SubItems.Add(oPwd.WindowsUser);
 
-                lstVwPasswords.Items.Add(sub1);
+                lstVwPasswords.Items.Add(oItem);
 
                 return true;
             }
@@ -739,7 +737,7 @@ namespace AlviLio
             RefreshPasswordsList();
         }
 
-        private bool GetPasswordByID(string sPwdID)
+        private bool ShowPasswordByID(string sPwdID)
         {
             try
             {
@@ -765,8 +763,7 @@ namespace AlviLio
 
                     if (oPwd.CategoryID != "")
                     {
-                        stCategory oCategory = new stCategory();
-                        oCategory = m_oPwdCategories.GetCategoryInfo(oPwd.CategoryID);
+                        stCategory oCategory = m_oPwdCategories.GetCategoryInfo(oPwd.CategoryID);
                         cmbPwdCategories.Text = oCategory.m_sCategoryName;
                     }
                     else
@@ -785,7 +782,7 @@ namespace AlviLio
                     lblPwdUpdatedBy.Text = oPwd.WindowsUser;
 
                     int nDays = 0;
-                    DateTime oDtUpdatedOn;
+                    DateTime oDtExpiresOn;
                     // A record expires when today's date is past UpdatedOn plus ExpiryDays.
                     // Example: UpdatedOn 1 March and 30 days gives 31 March, which shows as
                     // expired from 1 April. DateTime.Parse uses the current culture, as the save
@@ -793,11 +790,11 @@ namespace AlviLio
                     if (oPwd.ExpiryDays != "")
                     {
                         nDays = int.Parse(oPwd.ExpiryDays);
-                        oDtUpdatedOn = DateTime.Parse(oPwd.UpdatedOn).AddDays(nDays);
+                        oDtExpiresOn = DateTime.Parse(oPwd.UpdatedOn).AddDays(nDays);
 
-                        if (DateTime.Now.Date > oDtUpdatedOn )
+                        if (DateTime.Now.Date > oDtExpiresOn )
                         {
-                            lblPwdExpiredInfo.Text = "Password expired on " + oDtUpdatedOn.Date.ToShortDateString();
+                            lblPwdExpiredInfo.Text = "Password expired on " + oDtExpiresOn.Date.ToShortDateString();
                             lblPwdExpiredInfo.Visible = true;
                         }
                         else
@@ -832,11 +829,11 @@ namespace AlviLio
                 if (lstVwPasswords.SelectedItems.Count > 0)
                 {
                     string sPwdID = lstVwPasswords.SelectedItems[0].Text.Trim();
-                    if (GetPasswordByID(sPwdID))
+                    if (ShowPasswordByID(sPwdID))
                     {
                         // The position is only updated when the load succeeds, so a failed decrypt
                         // keeps the old position.
-                        m_nCurrentPos2 = lstVwPasswords.SelectedIndices[0];
+                        m_nCurrentPwdPos = lstVwPasswords.SelectedIndices[0];
                     }
                 }
                 // A password left unmasked from the previous record is masked again whenever a
@@ -866,17 +863,17 @@ namespace AlviLio
                         if (bReturn)
                         {
                             //remove the row from the list
-                            if (lstVwPasswords.Items[m_nCurrentPos2].Text == txtPwdID.Text)
+                            if (lstVwPasswords.Items[m_nCurrentPwdPos].Text == txtPwdID.Text)
                             {
-                                lstVwPasswords.Items.RemoveAt(m_nCurrentPos2);
+                                lstVwPasswords.Items.RemoveAt(m_nCurrentPwdPos);
                             }
-                            bReturn = SetPasswordViewStatus();
+                            SetPasswordViewStatus();
                         }
                     }
                 }
                 else
                 {
-                    m_oMsgHdlr.ShowMessage("Select a record to be deleted!", 1);
+                    m_oMsgHdlr.ShowMessage("Select a record to be deleted!", (int)enMessageType.Warning);
                 }
             }
             catch (Exception ex)
@@ -889,8 +886,7 @@ namespace AlviLio
         {
             try
             {
-                bool bReturn = m_oPwd.DeletePassword(sPwdID);
-                return bReturn;
+                return m_oPwd.DeletePassword(sPwdID);
             }
             catch (Exception ex)
             {
@@ -957,12 +953,12 @@ namespace AlviLio
 
         private void dtFilterPwdFrom_ValueChanged(object sender, EventArgs e)
         {
-            rdoFIlterPwdByDate.Checked = true;
+            rdoFilterPwdByDate.Checked = true;
         }
 
         private void dtFilterPwdTo_ValueChanged(object sender, EventArgs e)
         {
-            rdoFIlterPwdByDate.Select();
+            rdoFilterPwdByDate.Select();
         }
         
         private void cmbPwdStrengths_SelectedIndexChanged(Object sender, EventArgs e)
@@ -980,13 +976,13 @@ namespace AlviLio
 
                 if (cmbFilterPwdCategories.Text == "" && rdoPwdCategory.Checked)
                 {
-                    m_oMsgHdlr.ShowMessage("Select a category to be filtered on.", 0);
+                    m_oMsgHdlr.ShowMessage("Select a category to be filtered on.", (int)enMessageType.Information);
                     return;
                 }
 
                 this.Cursor = Cursors.WaitCursor;
 
-                if (rdoFIlterPwdByDate.Checked)
+                if (rdoFilterPwdByDate.Checked)
                 {
                     // The stored date text must start with the From date's short-date string and
                     // the space before the time, so that only that day matches. The culture
@@ -1000,7 +996,7 @@ namespace AlviLio
                     if (cmbPwdStrengths.Text == "")
                     {
                         this.Cursor = Cursors.Default;
-                        m_oMsgHdlr.ShowMessage("Select a password strength to filter by.", 0);
+                        m_oMsgHdlr.ShowMessage("Select a password strength to filter by.", (int)enMessageType.Information);
                         cmbPwdStrengths.Focus();
                         return;
                     }
@@ -1071,20 +1067,19 @@ namespace AlviLio
                 ArrayList arrlstExpiredPasswords = new ArrayList();
 
                 int nDays = 0;
-                DateTime oDtUpdatedOn;
+                DateTime oDtExpiresOn;
                 stPwd oPwd = new stPwd();
 
-                ArrayList arrlstTemp = new ArrayList();
-                arrlstTemp = m_oPwd.SearchByParameters(sQuery);
+                ArrayList arrlstPwdsWithExpiry = m_oPwd.SearchByParameters(sQuery);
 
-                for (int i = 0; i < arrlstTemp.Count; i++)
+                for (int i = 0; i < arrlstPwdsWithExpiry.Count; i++)
                 {
-                    oPwd = (stPwd)arrlstTemp[i];
+                    oPwd = (stPwd)arrlstPwdsWithExpiry[i];
 
                     nDays = int.Parse(oPwd.ExpiryDays);
-                    oDtUpdatedOn = DateTime.Parse(oPwd.UpdatedOn).AddDays(nDays);
+                    oDtExpiresOn = DateTime.Parse(oPwd.UpdatedOn).AddDays(nDays);
 
-                    if (DateTime.Now.Date > oDtUpdatedOn)
+                    if (DateTime.Now.Date > oDtExpiresOn)
                     {
                         arrlstExpiredPasswords.Add(oPwd);
                     }
@@ -1126,8 +1121,7 @@ namespace AlviLio
                     sQuery = "/Passwords/Data[contains(translate(@Descr,'ABCDEFGHIJKLMNOPQRSTUVWXYZ'," +
                         "'abcdefghijklmnopqrstuvwxyz')," + ToXPathLiteral(txtFindByText.Text.Trim().ToLower()) + ")]";
                 }
-                ArrayList arrlstFilteredList = new ArrayList();
-                arrlstFilteredList = m_oPwd.SearchByParameters(sQuery);
+                ArrayList arrlstFilteredList = m_oPwd.SearchByParameters(sQuery);
 
                 PopulatePasswordsList(arrlstFilteredList);
             }
