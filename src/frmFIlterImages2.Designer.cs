@@ -29,7 +29,7 @@ namespace AlviLio
             this.rdoBookmarks = new System.Windows.Forms.RadioButton();
             this.txtWinUser = new System.Windows.Forms.TextBox();
             this.btnCancel = new System.Windows.Forms.Button();
-            this.btnFIlter = new System.Windows.Forms.Button();
+            this.btnFilter = new System.Windows.Forms.Button();
             this.rdoUpdatedBy = new System.Windows.Forms.RadioButton();
             this.grpFilterTasks = new System.Windows.Forms.GroupBox();
             this.grpFilterTasks.SuspendLayout();
@@ -135,19 +135,19 @@ namespace AlviLio
             this.btnCancel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnCancel.UseVisualStyleBackColor = true;
             // 
-            // btnFIlter
+            // btnFilter
             // 
-            this.btnFIlter.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnFIlter.Image = global::AlviLio.Properties.Resources.Apply;
-            this.btnFIlter.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.btnFIlter.Location = new System.Drawing.Point(119, 185);
-            this.btnFIlter.Name = "btnFIlter";
-            this.btnFIlter.Size = new System.Drawing.Size(72, 41);
-            this.btnFIlter.TabIndex = 15;
-            this.btnFIlter.Text = "&Filter";
-            this.btnFIlter.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.btnFIlter.UseVisualStyleBackColor = true;
-            this.btnFIlter.Click += new System.EventHandler(this.btnFIlter_Click);
+            this.btnFilter.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnFilter.Image = global::AlviLio.Properties.Resources.Apply;
+            this.btnFilter.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnFilter.Location = new System.Drawing.Point(119, 185);
+            this.btnFilter.Name = "btnFilter";
+            this.btnFilter.Size = new System.Drawing.Size(72, 41);
+            this.btnFilter.TabIndex = 15;
+            this.btnFilter.Text = "&Filter";
+            this.btnFilter.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btnFilter.UseVisualStyleBackColor = true;
+            this.btnFilter.Click += new System.EventHandler(this.btnFilter_Click);
             // 
             // rdoUpdatedBy
             // 
@@ -185,7 +185,7 @@ namespace AlviLio
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(416, 239);
             this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.btnFIlter);
+            this.Controls.Add(this.btnFilter);
             this.Controls.Add(this.grpFilterTasks);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -209,7 +209,7 @@ namespace AlviLio
         private System.Windows.Forms.RadioButton rdoBookmarks;
         private System.Windows.Forms.TextBox txtWinUser;
         private System.Windows.Forms.Button btnCancel;
-        private System.Windows.Forms.Button btnFIlter;
+        private System.Windows.Forms.Button btnFilter;
         private System.Windows.Forms.RadioButton rdoUpdatedBy;
         private System.Windows.Forms.GroupBox grpFilterTasks;
     }

@@ -37,7 +37,7 @@ namespace AlviLio
 
 
         /// <summary>Applies the selected filter and closes the filter form</summary>
-        private void btnFIlter_Click(object sender, System.EventArgs e)
+        private void btnFilter_Click(object sender, System.EventArgs e)
         {
             try
             {

@@ -22,7 +22,7 @@ namespace AlviLio
 
         private IContainer components = null;
         private Button btnCancel;
-        private Button btnFIlter;
+        private Button btnFilter;
         private GroupBox grpFilterNotes;
         private ComboBox cmbCategory;
         private RadioButton rdoByCategory;
@@ -93,7 +93,7 @@ namespace AlviLio
             }
         }
 
-        private void btnFIlter_Click(object sender, EventArgs e)
+        private void btnFilter_Click(object sender, EventArgs e)
         {
             try
             {
@@ -226,7 +226,7 @@ namespace AlviLio
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(frmFilterImages));
             this.btnCancel = new Button();
-            this.btnFIlter = new Button();
+            this.btnFilter = new Button();
             this.grpFilterNotes = new GroupBox();
             this.txtWinUser = new TextBox();
             this.rdoUpdatedBy = new RadioButton();
@@ -255,19 +255,19 @@ namespace AlviLio
             this.btnCancel.TextAlign = ContentAlignment.MiddleRight;
             this.btnCancel.UseVisualStyleBackColor = true;
             // 
-            // btnFIlter
+            // btnFilter
             // 
-            this.btnFIlter.FlatStyle = FlatStyle.Flat;
-            this.btnFIlter.Image = global::AlviLio.Properties.Resources.Apply;
-            this.btnFIlter.ImageAlign = ContentAlignment.MiddleLeft;
-            this.btnFIlter.Location = new Point(116, 172);
-            this.btnFIlter.Name = "btnFIlter";
-            this.btnFIlter.Size = new Size(72, 41);
-            this.btnFIlter.TabIndex = 8;
-            this.btnFIlter.Text = "&Filter";
-            this.btnFIlter.TextAlign = ContentAlignment.MiddleRight;
-            this.btnFIlter.UseVisualStyleBackColor = true;
-            this.btnFIlter.Click += new EventHandler(this.btnFIlter_Click);
+            this.btnFilter.FlatStyle = FlatStyle.Flat;
+            this.btnFilter.Image = global::AlviLio.Properties.Resources.Apply;
+            this.btnFilter.ImageAlign = ContentAlignment.MiddleLeft;
+            this.btnFilter.Location = new Point(116, 172);
+            this.btnFilter.Name = "btnFilter";
+            this.btnFilter.Size = new Size(72, 41);
+            this.btnFilter.TabIndex = 8;
+            this.btnFilter.Text = "&Filter";
+            this.btnFilter.TextAlign = ContentAlignment.MiddleRight;
+            this.btnFilter.UseVisualStyleBackColor = true;
+            this.btnFilter.Click += new EventHandler(this.btnFilter_Click);
             // 
             // grpFilterNotes
             // 
@@ -404,7 +404,7 @@ namespace AlviLio
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(413, 229);
             this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.btnFIlter);
+            this.Controls.Add(this.btnFilter);
             this.Controls.Add(this.grpFilterNotes);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Icon = ((Icon)(resources.GetObject("$this.Icon")));

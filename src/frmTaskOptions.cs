@@ -22,7 +22,7 @@ namespace AlviLio
         private System.ComponentModel.IContainer components;
         private GroupBox grpFilterTasks;
         private DateTimePicker dtDueOn;
-        private Button btnFIlter;
+        private Button btnFilter;
         private RadioButton rdoTasksByDate;
         private Button btnCancel;
         private DateTimePicker dtUpdatedOnAfter;
@@ -109,7 +109,7 @@ namespace AlviLio
 			{
 				stCategory oCategory = new stCategory();          
 				
-				// The list is kept in m_arrlstCat so btnFIlter_Click can map the chosen name back
+				// The list is kept in m_arrlstCat so btnFilter_Click can map the chosen name back
 				// to its ID; the combo order matches the list order.
 				m_arrlstCat = m_objCat.GetCategoriesList();
 				cmbCategory.Items.Clear();
@@ -127,7 +127,7 @@ namespace AlviLio
 			}
 		}
 
-        private void btnFIlter_Click(object sender, EventArgs e)
+        private void btnFilter_Click(object sender, EventArgs e)
         {
             try
             {
@@ -369,7 +369,7 @@ namespace AlviLio
             this.rdoTasksByDate = new System.Windows.Forms.RadioButton();
             this.dtDueOn = new System.Windows.Forms.DateTimePicker();
             this.btnCancel = new System.Windows.Forms.Button();
-            this.btnFIlter = new System.Windows.Forms.Button();
+            this.btnFilter = new System.Windows.Forms.Button();
             this.grpFilterTasks.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -648,19 +648,19 @@ namespace AlviLio
             this.btnCancel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnCancel.UseVisualStyleBackColor = true;
             // 
-            // btnFIlter
+            // btnFilter
             // 
-            this.btnFIlter.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnFIlter.Image = global::AlviLio.Properties.Resources.Apply;
-            this.btnFIlter.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.btnFIlter.Location = new System.Drawing.Point(121, 314);
-            this.btnFIlter.Name = "btnFIlter";
-            this.btnFIlter.Size = new System.Drawing.Size(72, 41);
-            this.btnFIlter.TabIndex = 17;
-            this.btnFIlter.Text = "&Filter";
-            this.btnFIlter.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.btnFIlter.UseVisualStyleBackColor = true;
-            this.btnFIlter.Click += new System.EventHandler(this.btnFIlter_Click);
+            this.btnFilter.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnFilter.Image = global::AlviLio.Properties.Resources.Apply;
+            this.btnFilter.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnFilter.Location = new System.Drawing.Point(121, 314);
+            this.btnFilter.Name = "btnFilter";
+            this.btnFilter.Size = new System.Drawing.Size(72, 41);
+            this.btnFilter.TabIndex = 17;
+            this.btnFilter.Text = "&Filter";
+            this.btnFilter.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btnFilter.UseVisualStyleBackColor = true;
+            this.btnFilter.Click += new System.EventHandler(this.btnFilter_Click);
             // 
             // frmTaskOptions
             // 
@@ -668,7 +668,7 @@ namespace AlviLio
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(415, 377);
             this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.btnFIlter);
+            this.Controls.Add(this.btnFilter);
             this.Controls.Add(this.grpFilterTasks);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));

@@ -37,7 +37,7 @@ namespace AlviLio.Tests
                 oForm.Show();
                 Assert.NotNull(oForm.Icon);
                 oSet(oForm);
-                Ctl<Button>(oForm, "btnFIlter").PerformClick();
+                Ctl<Button>(oForm, "btnFilter").PerformClick();
                 Assert.True(oForm.IsDisposed);
             }
             finally

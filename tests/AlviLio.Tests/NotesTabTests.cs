@@ -291,7 +291,7 @@ namespace AlviLio.Tests
                     using (TestEnv.OnDialog("Filter", f =>
                     {
                         oSet(f);
-                        ((Button)f.Controls.Find("btnFIlter", true)[0]).PerformClick();
+                        ((Button)f.Controls.Find("btnFilter", true)[0]).PerformClick();
                     }))
                         Click("btnAdvancedNoteSearch");
                     Assert.Equal(sExpected, Captions());

@@ -219,7 +219,7 @@ namespace AlviLio.Tests
                 TestEnv.StartMainWindow(sDir, "key");
                 void Expect(string sNames, Action<Form> oSet)
                 {
-                    using (TestEnv.OnDialog("Filter", f => { oSet(f); In<Button>(f, "btnFIlter").PerformClick(); }))
+                    using (TestEnv.OnDialog("Filter", f => { oSet(f); In<Button>(f, "btnFilter").PerformClick(); }))
                         Click("btnFilter");
                     Assert.Equal(sNames, Listed(2));
                 }

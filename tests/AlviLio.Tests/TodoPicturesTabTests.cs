@@ -471,7 +471,7 @@ namespace AlviLio.Tests
             using (TestEnv.OnDialog("Filter Images", delegate (Form oForm)
             {
                 oSet(oForm);
-                Ctl<Button>(oForm, "btnFIlter").PerformClick();
+                Ctl<Button>(oForm, "btnFilter").PerformClick();
             }))
                 Click("btnFilterPictures");
             return Found();
