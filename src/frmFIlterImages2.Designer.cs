@@ -31,8 +31,8 @@ namespace AlviLio
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnFilter = new System.Windows.Forms.Button();
             this.rdoUpdatedBy = new System.Windows.Forms.RadioButton();
-            this.grpFilterTasks = new System.Windows.Forms.GroupBox();
-            this.grpFilterTasks.SuspendLayout();
+            this.grpFilterPictures = new System.Windows.Forms.GroupBox();
+            this.grpFilterPictures.SuspendLayout();
             this.SuspendLayout();
             // 
             // rdoEncrypted
@@ -160,24 +160,24 @@ namespace AlviLio
             this.rdoUpdatedBy.Text = "Updated by";
             this.rdoUpdatedBy.UseVisualStyleBackColor = true;
             // 
-            // grpFilterTasks
+            // grpFilterPictures
             // 
-            this.grpFilterTasks.AccessibleRole = System.Windows.Forms.AccessibleRole.None;
-            this.grpFilterTasks.Controls.Add(this.rdoBookmarks);
-            this.grpFilterTasks.Controls.Add(this.txtWinUser);
-            this.grpFilterTasks.Controls.Add(this.rdoUpdatedBy);
-            this.grpFilterTasks.Controls.Add(this.rdoEncrypted);
-            this.grpFilterTasks.Controls.Add(this.lblToDate);
-            this.grpFilterTasks.Controls.Add(this.dtToDate);
-            this.grpFilterTasks.Controls.Add(this.cmbUpdatedOnAfter);
-            this.grpFilterTasks.Controls.Add(this.rdoUpdatedOnAfter);
-            this.grpFilterTasks.Controls.Add(this.dtUpdatedOnAfter);
-            this.grpFilterTasks.Location = new System.Drawing.Point(12, 12);
-            this.grpFilterTasks.Name = "grpFilterTasks";
-            this.grpFilterTasks.Size = new System.Drawing.Size(391, 158);
-            this.grpFilterTasks.TabIndex = 17;
-            this.grpFilterTasks.TabStop = false;
-            this.grpFilterTasks.Text = "Filter by";
+            this.grpFilterPictures.AccessibleRole = System.Windows.Forms.AccessibleRole.None;
+            this.grpFilterPictures.Controls.Add(this.rdoBookmarks);
+            this.grpFilterPictures.Controls.Add(this.txtWinUser);
+            this.grpFilterPictures.Controls.Add(this.rdoUpdatedBy);
+            this.grpFilterPictures.Controls.Add(this.rdoEncrypted);
+            this.grpFilterPictures.Controls.Add(this.lblToDate);
+            this.grpFilterPictures.Controls.Add(this.dtToDate);
+            this.grpFilterPictures.Controls.Add(this.cmbUpdatedOnAfter);
+            this.grpFilterPictures.Controls.Add(this.rdoUpdatedOnAfter);
+            this.grpFilterPictures.Controls.Add(this.dtUpdatedOnAfter);
+            this.grpFilterPictures.Location = new System.Drawing.Point(12, 12);
+            this.grpFilterPictures.Name = "grpFilterPictures";
+            this.grpFilterPictures.Size = new System.Drawing.Size(391, 158);
+            this.grpFilterPictures.TabIndex = 17;
+            this.grpFilterPictures.TabStop = false;
+            this.grpFilterPictures.Text = "Filter by";
             // 
             // frmFIlterImages2
             // 
@@ -186,14 +186,14 @@ namespace AlviLio
             this.ClientSize = new System.Drawing.Size(416, 239);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnFilter);
-            this.Controls.Add(this.grpFilterTasks);
+            this.Controls.Add(this.grpFilterPictures);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmFIlterImages2";
             this.Text = "Filter Images";
             this.Load += new System.EventHandler(this.frmFIlterImages2_Load);
-            this.grpFilterTasks.ResumeLayout(false);
-            this.grpFilterTasks.PerformLayout();
+            this.grpFilterPictures.ResumeLayout(false);
+            this.grpFilterPictures.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -211,6 +211,6 @@ namespace AlviLio
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnFilter;
         private System.Windows.Forms.RadioButton rdoUpdatedBy;
-        private System.Windows.Forms.GroupBox grpFilterTasks;
+        private System.Windows.Forms.GroupBox grpFilterPictures;
     }
 }
