@@ -24,9 +24,9 @@ namespace AlviLio
 
         public delegate void RefreshItemsDelegate();
         // Notes, tasks and passwords each set their own callback.
-        public RefreshItemsDelegate RefreshItemsCallback;
-        public RefreshItemsDelegate RefreshItemsCallback2;
-        public RefreshItemsDelegate RefreshItemsCallback3;
+        public RefreshItemsDelegate RefreshNotesCategoriesCallback;
+        public RefreshItemsDelegate RefreshTasksCategoriesCallback;
+        public RefreshItemsDelegate RefreshPwdCategoriesCallback;
 
         #endregion
 
@@ -105,17 +105,17 @@ namespace AlviLio
             try
             {
                 PopulateCategoriesList();
-                if (RefreshItemsCallback != null)
+                if (RefreshNotesCategoriesCallback != null)
                 {
-                    RefreshItemsCallback();
+                    RefreshNotesCategoriesCallback();
                 }
-                if (RefreshItemsCallback2 != null)
+                if (RefreshTasksCategoriesCallback != null)
                 {
-                    RefreshItemsCallback2();
+                    RefreshTasksCategoriesCallback();
                 }
-                if (RefreshItemsCallback3 != null)
+                if (RefreshPwdCategoriesCallback != null)
                 {
-                    RefreshItemsCallback3();
+                    RefreshPwdCategoriesCallback();
                 }
             }
             catch (Exception ex)

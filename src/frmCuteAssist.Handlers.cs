@@ -27,7 +27,7 @@ namespace AlviLio
             try
             {
                 frmCategories frmNoteCategories = new frmCategories(m_sDataDir, (int)enCategoryType.NOTES);
-                frmNoteCategories.RefreshItemsCallback = new frmCategories.RefreshItemsDelegate(RefreshItemsCallbackFn);
+                frmNoteCategories.RefreshNotesCategoriesCallback = new frmCategories.RefreshItemsDelegate(RefreshNotesCategoriesCallbackFn);
                 frmNoteCategories.Show();
 
             }
@@ -38,7 +38,7 @@ namespace AlviLio
 
         }
 
-        public void RefreshItemsCallbackFn()
+        public void RefreshNotesCategoriesCallbackFn()
         {
             try
             {
@@ -1182,7 +1182,7 @@ namespace AlviLio
             {
                 frmCategories oCategories = new frmCategories(m_sDataDir, (int)enCategoryType.PASSWORDS);
                 // The password categories get a separate callback from the notes one.
-                oCategories.RefreshItemsCallback3 = new frmCategories.RefreshItemsDelegate(RefreshPwdCategoriesCallbackFn);
+                oCategories.RefreshPwdCategoriesCallback = new frmCategories.RefreshItemsDelegate(RefreshPwdCategoriesCallbackFn);
              
                 oCategories.Show();
 

@@ -427,7 +427,7 @@ namespace AlviLio
             try
             {
                 frmCategories oCategories = new frmCategories(m_sDataDir, (int)enCategoryType.TASKS);
-                oCategories.RefreshItemsCallback2 = new frmCategories.RefreshItemsDelegate(RefreshTasksCategoriesCallbackFn);
+                oCategories.RefreshTasksCategoriesCallback = new frmCategories.RefreshItemsDelegate(RefreshTasksCategoriesCallbackFn);
                 oCategories.ShowDialog();
                 oCategories.Dispose();
             }

@@ -17,7 +17,7 @@ namespace AlviLio.Tests
             string sDir = TestEnv.NewDataDir();
             int nRefreshed = 0;
             frmCategories oForm = new frmCategories(sDir, 1);
-            oForm.RefreshItemsCallback2 = delegate { nRefreshed++; };
+            oForm.RefreshTasksCategoriesCallback = delegate { nRefreshed++; };
             oForm.Show();
             ListBox lstCategories = (ListBox)oForm.Controls["lstCategories"];
             TextBox txtName = (TextBox)oForm.Controls["txtCategoryName"];
