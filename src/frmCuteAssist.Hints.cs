@@ -9,7 +9,7 @@ namespace AlviLio
 {
 	public partial class frmCuteAssist: System.Windows.Forms.Form
 	{
-		#region " Windows Form Designer generated code "
+		#region Password categories, hints and search keys
 		
 		/// <summary>
 		/// Reloads the password category lists and keeps the category that was chosen before; any

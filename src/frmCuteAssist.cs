@@ -441,7 +441,7 @@ namespace AlviLio
             {
                 InitializeComponent();
 
-                // Setting Print Sepcific Information
+                // Setting print specific information
                 this.printDocTodoList.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(40, 40, 40,40);
 
                 printProvider =
