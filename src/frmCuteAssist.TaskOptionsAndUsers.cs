@@ -149,33 +149,6 @@ namespace AlviLio
         }
 
         /// <summary>
-        /// Returns the given value as an XPath string literal
-        /// </summary>
-        /// <param name="sValue">value to be quoted</param>
-        /// <returns>XPath literal expression</returns>
-        private static string XPathLiteral(string sValue)
-        {
-            if (sValue == null)
-            {
-                sValue = "";
-            }
-            // XPath 1.0 string literals have no escape character. With no apostrophe, single
-            // quotes can wrap the value as it is.
-            if (!sValue.Contains("'"))
-            {
-                return "'" + sValue + "'";
-            }
-            // If the value has apostrophes but no double quotes, double quotes wrap it instead.
-            if (!sValue.Contains("\""))
-            {
-                return "\"" + sValue + "\"";
-            }
-            // When both quote kinds are present, the value is split at each apostrophe and rebuilt
-            // with concat(). For example, a"b'c becomes concat('a"b',"'",'c').
-            return "concat('" + sValue.Replace("'", "',\"'\",'") + "')";
-        }
-
-        /// <summary>
         /// Callback function for task processing in Advanced Task Options
         /// </summary>
         /// <param name="nFilterOption">option chosen for processing tasks</param>
@@ -195,26 +168,26 @@ namespace AlviLio
                 // strSearchParameter empty.
                 if (nFilterOption == (int)enumTaskFilter.DUE_BY)
                 {
-                    strSearchParameter = @"/Tasks/Task[contains(@DueDate, " + XPathLiteral(sValue) + @")]";
+                    strSearchParameter = @"/Tasks/Task[contains(@DueDate, " + ToXPathLiteral(sValue) + @")]";
                 }
                 else if (nFilterOption == (int)enumTaskFilter.STATUS)
                 {
-                    strSearchParameter = @"/Tasks/Task[@Status = " + XPathLiteral(sValue) + @"]";
+                    strSearchParameter = @"/Tasks/Task[@Status = " + ToXPathLiteral(sValue) + @"]";
                 }
                 else if (nFilterOption == (int)enumTaskFilter.WINLOGIN)
                 {
                     // XPath 1.0 has no lower-case function, so translate() folds A-Z on the
                     // attribute. The search value is lowered to match, which makes the match
                     // case-insensitive for ASCII letters only.
-                    strSearchParameter = @"/Tasks/Task[contains(translate(@WinLogin,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz'), " + XPathLiteral(sValue.Trim().ToLower()) + @")]";
+                    strSearchParameter = @"/Tasks/Task[contains(translate(@WinLogin,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz'), " + ToXPathLiteral(sValue.Trim().ToLower()) + @")]";
                 }
                 else if (nFilterOption == (int)enumTaskFilter.PRIORITY)
                 {
-                    strSearchParameter = @"/Tasks/Task[@Priority = " + XPathLiteral(sValue.Trim()) + @"]";
+                    strSearchParameter = @"/Tasks/Task[@Priority = " + ToXPathLiteral(sValue.Trim()) + @"]";
                 }
                 else if (nFilterOption == (int)enumTaskFilter.LASTUPDATEDON)
                 {
-                    strSearchParameter = @"/Tasks/Task[contains(@UpdatedOn ," + XPathLiteral(sValue) + @")]";
+                    strSearchParameter = @"/Tasks/Task[contains(@UpdatedOn ," + ToXPathLiteral(sValue) + @")]";
                 }
                 else if (nFilterOption == (int)enumTaskFilter.UPDATEDAFTER)
                 {
@@ -264,7 +237,7 @@ namespace AlviLio
                 }
                 else if (nFilterOption == (int)enumTaskFilter.CATEGORY)
                 {
-                    strSearchParameter = @"/Tasks/Task[@CategoryID = " + XPathLiteral(sValue) + @"]";
+                    strSearchParameter = @"/Tasks/Task[@CategoryID = " + ToXPathLiteral(sValue) + @"]";
                 }
                 else if (nFilterOption == (int)enumTaskFilter.INCOMPLETE)
                 {
@@ -294,7 +267,7 @@ namespace AlviLio
                 }
                 else if (nFilterOption == (int)enumTaskFilter.BYTASKID)
                 {
-                    strSearchParameter = "/Tasks/Task[@ID = " + XPathLiteral(sValue) + @"]";
+                    strSearchParameter = "/Tasks/Task[@ID = " + ToXPathLiteral(sValue) + @"]";
                 }
 
                 // An empty search string means either a branch above already filled arrlstTasks,
@@ -779,7 +752,7 @@ namespace AlviLio
                 foreach (string sSP in spSearch)
                 {
                     // First pass: a case-insensitive match on the task name, for each word.
-                    strFindTask = @"/Tasks/Task[contains(translate(@Name,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + XPathLiteral(sSP.Trim().ToLower()) + ")]";
+                    strFindTask = @"/Tasks/Task[contains(translate(@Name,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + ToXPathLiteral(sSP.Trim().ToLower()) + ")]";
                     arrlstTmpTasks = m_oTask.SearchByParameters(strFindTask);
                     // FilterDuplicates merges each word's hits into the running result.
                     arrlstTasks = FilterDuplicates(arrlstTasks, arrlstTmpTasks, (int)arrayElementTypes.Task);
@@ -790,7 +763,7 @@ namespace AlviLio
                 {
                     // Second pass: matches against the text of the whole element, limited to
                     // unencrypted tasks, because ciphertext would never match.
-                    strFindTask = @"/Tasks/Task[contains(translate(.,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + XPathLiteral(sSP.Trim().ToLower()) + ") and @Encrypted='False']";
+                    strFindTask = @"/Tasks/Task[contains(translate(.,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')," + ToXPathLiteral(sSP.Trim().ToLower()) + ") and @Encrypted='False']";
                     arrlstTmpTasks = m_oTask.SearchByParameters(strFindTask);
                     arrlstTasks = FilterDuplicates(arrlstTasks, arrlstTmpTasks, (int)arrayElementTypes.Task);
                     arrlstTmpTasks = null;
